@@ -1,0 +1,14 @@
+namespace CMS.DataCom.Automation
+{
+    /// <summary>
+    /// Update contact command result.
+    /// </summary>
+    public enum UpdateContactCommandResultEnum
+    {
+        Success,
+        ContactIsGlobal,
+        FeatureNotAvailable,
+        SingleMatchNotFound,
+        InsufficientCredit
+    }
+}

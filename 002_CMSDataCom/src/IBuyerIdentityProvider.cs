@@ -1,0 +1,10 @@
+namespace CMS.DataCom
+{
+    public interface IBuyerIdentityProvider
+    {
+        /// <summary>
+        /// Gets buyer identity.
+        /// </summary>
+        BuyerIdentity GetBuyerIdentity();
+    }
+}

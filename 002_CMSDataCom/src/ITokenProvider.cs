@@ -1,0 +1,10 @@
+namespace CMS.DataCom
+{
+    public interface ITokenProvider
+    {
+        /// <summary>
+        /// Gets token.
+        /// </summary>
+        string GetToken();
+    }
+}

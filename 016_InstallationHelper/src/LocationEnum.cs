@@ -1,0 +1,10 @@
+namespace InstallationHelper
+{
+    public enum LocationEnum
+    {
+        Local,
+        VisualStudio,
+        Remote,
+        Modify
+    }
+}

@@ -1,0 +1,22 @@
+using CMS.Core;
+using CMS.DataEngine;
+using CMS.EventLog;
+using CMS.Helpers;
+using CMS.SiteProvider;
+
+namespace CMS.SocialMedia
+{
+    /// <summary>
+    /// Represents a social Media module class.
+    /// </summary>
+    public class SocialMediaModule : Module
+    {
+        /// <summary>
+        /// Constructor.
+        /// </summary>
+        public SocialMediaModule()
+            : base(new SocialMediaModuleMetadata(), false)
+        {
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace WinAppFoundation
+{
+    public interface ILocalizableItem
+    {
+        void UpdateTargetValue();
+
+        bool IsAlive { get; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace WinAppFoundation
+{
+    public enum W3ServiceStatus
+    {
+        Unknown,
+        Running,
+        NotRunning
+    }
+}

@@ -1,0 +1,59 @@
+namespace ASP
+{
+    using System.Web;
+    using System.Web.Helpers;
+    using System.Web.Mvc;
+    using System.Web.Mvc.Ajax;
+    using System.Web.Mvc.Html;
+    using System.Web.Optimization;
+    using System.Web.Routing;
+    using System.Web.Security;
+    using System.Web.UI;
+    using System.Web.WebPages;
+    using CMS.MediaLibrary;
+    using Kentico.Forms.Web.Mvc;
+    using Kentico.Web.Mvc;
+    
+    #line hidden
+    /// <summary>
+    /// Selector for media library files, bound to Value and shown through the attachment media
+    /// partial.
+    /// </summary>
+    [System.Web.Mvc.ViewPageAttribute()]
+    public class _Page_Views_Shared_Kentico_Selectors_FormComponents__MediaFilesSelector_cshtml : System.Web.Mvc.WebViewPage<AttachmentSelectionComponent<MediaFileInfo>>
+    {
+        public _Page_Views_Shared_Kentico_Selectors_FormComponents__MediaFilesSelector_cshtml()
+        {
+        }
+        protected System.Web.HttpApplication ApplicationInstance
+        {
+            get
+            {
+                return this.Context.ApplicationInstance;
+            }
+        }
+        public override void Execute()
+        {
+WriteLiteral("\r\n");
+
+WriteLiteral("\r\n");
+
+            
+            #line 3 "..\..\Views\Shared\Kentico\Selectors\FormComponents\MediaFilesSelector.cshtml"
+// The disabled flag and the form builder class are passed on, so this selector can be rendered
+// read-only inside the form builder.
+Write(Html.Kentico().SelectorFor(
+        m => m.Value,
+        "_AttachmentMediaSelectorPartial",
+        dataItemClass: "attachment-item",
+        disabled: Model.Disabled,
+        @class: "kentico-formbuilder-selector"
+        ));
+
+            
+            #line default
+            #line hidden
+        }
+    }
+}
+#pragma warning restore 1591

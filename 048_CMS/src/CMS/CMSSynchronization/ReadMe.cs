@@ -1,0 +1,9 @@
+namespace CMS.CMSSynchronization
+{
+    /// <summary>
+    /// Empty class that keeps this namespace present in the build.
+    /// </summary>
+    public class ReadMe
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace CMS.GlobalHelper
+{
+    /// <summary>
+    /// Empty class that keeps this namespace present in the build.
+    /// </summary>
+    public class ReadMe
+    {
+    }
+}

@@ -1,0 +1,11 @@
+namespace Hotfix
+{
+    /// <summary>
+    /// Progress types that can be reported
+    /// </summary>
+    public enum ProgressDataEnum
+    {
+        Message,
+        Error
+    }
+}
