@@ -229,11 +229,13 @@ namespace WinInstallerHelper
                 string[] EmailRecipients = mTo.Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
                 if (EmailRecipients.Length > 0)
                 {
+                    // The log is attached from where WriteToLog puts it: a relative name lies in SetupFolder.
+                    string logFile = Path.IsPathRooted(LogFileName) ? LogFileName : SetupFolder + LogFileName;
                     foreach (string To in EmailRecipients)
                     {
                         try
                         {
-                            EmailSender.Send(mFrom, To, mSubject, LogFileName, mServer, mUsername, mPassword, null, mUseSSL, message, doNotCompressAttachment, mAttachLogFile);
+                            EmailSender.Send(mFrom, To, mSubject, logFile, mServer, mUsername, mPassword, null, mUseSSL, message, doNotCompressAttachment, mAttachLogFile);
                         } catch
                         {
                         }

@@ -226,7 +226,7 @@ namespace WinInstallerHelper
             {
                 // op is used as the element name, e.g. "add" or "remove". Entries are matched by
                 // op and name together.
-                XmlElement docElement = (XmlElement)Handlers.SelectSingleNode("//ns:" + op + "[@name='" + name + "']", xmlNs);
+                XmlElement docElement = (XmlElement)Handlers.SelectSingleNode("ns:" + op + "[@name='" + name + "']", xmlNs);
                 if (docElement == null)
                 {
                     docElement = xmlDoc.CreateElement(op, xmlDoc.DocumentElement.NamespaceURI);
@@ -279,7 +279,7 @@ namespace WinInstallerHelper
                 }
 
                 Handlers.RemoveChild(
-                    Handlers.SelectSingleNode("//ns:" + op + "[@name='" + name + "']", xmlNs)
+                    Handlers.SelectSingleNode("ns:" + op + "[@name='" + name + "']", xmlNs)
                 );
                 return true;
             }
@@ -309,7 +309,7 @@ namespace WinInstallerHelper
             try
             {
                 // IIS 6 httpHandlers entries are keyed by path rather than name.
-                XmlElement docElement = (XmlElement)HttpHandlers.SelectSingleNode("//ns:" + op + "[@path='" + path + "']", xmlNs);
+                XmlElement docElement = (XmlElement)HttpHandlers.SelectSingleNode("ns:" + op + "[@path='" + path + "']", xmlNs);
                 if (docElement == null)
                 {
                     docElement = xmlDoc.CreateElement(op, xmlDoc.DocumentElement.NamespaceURI);
@@ -360,7 +360,7 @@ namespace WinInstallerHelper
                 }
 
                 HttpHandlers.RemoveChild(
-                    HttpHandlers.SelectSingleNode("//ns:" + op + "[@path='" + path + "']", xmlNs)
+                    HttpHandlers.SelectSingleNode("ns:" + op + "[@path='" + path + "']", xmlNs)
                 );
 
                 return true;
@@ -391,7 +391,7 @@ namespace WinInstallerHelper
             {
                 // Same matching and null-argument rules as SetHandlers, but only preCondition and
                 // type are written.
-                XmlElement docElement = (XmlElement)NodeModules.SelectSingleNode("//ns:" + op + "[@name='" + name + "']", xmlNs);
+                XmlElement docElement = (XmlElement)NodeModules.SelectSingleNode("ns:" + op + "[@name='" + name + "']", xmlNs);
                 if (docElement == null)
                 {
                     docElement = xmlDoc.CreateElement(op, xmlDoc.DocumentElement.NamespaceURI);
@@ -434,7 +434,7 @@ namespace WinInstallerHelper
                 }
 
                 NodeModules.RemoveChild(
-                    NodeModules.SelectSingleNode("//ns:" + op + "[@name='" + name + "']", xmlNs)
+                    NodeModules.SelectSingleNode("ns:" + op + "[@name='" + name + "']", xmlNs)
                 );
                 return true;
             }
