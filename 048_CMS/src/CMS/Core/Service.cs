@@ -1,0 +1,31 @@
+namespace CMS.Core
+{
+    /// <summary>
+    /// Registers and resolves the services of the system.
+    /// </summary>
+    public static class Service
+    {
+        /// <summary>
+        /// Registers <typeparamref name="ImplementationType"/> as the implementation of <typeparamref name="ServiceInterface"/>, replacing the current one.
+        /// </summary>
+        /// <typeparam name="ServiceInterface">Service interface</typeparam>
+        /// <typeparam name="ImplementationType">Implementation type</typeparam>
+        public static void Use<ServiceInterface, ImplementationType>()
+            where ServiceInterface : class
+            where ImplementationType : ServiceInterface
+        {
+            Service<ServiceInterface>.Use<ImplementationType>(true, true);
+        }
+
+
+        /// <summary>
+        /// Returns the implementation of the service.
+        /// </summary>
+        /// <typeparam name="ServiceInterface">Service interface</typeparam>
+        public static ServiceInterface Resolve<ServiceInterface>()
+            where ServiceInterface : class
+        {
+            return Service<ServiceInterface>.Entry();
+        }
+    }
+}

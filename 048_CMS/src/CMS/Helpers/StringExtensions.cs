@@ -1,0 +1,43 @@
+using System;
+
+namespace CMS.Helpers
+{
+    /// <summary>
+    /// String extension methods.
+    /// </summary>
+    public static class StringExtensions
+    {
+        /// <summary>
+        /// Returns true if the string starts with the value, comparing with the invariant culture. A null string returns false.
+        /// </summary>
+        /// <param name="str">String</param>
+        /// <param name="value">Value</param>
+        /// <param name="ignoreCase">If true, the case is ignored</param>
+        public static bool StartsWithCSafe(this string str, string value, bool ignoreCase)
+        {
+            return (str != null) && str.StartsWith(value, ignoreCase ? StringComparison.InvariantCultureIgnoreCase : StringComparison.InvariantCulture);
+        }
+
+
+        /// <summary>
+        /// Returns the index of the first occurrence of the character, or -1 if it is missing.
+        /// </summary>
+        /// <param name="str">String</param>
+        /// <param name="value">Character</param>
+        public static int IndexOfCSafe(this string str, char value)
+        {
+            return str.IndexOf(value);
+        }
+
+
+        /// <summary>
+        /// Returns the boolean value of the string, or the default value if it is not a boolean.
+        /// </summary>
+        /// <param name="str">String</param>
+        /// <param name="defaultValue">Default value</param>
+        public static bool ToBoolean(this string str, bool defaultValue)
+        {
+            return ValidationHelper.GetBoolean(str, defaultValue);
+        }
+    }
+}
