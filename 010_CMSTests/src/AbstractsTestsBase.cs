@@ -127,13 +127,11 @@ namespace CMS.Tests
 
         private void Unlock()
         {
-            if (LockContext)
+            // A second Unlock, from Dispose after CleanUpBase, finds the lock released and skips
+            // Monitor.Exit; exiting a monitor not held would throw.
+            if (LockContext && Monitor.IsEntered(mLock))
             {
                 Monitor.Exit(mLock);
-                // Clearing the flag makes a second Unlock, from Dispose after CleanUpBase, skip
-                // Monitor.Exit; exiting a monitor not held would throw. It also means the lock is
-                // not retaken by a later InitBase on this instance.
-                LockContext = false;
             }
         }
 

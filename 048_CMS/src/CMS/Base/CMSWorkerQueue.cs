@@ -229,9 +229,9 @@ namespace CMS.Base
                 // If queue is already closed, run the worker
                 if (Closed)
                 {
-                    // Once the queue is closed, the worker runs at once, but execution still falls
-                    // through and also enqueues it.
+                    // Once the queue is closed, the worker runs at once and is not enqueued.
                     RunWorker(worker);
+                    return;
                 }
 
                 string duplicityKey = worker.GetDuplicityKey();

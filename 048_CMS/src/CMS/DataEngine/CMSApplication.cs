@@ -38,7 +38,9 @@ namespace CMS.DataEngine
             {
                 var assemblies = GetCMSAssemblies().Where(mPreInitializedAssemblies.Add).ToList();
 
-                foreach (var attribute in assemblies.SelectMany(assembly => assembly.GetCustomAttributes(true)).OfType<IPreInitAttribute>())
+                // Implementations go first, so the decorators wrap them.
+                var attributes = assemblies.SelectMany(assembly => assembly.GetCustomAttributes(true)).OfType<IPreInitAttribute>();
+                foreach (var attribute in attributes.OrderBy(attribute => (attribute is ImplementationAttribute) ? 0 : 1).ToList())
                 {
                     attribute.PreInit();
                 }

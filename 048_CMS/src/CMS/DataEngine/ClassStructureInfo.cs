@@ -1,0 +1,9 @@
+namespace CMS.DataEngine
+{
+    /// <summary>
+    /// Structure of a data class: its columns, primary key, etc.
+    /// </summary>
+    public class ClassStructureInfo
+    {
+    }
+}

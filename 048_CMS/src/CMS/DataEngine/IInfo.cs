@@ -1,0 +1,9 @@
+namespace CMS.DataEngine
+{
+    /// <summary>
+    /// Info object.
+    /// </summary>
+    public interface IInfo
+    {
+    }
+}

@@ -1,0 +1,22 @@
+using System.Web;
+using System.Web.UI;
+
+namespace CMS.Helpers
+{
+    /// <summary>
+    /// Current request methods.
+    /// </summary>
+    public static class RequestHelper
+    {
+        /// <summary>
+        /// Returns true if the current request is an asynchronous postback of the page.
+        /// </summary>
+        public static bool IsAsyncPostback()
+        {
+            var page = HttpContext.Current?.Handler as Page;
+            var scriptManager = (page != null) ? ScriptManager.GetCurrent(page) : null;
+
+            return (scriptManager != null) && scriptManager.IsInAsyncPostBack;
+        }
+    }
+}

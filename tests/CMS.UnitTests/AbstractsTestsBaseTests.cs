@@ -1,0 +1,57 @@
+using CMS.Base;
+
+using NUnit.Framework;
+
+namespace CMS.UnitTests
+{
+    /// <summary>
+    /// The test base: each test of a fixture runs under the lock, in its own static context, with the handlers cleared.
+    /// </summary>
+    [TestFixture]
+    public class AbstractsTestsBaseTests : Tests.UnitTests
+    {
+        private string originalContext;
+
+
+        [OneTimeSetUp]
+        public void RememberContext()
+        {
+            originalContext = CMSStatic.CurrentContext;
+        }
+
+
+        private void AssertIsolated()
+        {
+            Assert.IsTrue(LockContext);
+            Assert.AreNotEqual(originalContext, CMSStatic.CurrentContext);
+        }
+
+
+        [Test]
+        public void FirstTest_RunsIsolated()
+        {
+            AssertIsolated();
+        }
+
+
+        [Test]
+        public void SecondTest_RunsIsolated()
+        {
+            AssertIsolated();
+        }
+
+
+        [Test]
+        public void Handlers_AreClearedBeforeEachTest()
+        {
+            int runs = 0;
+            RequestEvents.Finalize.Execute += (sender, e) => runs++;
+            CleanUpBase();
+            InitBase();
+
+            RequestEvents.Finalize.StartEvent(new CMSEventArgs());
+
+            Assert.AreEqual(0, runs);
+        }
+    }
+}

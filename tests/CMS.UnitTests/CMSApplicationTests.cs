@@ -1,0 +1,89 @@
+using System.Linq;
+
+using CMS.Base;
+using CMS.Core;
+using CMS.DataEngine;
+
+using NUnit.Framework;
+
+namespace CMS.UnitTests
+{
+    /// <summary>
+    /// The start of the application: the registered modules, decorators and implementations, and the handlers the modules hook.
+    /// </summary>
+    [TestFixture]
+    public class CMSApplicationTests
+    {
+        [OneTimeSetUp]
+        public void StartApplication()
+        {
+            CMSApplication.PreInit();
+            CMSApplication.Init();
+        }
+
+
+        [Test]
+        public void Init_LoadsRegisteredModulesInOrder_PreInitBeforeInit()
+        {
+            var names = ModuleManager.Modules.Select(m => m.ModuleMetadata.Name).ToList();
+
+            CollectionAssert.AreEqual(new[] { "CMS.Base", "Tests.Zulu", "Tests.Alpha" }, names);
+            CollectionAssert.AreEqual(new[] { "PreInit Tests.Zulu", "PreInit Tests.Alpha", "Init Tests.Zulu", "Init Tests.Alpha" }, ModuleCalls.Log);
+        }
+
+
+        [Test]
+        public void Init_Twice_InitializesModulesOnce()
+        {
+            CMSApplication.PreInit();
+            CMSApplication.Init();
+
+            Assert.AreEqual(4, ModuleCalls.Log.Count);
+            Assert.AreEqual(3, ModuleManager.Modules.Count());
+        }
+
+
+        [Test]
+        public void RegisteredDecorators_WrapRegisteredImplementation_InApplyAfterOrder()
+        {
+            var greeter = ObjectFactory<IGreeter>.New();
+
+            Assert.IsInstanceOf<LoudGreeter>(greeter);
+            Assert.AreEqual("HELLO ANN, PLEASE", greeter.Greet("Ann"));
+            Assert.IsNotNull(((LoudGreeter)greeter).As<Greeter>());
+        }
+
+
+        [Test]
+        public void BaseModule_HooksRequestEnd_QueuedWorkersRunAtEndOfRequest()
+        {
+            int runs = 0;
+            TestRequest.Run(() =>
+            {
+                CMSWorkerQueue.Instance.RunWorkersSynchronously = true;
+                CMSWorkerQueue.QueueWorker(() => runs++);
+
+                Assert.AreEqual(0, runs);
+                RequestEvents.Finalize.StartEvent(new CMSEventArgs());
+            });
+
+            Assert.AreEqual(1, runs);
+        }
+
+
+        [Test]
+        public void BaseModule_HooksThreadEnd_AsyncThreadRunsItsQueuedWorkers()
+        {
+            int runs = 0;
+            var thread = new CMSThread(() =>
+            {
+                CMSWorkerQueue.Instance.RunWorkersSynchronously = true;
+                CMSWorkerQueue.QueueWorker(() => runs++);
+            }, false, ThreadModeEnum.Async);
+
+            thread.Start(true);
+
+            Assert.AreEqual(1, runs);
+        }
+    }
+}
