@@ -104,5 +104,36 @@ namespace CMS.UnitTests
 
             Assert.AreNotSame(first, second);
         }
+
+
+        [Test]
+        public void RunningWorkers_AreCappedPerQueue_RestWaitsForFreeSlot()
+        {
+            var gate = new ManualResetEventSlim();
+            var finished = new ManualResetEventSlim();
+            int runs = 0;
+            CMSWorkerQueue queue = null;
+
+            TestRequest.Run(() =>
+            {
+                queue = CMSWorkerQueue.Instance;
+                for (int i = 0; i < 3; i++)
+                {
+                    CMSWorkerQueue.QueueWorker(() => { gate.Wait(); Interlocked.Increment(ref runs); });
+                }
+                ThreadEvents.WorkerQueueFinished.Execute += (sender, e) => finished.Set();
+
+                CMSWorkerQueue.RunCurrentQueuedWorkers();
+            });
+
+            Thread.Sleep(200);
+            Assert.AreEqual(2, queue.RunningCount);
+            Assert.AreEqual(1, queue.Count);
+
+            gate.Set();
+            Assert.IsTrue(finished.Wait(5000));
+            SpinWait.SpinUntil(() => runs == 3, 5000);
+            Assert.AreEqual(3, runs);
+        }
     }
 }
