@@ -55,6 +55,13 @@ namespace CMS.UnitTests
 
 
         [Test]
+        public void Init_RunsLoaderAttributes()
+        {
+            Assert.AreEqual("custom hello", GreetingHelper.Greet());
+        }
+
+
+        [Test]
         public void BaseModule_HooksRequestEnd_QueuedWorkersRunAtEndOfRequest()
         {
             int runs = 0;

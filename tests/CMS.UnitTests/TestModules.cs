@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 
 using CMS;
+using CMS.Base;
 using CMS.Core;
 using CMS.UnitTests;
 
@@ -68,5 +69,21 @@ namespace CMS.UnitTests
     public class LoudGreeter : AbstractDecorator<IGreeter>, IGreeter
     {
         public string Greet(string name) => ImmediateBase.Greet(name).ToUpperInvariant();
+    }
+
+
+    public class GreetingHelper : AbstractHelper<GreetingHelper>
+    {
+        public static string Greet() => HelperObject.GreetInternal();
+
+        protected virtual string GreetInternal() => "hello";
+    }
+
+
+    /// <summary>Replaces the greeting helper when the application initializes.</summary>
+    [CustomHelper(typeof(CustomGreetingHelper))]
+    public class CustomGreetingHelper : GreetingHelper
+    {
+        protected override string GreetInternal() => "custom hello";
     }
 }

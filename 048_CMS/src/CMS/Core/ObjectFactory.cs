@@ -7,16 +7,12 @@ namespace CMS.Core
     /// </summary>
     public class ObjectFactory : IObjectFactory
     {
-        #region "Properties"
+        #region "Variables"
 
         /// <summary>
         /// Type of the created objects.
         /// </summary>
-        public Type CreatedType
-        {
-            get;
-            private set;
-        }
+        private readonly Type mCreatedType;
 
         #endregion
 
@@ -29,7 +25,7 @@ namespace CMS.Core
         /// <param name="type">Type of the created objects</param>
         public ObjectFactory(Type type)
         {
-            CreatedType = type;
+            mCreatedType = type;
         }
 
         #endregion
@@ -42,7 +38,7 @@ namespace CMS.Core
         /// </summary>
         public object CreateNewObject()
         {
-            return Activator.CreateInstance(CreatedType, true);
+            return Activator.CreateInstance(mCreatedType, true);
         }
 
         #endregion

@@ -5,13 +5,5 @@ namespace CMS.Helpers
     /// </summary>
     public class CMSCacheDependency
     {
-        /// <summary>
-        /// Cache keys the item depends on.
-        /// </summary>
-        public string[] CacheKeys
-        {
-            get;
-            set;
-        }
     }
 }
