@@ -32,6 +32,7 @@ namespace CMS.UnitTests
             });
 
             Assert.IsTrue(finished.Wait(5000));
+            SpinWait.SpinUntil(() => threads.Count == 2, 5000);
             Assert.AreEqual(2, threads.Count);
             CollectionAssert.DoesNotContain(threads, requestThread);
         }
@@ -126,7 +127,6 @@ namespace CMS.UnitTests
                 CMSWorkerQueue.RunCurrentQueuedWorkers();
             });
 
-            Thread.Sleep(200);
             Assert.AreEqual(2, queue.RunningCount);
             Assert.AreEqual(1, queue.Count);
 
