@@ -2,9 +2,12 @@ using System;
 using System.IO;
 using System.Xml;
 
+using WinAppFoundation;
+using WinInstallerHelper;
+
 namespace InstallationHelper
 {
-    public static class FilesHelper
+    public static class CMSFilesHelper
     {
         #region "Enums"
 

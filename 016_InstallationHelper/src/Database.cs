@@ -34,9 +34,8 @@ namespace InstallationHelper
         /// </summary>
         public static int GetHotfixVersion(string connString)
         {
-            // The trailing ')' leaves this SQL unbalanced, and any query error makes RunQuery
-            // return null, which falls through to 0.
-            DataSet data = RunQuery(connString, "SELECT TOP 1 KeyID FROM CMS_SettingsKey WHERE KeyName = N'CMSHotfixVersion')");
+            // Any query error makes RunQuery return null, which falls through to 0.
+            DataSet data = RunQuery(connString, "SELECT TOP 1 KeyValue FROM CMS_SettingsKey WHERE KeyName = N'CMSHotfixVersion'");
             // Missing data, an empty result or a failed query all give 0, so 0 means "no hotfix
             // value found" rather than hotfix zero.
             if (data != null && data.Tables != null && (data.Tables.Count == 1) && (data.Tables[0].Rows.Count > 0))

@@ -210,8 +210,8 @@ namespace InstallationHelper
             {
                 if (!mUseIISExpress.HasValue)
                 {
-                    mUseIISExpress = !IISHelper.InstalledIISVersions.Any(x => x >= InstallationConfiguration.REQUIRED_IIS_VERSION) ||
-                            !IISHelper.IISHasRequiredComponents;
+                    mUseIISExpress = !WinAppFoundation.IISHelper.InstalledIISVersions.Any(x => x >= InstallationConfiguration.REQUIRED_IIS_VERSION) ||
+                            !WinAppFoundation.IISHelper.IISHasRequiredComponents;
                 }
                 return (bool)mUseIISExpress;
             }
@@ -264,7 +264,8 @@ namespace InstallationHelper
                 if (UseIISExpress || string.IsNullOrEmpty(iisManager.IISDirectory))
                 {
                     // Get the default path
-                    var windowsRootPath = Path.GetPathRoot(Environment.SystemDirectory);
+                    // Under Mono on Linux the system directory is empty; "\" then stands for the root.
+                    var windowsRootPath = Path.GetPathRoot(Path.GetFullPath(Environment.SystemDirectory + "\\"));
                     iisPath = Path.Combine(windowsRootPath, "inetpub\\wwwroot\\");
                 }
                 else

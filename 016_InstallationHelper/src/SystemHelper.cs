@@ -2,6 +2,8 @@ using Microsoft.Web.Administration;
 using System.Linq;
 using System.ServiceProcess;
 
+using WinInstallerHelper;
+
 namespace InstallationHelper
 {
     public static class SystemHelper

@@ -1,12 +1,16 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+
+using WinAppFoundation;
 
 namespace InstallationHelper
 {
 	/// <summary>
-	/// ProjectItem stored information about ProjectItem.
+	/// WebProjectItem stored information about WebProjectItem.
 	/// </summary>
-	public class ProjectItem
+	public class WebProjectItem
 	{
 		#region "Public properties"
 
@@ -65,21 +69,55 @@ namespace InstallationHelper
         /// </summary>
         public bool ShowList { get; set; }
 
+        /// <summary>
+        /// Path of the instance the web project belongs to, or null.
+        /// </summary>
+        public string InstancePath { get; set; }
+
+        /// <summary>
+        /// Names of the MVC sites of the instance.
+        /// </summary>
+        public IEnumerable<string> MvcSiteNames
+        {
+            get
+            {
+                return mMvcSiteNames?.Invoke() ?? Enumerable.Empty<string>();
+            }
+        }
+
+        /// <summary>
+        /// True if the project's path is known and was found.
+        /// </summary>
+        public bool IsValid
+        {
+            get
+            {
+                return !FailedPath && !String.IsNullOrEmpty(Path);
+            }
+        }
+
+        /// <summary>
+        /// What is removed when the project is uninstalled.
+        /// </summary>
+        public WebProjectRemoveInfo RemoveInfo { get; } = new WebProjectRemoveInfo();
+
 		#endregion
+
+        private Func<IEnumerable<string>> mMvcSiteNames;
 
 
 		#region "Constructors"
 
 		/// <summary>
-		/// Constructor of ProjectItem.
+		/// Constructor of WebProjectItem.
 		/// </summary>
-		public ProjectItem()
+		public WebProjectItem()
 		{
 		}
 
 
 		/// <summary>
-		/// Constructor of ProjectItem.
+		/// Constructor of WebProjectItem.
 		/// </summary>
 		/// <param name="url">URL</param>
 		/// <param name="name">Name</param>
@@ -90,7 +128,7 @@ namespace InstallationHelper
         /// <param name="guid">GUID</param>
         /// <param name="netVersion">NET</param>
         /// <param name="showList">Show in list</param>
-        public ProjectItem(string url, string name, string version, DateTime registered, int currentHotfix, string path, Guid guid, NETVersionEnum netVersion,
+        public WebProjectItem(string url, string name, string version, DateTime registered, int currentHotfix, string path, Guid guid, NETVersionEnum netVersion,
             bool showList)
 		{
 			// Only the constructor with arguments resets both failure flags; the parameterless one
@@ -111,6 +149,18 @@ namespace InstallationHelper
             this.FailedHotfixDetection = false;
 		}		
 
+
+        /// <summary>
+        /// Constructor of WebProjectItem.
+        /// </summary>
+        /// <param name="instancePath">Path of the instance the web project belongs to, or null</param>
+        /// <param name="mvcSiteNames">Returns the names of the MVC sites of the instance, or null</param>
+        public WebProjectItem(string url, string name, string version, DateTime registered, int currentHotfix, string path, Guid guid, bool showList, string instancePath, Func<IEnumerable<string>> mvcSiteNames)
+            : this(url, name, version, registered, currentHotfix, path, guid, NETVersionEnum.None, showList)
+        {
+            InstancePath = instancePath;
+            mMvcSiteNames = mvcSiteNames;
+        }
 		#endregion
 	}
 }

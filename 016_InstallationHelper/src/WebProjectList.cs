@@ -1,9 +1,12 @@
 using System;
 using System.Data;
+using System.Linq;
 using System.Collections.Generic;
 using System.IO;
 
 using System.Xml;
+
+using WinAppFoundation;
 
 namespace InstallationHelper
 {
@@ -12,7 +15,7 @@ namespace InstallationHelper
     /// root and one "item" element per instance. Several items may share one instance path, and the
     /// delete-instance methods rely on that.
     /// </summary>
-    public class ProjectList
+    public class WebProjectList
     {
         #region  "Constants"
 
@@ -55,7 +58,7 @@ namespace InstallationHelper
         /// <summary>
         /// Generic List of items.
         /// </summary>
-        public List<ProjectItem> Items
+        public List<WebProjectItem> Items
         {
             get
             {
@@ -66,11 +69,11 @@ namespace InstallationHelper
 
         #endregion
 
-        private List<ProjectItem> mProjectList = new List<ProjectItem>();
+        private List<WebProjectItem> mProjectList = new List<WebProjectItem>();
 
         #region  "Constructor"
 
-        public ProjectList()
+        public WebProjectList()
         {
         }
 
@@ -78,7 +81,7 @@ namespace InstallationHelper
         /// LoadList returns null when the file is missing, so this leaves an empty list. A
         /// malformed file throws out of the constructor.
         /// </summary>
-        public ProjectList(string file)
+        public WebProjectList(string file)
         {
             LoadList(file);
         }
@@ -104,7 +107,7 @@ namespace InstallationHelper
         {
             // GUIDs are not checked for duplicates. SelectItem and DeleteItem act only on the
             // first match.
-            mProjectList.Add(new ProjectItem(url, name, version, registered, currHotfix, path, guid, netVersiob, showList));
+            mProjectList.Add(new WebProjectItem(url, name, version, registered, currHotfix, path, guid, netVersiob, showList));
             RaiseChangeEvent();
         }
 
@@ -115,7 +118,7 @@ namespace InstallationHelper
         public void UpdateItem(Guid guid, string url, string name, string version, DateTime registered, string path, int currHotfix, NETVersionEnum netVersion, bool showList)
         {
             // An unknown GUID is silently ignored, and no item is added.
-            ProjectItem pi = SelectItem(guid);
+            WebProjectItem pi = SelectItem(guid);
             if (pi != null)
             {
                 pi.URL = url;
@@ -132,7 +135,30 @@ namespace InstallationHelper
             }
         }
 
-        public void AddItem(ProjectItem item)
+        /// <summary>
+        /// Adds a new item to the Items list.
+        /// </summary>
+        /// <param name="instancePath">Path of the instance the web project belongs to, or null</param>
+        /// <param name="mvcSiteNames">Returns the names of the MVC sites of the instance, or null</param>
+        public void AddItem(Guid guid, string url, string name, string version, DateTime registered, string path, int currHotfix, bool showList, string instancePath, Func<IEnumerable<string>> mvcSiteNames)
+        {
+            mProjectList.Add(new WebProjectItem(url, name, version, registered, currHotfix, path, guid, showList, instancePath, mvcSiteNames));
+            RaiseChangeEvent();
+        }
+
+        /// <summary>
+        /// Updates an existing item in the Items list, keeping its .NET version.
+        /// </summary>
+        public void UpdateItem(Guid guid, string url, string name, string version, DateTime registered, string path, int currHotfix, bool showList)
+        {
+            WebProjectItem pi = SelectItem(guid);
+            if (pi != null)
+            {
+                UpdateItem(guid, url, name, version, registered, path, currHotfix, pi.NetVersion, showList);
+            }
+        }
+
+        public void AddItem(WebProjectItem item)
         {
             if (item != null)
             {
@@ -146,20 +172,20 @@ namespace InstallationHelper
 
         #region  "Select item Methods"
 
-        public ProjectItem SelectItem(Guid guid)
+        public WebProjectItem SelectItem(Guid guid)
         {
             // Returns null when no item has this GUID.
             return mProjectList.Find(pi => pi.GUID == guid);
         }
 
-        public List<ProjectItem> SelectItemsByPath(string path)
+        public List<WebProjectItem> SelectItemsByPath(string path)
         {
             // The comparison ignores case under the current culture. Paths that differ only in a
             // trailing backslash do not match.
             return mProjectList.FindAll(pi => string.Compare(pi.Path, path, StringComparison.CurrentCultureIgnoreCase) == 0);
         }
 
-        public List<ProjectItem> SelectItems(List<Guid> guids, bool returnAllIfNullOrEmpty)
+        public List<WebProjectItem> SelectItems(List<Guid> guids, bool returnAllIfNullOrEmpty)
         {
             // When the flag is false, a null guids list throws in the foreach below.
             if (returnAllIfNullOrEmpty)
@@ -172,8 +198,8 @@ namespace InstallationHelper
                 }
             }
 
-            List<ProjectItem> projectItems = new List<ProjectItem>();
-            ProjectItem pi = null;
+            List<WebProjectItem> projectItems = new List<WebProjectItem>();
+            WebProjectItem pi = null;
             // Unknown GUIDs are skipped, and repeated GUIDs yield the same item more than once.
             foreach (Guid g in guids)
             {
@@ -192,7 +218,7 @@ namespace InstallationHelper
         /// below minorVersion. Otherwise its hotfix must be one of the listed numbers. For example,
         /// "3;5" becomes ";3;5;" and matches hotfix 5 but not 35.
         /// </summary>
-        public List<ProjectItem> SelectHotfixItems(string version, int minorVersion, string availOnlyFor, List<Guid> filteredItems)
+        public List<WebProjectItem> SelectHotfixItems(string version, int minorVersion, string availOnlyFor, List<Guid> filteredItems)
         {
             if (!string.IsNullOrEmpty(availOnlyFor))
             {
@@ -221,7 +247,7 @@ namespace InstallationHelper
         /// Works like SelectHotfixItems, except that with no availOnlyFor every item on fromVersion
         /// qualifies, whatever its hotfix.
         /// </summary>
-        public List<ProjectItem> SelectUpgradeItems(string fromVersion, string availOnlyFor, List<Guid> filteredItems)
+        public List<WebProjectItem> SelectUpgradeItems(string fromVersion, string availOnlyFor, List<Guid> filteredItems)
         {
             if (!string.IsNullOrEmpty(availOnlyFor))
             {
@@ -272,7 +298,7 @@ namespace InstallationHelper
         {
             // The path is captured first because the loop below reuses pi, and the item itself is
             // also removed by it.
-            ProjectItem pi = SelectItem(guid);
+            WebProjectItem pi = SelectItem(guid);
             if (pi == null)
             {
                 return;
@@ -362,7 +388,7 @@ namespace InstallationHelper
             // into a new DataRow.
             object[] row = new object[cols.Length];
             int i;
-            foreach (ProjectItem pi in mProjectList)
+            foreach (WebProjectItem pi in mProjectList)
             {
                 i = 0;
                 foreach (string c in cols)
@@ -389,6 +415,9 @@ namespace InstallationHelper
                             break;
                         case COL_PATH:
                             row[i++] = pi.Path;
+                            break;
+                        default:
+                            row[i++] = null;
                             break;
                     }
                 }
@@ -476,7 +505,7 @@ namespace InstallationHelper
                     XmlNode xShowList = null;
                     XmlNode xHotfixNode = null;
 
-                    foreach (ProjectItem pi in mProjectList)
+                    foreach (WebProjectItem pi in mProjectList)
                     {
                         xItemNode = xDoc.CreateNode(XmlNodeType.Element, "item", null);
                         xGUIDNode = xDoc.CreateNode(XmlNodeType.Element, "guid", null);
@@ -516,6 +545,12 @@ namespace InstallationHelper
                         xItemNode.AppendChild(xHotfixNode);
                         xItemNode.AppendChild(xNETVersionNode);
                         xItemNode.AppendChild(xShowList);
+                        if (pi.InstancePath != null)
+                        {
+                            XmlNode xInstancePath = xDoc.CreateNode(XmlNodeType.Element, "instancepath", null);
+                            xInstancePath.AppendChild(xDoc.CreateTextNode(pi.InstancePath));
+                            xItemNode.AppendChild(xInstancePath);
+                        }
 
                         xRootNode.AppendChild(xItemNode);
                     }
@@ -661,10 +696,10 @@ namespace InstallationHelper
                                 }
                             }
 
-                            // When present, this overrides the name read above.
+                            string instancePath = null;
                             if (xr.ReadToNextSibling("instancepath"))
                             {
-                                name = xr.ReadElementContentAsString();
+                                instancePath = xr.ReadElementContentAsString();
                             }
 
                             try
@@ -673,6 +708,7 @@ namespace InstallationHelper
                                 // item.
                                 BeginUpdate();
                                 AddItem(g, url, name, ver, created, path, hotfix, NetVersion, showList);
+                                mProjectList[mProjectList.Count - 1].InstancePath = instancePath;
                             }
                             finally
                             {
@@ -699,7 +735,7 @@ namespace InstallationHelper
         public List<Guid> GetAllGuids()
         {
             List<Guid> guids = new List<Guid>();
-            foreach (ProjectItem pi in mProjectList)
+            foreach (WebProjectItem pi in mProjectList)
             {
                 // Only parsing produces fresh GUIDs, but this still excludes empty ones.
                 if (pi.GUID != Guid.Empty)

@@ -1,0 +1,9 @@
+namespace InstallationHelper
+{
+    /// <summary>
+    /// A web template the installation can add.
+    /// </summary>
+    public class TemplateComponent : AbstractComponent
+    {
+    }
+}
