@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Xml;
 
 using WinAppFoundation;
@@ -404,6 +405,71 @@ namespace InstallationHelper
             }
 
             return null;
+        }
+
+
+        /// <summary>
+        /// Returns the path of the hotfix.txt file (App_Data\Install\hotfix.txt) of the web application.
+        /// </summary>
+        public static string GetPathToHotfixTxtFile(string path)
+        {
+            return GetPathToRoot(path) + @"App_Data\Install\hotfix.txt";
+        }
+
+
+        /// <summary>
+        /// Returns the first solution file (.sln) of the folder, or null.
+        /// </summary>
+        public static string GetSolutionFilePath(string solutionPath)
+        {
+            return Directory.Exists(solutionPath) ? Directory.GetFiles(solutionPath, "*.sln").OrderBy(f => f, StringComparer.OrdinalIgnoreCase).FirstOrDefault() : null;
+        }
+
+
+        /// <summary>
+        /// Returns the number of files in the folder, with its subfolders when recursive; 0 for a missing folder.
+        /// </summary>
+        public static int GetFilesCount(string path, bool recursive)
+        {
+            return Directory.Exists(path) ? Directory.GetFiles(path, "*", recursive ? SearchOption.AllDirectories : SearchOption.TopDirectoryOnly).Length : 0;
+        }
+
+
+        /// <summary>
+        /// Returns the version of the CMS libraries in the folder of the web application (CMS.DataEngine.dll),
+        /// with the hotfix from the application's settings where they set it.
+        /// </summary>
+        /// <param name="path">Path of the web application</param>
+        /// <param name="dllDirectory">Folder of the libraries relative to the path, e.g. "bin"</param>
+        public static CMSVersion GetTargetVersion(string path, string dllDirectory)
+        {
+            string dllPath = Path.Combine(path, dllDirectory, "CMS.DataEngine.dll");
+            CMSVersion version = File.Exists(dllPath) ? new CMSVersion(new DLLVersion(dllPath)) : new CMSVersion { ErrorMessage = "File '" + dllPath + "' not found." };
+
+            InitHotfixVersion(ref version, path);
+            return version;
+        }
+
+
+        /// <summary>
+        /// Sets the hotfix of the version from the CMSHotfixVersion app setting in the web.config of the path, where set.
+        /// </summary>
+        /// <param name="version">Version to update</param>
+        /// <param name="path">Path of the web application</param>
+        public static void InitHotfixVersion(ref CMSVersion version, string path)
+        {
+            string webConfigPath = GetPathToWebConfig(path);
+            if (!File.Exists(webConfigPath))
+            {
+                return;
+            }
+
+            WebConfigManager manager = new WebConfigManager();
+            manager.LoadConfig(webConfigPath);
+            if (Int32.TryParse(Convert.ToString(manager.GetSettingsElement("CMSHotfixVersion")), out int hotfix))
+            {
+                version.Hotfix = hotfix;
+            }
         }
 
         #endregion

@@ -39,6 +39,24 @@ namespace InstallationHelper.Tests
         }
 
         [Test]
+        public void WebProjectInfo_FindsWebProjectInSolutionFolder()
+        {
+            using (var temp = new TempFolder())
+            {
+                temp.Write(@"CMS/web.config", WEB_CONFIG);
+                temp.Write(@"CMS/App_Code/Global.asax.cs", "public const string APP_VERSION = \"12.0.0\";");
+                temp.Write(@"CMS/App_Data/Install/hotfix.txt", "31");
+
+                var info = new WebProjectInfo(temp.Path);
+                Assert.That(info.WebProjectPath, Is.EqualTo(Path.Combine(temp.Path, "CMS")));
+                Assert.That(info.SolutionPath, Is.EqualTo(temp.Path));
+                Assert.That(info.IsWebApplication, Is.False);
+                Assert.That(info.Version.FullVersion, Is.EqualTo("12.0.31"));
+                Assert.That(info.NetVersion, Is.EqualTo(WinAppFoundation.NETVersionEnum.Net40));
+            }
+        }
+
+        [Test]
         public void GetConnectionString_ReportsMissingParts()
         {
             using (var temp = new TempFolder())
