@@ -1,4 +1,5 @@
 using System.Diagnostics;
+using System.Threading;
 
 namespace WinAppFoundation
 {
@@ -53,6 +54,39 @@ namespace WinAppFoundation
 
                 process.WaitForExit();
                 return (MsiErrorEnum)process.ExitCode;
+            }
+        }
+
+
+        /// <summary>
+        /// Waits until no other installation holds the Windows Installer (its "_MSIExecute" mutex).
+        /// </summary>
+        /// <param name="timeout">Milliseconds to wait; 0 checks once</param>
+        /// <returns>True if the Windows Installer is free</returns>
+        public bool WaitForInstallerService(int timeout)
+        {
+            Mutex mutex;
+            if (!Mutex.TryOpenExisting(@"Global\_MSIExecute", out mutex))
+            {
+                return true;
+            }
+
+            using (mutex)
+            {
+                try
+                {
+                    if (!mutex.WaitOne(timeout))
+                    {
+                        return false;
+                    }
+
+                    mutex.ReleaseMutex();
+                    return true;
+                }
+                catch (AbandonedMutexException)
+                {
+                    return true;
+                }
             }
         }
 
