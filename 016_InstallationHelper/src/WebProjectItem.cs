@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 
-using WinAppFoundation;
-
 namespace InstallationHelper
 {
 	/// <summary>

@@ -6,8 +6,6 @@ using System.IO;
 
 using System.Xml;
 
-using WinAppFoundation;
-
 namespace InstallationHelper
 {
     /// <summary>

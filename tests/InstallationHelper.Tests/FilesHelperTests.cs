@@ -52,7 +52,7 @@ namespace InstallationHelper.Tests
                 Assert.That(info.SolutionPath, Is.EqualTo(temp.Path));
                 Assert.That(info.IsWebApplication, Is.False);
                 Assert.That(info.Version.FullVersion, Is.EqualTo("12.0.31"));
-                Assert.That(info.NetVersion, Is.EqualTo(WinAppFoundation.NETVersionEnum.Net40));
+                Assert.That(info.NetVersion, Is.EqualTo(NETVersionEnum.Net40));
             }
         }
 
