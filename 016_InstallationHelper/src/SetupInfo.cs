@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Xml;
 
@@ -12,6 +13,13 @@ namespace InstallationHelper
 
         private const string ATTR_INSTALLATIONTEMPPATH = "InstallationTempPath";
         private const string ATTR_REGISTERTOIIS = "RegisterToIIS";
+        private const string ATTR_DEVELOPMENTMODEL = "DevelopmentModel";
+        private const string ATTR_DELETEEXISTING = "DeleteExisting";
+        private const string ATTR_PROGRAMFILESPATH = "ProgramFilesPath";
+        private const string ATTR_PROGRAMFILESINSTALLED = "ProgramFilesInstalled";
+        private const string ATTR_INSTALLONLYPROGRAMFILES = "InstallOnlyProgramFiles";
+        private const string ATTR_REGISTERAPPLICATIONTOEVENTLOG = "RegisterApplicationToEventLog";
+        private const string ATTR_INCLUDEWINSERVICES = "IncludeWinServices";
 
         #endregion
 
@@ -49,6 +57,111 @@ namespace InstallationHelper
             }
         }
 
+        /// <summary>
+        /// Development model of the web project.
+        /// </summary>
+        public DevelopmentModelEnum DevelopmentModel
+        {
+            get
+            {
+                return GetAttrValue<DevelopmentModelEnum>(ATTR_DEVELOPMENTMODEL, false);
+            }
+            set
+            {
+                SetAttrValue(ATTR_DEVELOPMENTMODEL, value);
+            }
+        }
+
+        /// <summary>
+        /// How existing files and database are handled.
+        /// </summary>
+        public DeleteExistingEnum DeleteExisting
+        {
+            get
+            {
+                return GetAttrValue<DeleteExistingEnum>(ATTR_DELETEEXISTING, false);
+            }
+            set
+            {
+                SetAttrValue(ATTR_DELETEEXISTING, value);
+            }
+        }
+
+        /// <summary>
+        /// Folder of the program files (installation sources and tools).
+        /// </summary>
+        public string ProgramFilesPath
+        {
+            get
+            {
+                return GetAttrValue<string>(ATTR_PROGRAMFILESPATH, true);
+            }
+            set
+            {
+                SetAttrValue(ATTR_PROGRAMFILESPATH, value);
+            }
+        }
+
+        /// <summary>
+        /// Whether the program files are installed.
+        /// </summary>
+        public bool ProgramFilesInstalled
+        {
+            get
+            {
+                return GetAttrValue<bool>(ATTR_PROGRAMFILESINSTALLED, false);
+            }
+            set
+            {
+                SetAttrValue(ATTR_PROGRAMFILESINSTALLED, value);
+            }
+        }
+
+        /// <summary>
+        /// Whether only the program files are installed, without a web project.
+        /// </summary>
+        public bool InstallOnlyProgramFiles
+        {
+            get
+            {
+                return GetAttrValue<bool>(ATTR_INSTALLONLYPROGRAMFILES, false);
+            }
+            set
+            {
+                SetAttrValue(ATTR_INSTALLONLYPROGRAMFILES, value);
+            }
+        }
+
+        /// <summary>
+        /// Whether the web application is registered as an event log source.
+        /// </summary>
+        public bool RegisterApplicationToEventLog
+        {
+            get
+            {
+                return GetAttrValue<bool>(ATTR_REGISTERAPPLICATIONTOEVENTLOG, false);
+            }
+            set
+            {
+                SetAttrValue(ATTR_REGISTERAPPLICATIONTOEVENTLOG, value);
+            }
+        }
+
+        /// <summary>
+        /// Whether the Windows services of the web application are installed.
+        /// </summary>
+        public bool IncludeWinServices
+        {
+            get
+            {
+                return GetAttrValue<bool>(ATTR_INCLUDEWINSERVICES, false);
+            }
+            set
+            {
+                SetAttrValue(ATTR_INCLUDEWINSERVICES, value);
+            }
+        }
+
         #endregion
 
 
@@ -76,6 +189,13 @@ namespace InstallationHelper
         {
             InitializeAttribute(ATTR_INSTALLATIONTEMPPATH, Path.Combine(Path.GetTempPath(), "CMSInstallation"), node);
             InitializeAttribute(ATTR_REGISTERTOIIS, true, node);
+            InitializeAttribute(ATTR_DEVELOPMENTMODEL, DevelopmentModelEnum.Mvc, node);
+            InitializeAttribute(ATTR_DELETEEXISTING, DeleteExistingEnum.Default, node);
+            InitializeAttribute(ATTR_PROGRAMFILESPATH, Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles), InstallationConfiguration.COMPANY_NAME, InstallationConfiguration.ProductProgramFilesName), node);
+            InitializeAttribute(ATTR_PROGRAMFILESINSTALLED, false, node);
+            InitializeAttribute(ATTR_INSTALLONLYPROGRAMFILES, false, node);
+            InitializeAttribute(ATTR_REGISTERAPPLICATIONTOEVENTLOG, false, node);
+            InitializeAttribute(ATTR_INCLUDEWINSERVICES, false, node);
         }
 
         #endregion
