@@ -6,6 +6,7 @@ using System.Globalization;
 
 using CMS.SettingsProvider;
 using CMS.GlobalHelper;
+using CMS.Helpers;
 
 namespace ADImport
 {

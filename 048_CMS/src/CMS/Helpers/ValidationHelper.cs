@@ -1,3 +1,6 @@
+using System;
+using System.Globalization;
+
 using CMS.Core;
 
 namespace CMS.Helpers
@@ -26,6 +29,28 @@ namespace CMS.Helpers
         public static int GetInteger(object value, int defaultValue)
         {
             return CoreServices.Conversion.GetValue(value, defaultValue);
+        }
+
+        /// <summary>
+        /// Returns the string value, or the default value if the value is null or empty.
+        /// </summary>
+        /// <param name="value">Value</param>
+        /// <param name="defaultValue">Default value</param>
+        public static string GetString(object value, string defaultValue)
+        {
+            return CoreServices.Conversion.GetValue(value, defaultValue);
+        }
+
+
+        /// <summary>
+        /// Returns the GUID value, or the default value if the value is not a GUID.
+        /// </summary>
+        /// <param name="value">Value</param>
+        /// <param name="defaultValue">Default value</param>
+        public static Guid GetGuid(object value, Guid defaultValue)
+        {
+            Guid result;
+            return (value is Guid) ? (Guid)value : (Guid.TryParse(Convert.ToString(value, CultureInfo.InvariantCulture), out result) ? result : defaultValue);
         }
     }
 }
