@@ -1,0 +1,186 @@
+using System.Collections;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+
+namespace CMS.DataEngine
+{
+    /// <summary>
+    /// Query that selects the objects of one type from their table.
+    /// </summary>
+    /// <typeparam name="TInfo">Info type</typeparam>
+    public class ObjectQuery<TInfo> : IEnumerable<TInfo>
+        where TInfo : AbstractInfo<TInfo>, new()
+    {
+        #region "Variables"
+
+        private readonly ObjectTypeInfo mTypeInfo;
+        private readonly WhereCondition mWhere = new WhereCondition();
+        private readonly List<string> mColumns = new List<string>();
+        private readonly List<string> mOrderBy = new List<string>();
+        private int mTopN;
+
+        #endregion
+
+
+        #region "Properties"
+
+        /// <summary>
+        /// Result of the query.
+        /// </summary>
+        public DataSet Result
+        {
+            get
+            {
+                string columns = mColumns.Any() ? string.Join(", ", mColumns.Select(BaseInfo.Identifier)) : "*";
+                string where = mWhere.ToString();
+                string top = (!ConnectionHelper.IsPostgreSql && (mTopN > 0)) ? "TOP " + mTopN + " " : "";
+
+                string query = "SELECT " + top + columns + " FROM " + BaseInfo.Identifier(mTypeInfo.TableName);
+                query += (where != "") ? " WHERE " + where : "";
+                query += mOrderBy.Any() ? " ORDER BY " + string.Join(", ", mOrderBy) : "";
+                query += (ConnectionHelper.IsPostgreSql && (mTopN > 0)) ? " LIMIT " + mTopN : "";
+
+                return ConnectionHelper.ExecuteQuery(query, mWhere.Parameters);
+            }
+        }
+
+
+        /// <summary>
+        /// First object of the result, null if there is none.
+        /// </summary>
+        public TInfo FirstObject
+        {
+            get
+            {
+                return this.FirstOrDefault();
+            }
+        }
+
+        #endregion
+
+
+        #region "Constructors"
+
+        /// <summary>
+        /// Constructor.
+        /// </summary>
+        /// <param name="typeInfo">Type information of the selected objects</param>
+        public ObjectQuery(ObjectTypeInfo typeInfo)
+        {
+            mTypeInfo = typeInfo;
+        }
+
+        #endregion
+
+
+        #region "Methods"
+
+        /// <summary>
+        /// Selects only the first <paramref name="topN"/> rows; 0 or less selects all.
+        /// </summary>
+        /// <param name="topN">Number of rows</param>
+        public ObjectQuery<TInfo> TopN(int topN)
+        {
+            mTopN = topN;
+            return this;
+        }
+
+
+        /// <summary>
+        /// Adds the column to the selected columns; with none, all are selected.
+        /// </summary>
+        /// <param name="columnName">Column name</param>
+        public ObjectQuery<TInfo> Column(string columnName)
+        {
+            mColumns.Add(columnName);
+            return this;
+        }
+
+
+        /// <summary>
+        /// Adds the condition joined with AND.
+        /// </summary>
+        /// <param name="where">Condition</param>
+        public ObjectQuery<TInfo> Where(WhereCondition where)
+        {
+            mWhere.Where(where);
+            return this;
+        }
+
+
+        /// <summary>
+        /// Adds the condition text joined with AND.
+        /// </summary>
+        /// <param name="where">Condition text</param>
+        public ObjectQuery<TInfo> Where(string where)
+        {
+            mWhere.Where(where);
+            return this;
+        }
+
+
+        /// <summary>
+        /// Adds the condition that the column equals the value.
+        /// </summary>
+        /// <param name="columnName">Column name</param>
+        /// <param name="value">Value</param>
+        public ObjectQuery<TInfo> WhereEquals(string columnName, object value)
+        {
+            mWhere.WhereEquals(columnName, value);
+            return this;
+        }
+
+
+        /// <summary>
+        /// Orders the result by the columns.
+        /// </summary>
+        /// <param name="columns">Order by expressions</param>
+        public ObjectQuery<TInfo> OrderBy(params string[] columns)
+        {
+            mOrderBy.AddRange(columns.Where(column => !string.IsNullOrEmpty(column)));
+            return this;
+        }
+
+
+        /// <summary>
+        /// Returns the objects of the result.
+        /// </summary>
+        public IEnumerator<TInfo> GetEnumerator()
+        {
+            var ds = Result;
+
+            return ds.Tables[0].Rows.Cast<DataRow>().Select(CreateObject).ToList().GetEnumerator();
+        }
+
+
+        IEnumerator IEnumerable.GetEnumerator()
+        {
+            return GetEnumerator();
+        }
+
+
+        private static TInfo CreateObject(DataRow dr)
+        {
+            var info = new TInfo();
+            foreach (DataColumn column in dr.Table.Columns)
+            {
+                info.SetValue(column.ColumnName, dr[column]);
+            }
+
+            return info;
+        }
+
+
+        /// <summary>
+        /// Returns the result of the query.
+        /// </summary>
+        /// <param name="query">Query</param>
+        public static implicit operator DataSet(ObjectQuery<TInfo> query)
+        {
+            return query.Result;
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,191 @@
+using System;
+
+namespace CMS.DataEngine
+{
+    /// <summary>
+    /// Describes an object type: its class, table and the columns with special meaning.
+    /// </summary>
+    public class ObjectTypeInfo
+    {
+        #region "Properties"
+
+        /// <summary>
+        /// Type of the provider of the objects.
+        /// </summary>
+        public Type ProviderType
+        {
+            get;
+            private set;
+        }
+
+
+        /// <summary>
+        /// Object type name.
+        /// </summary>
+        public string ObjectType
+        {
+            get;
+            private set;
+        }
+
+
+        /// <summary>
+        /// Class name of the objects, e.g. CMS.Class.
+        /// </summary>
+        public string ObjectClassName
+        {
+            get;
+            private set;
+        }
+
+
+        /// <summary>
+        /// Database table of the objects: the class name with '_' for '.', e.g. CMS_Class.
+        /// </summary>
+        public string TableName
+        {
+            get
+            {
+                return ObjectClassName.Replace('.', '_');
+            }
+        }
+
+
+        /// <summary>
+        /// ID column.
+        /// </summary>
+        public string IDColumn
+        {
+            get;
+            private set;
+        }
+
+
+        /// <summary>
+        /// Time stamp column.
+        /// </summary>
+        public string TimeStampColumn
+        {
+            get;
+            private set;
+        }
+
+
+        /// <summary>
+        /// GUID column.
+        /// </summary>
+        public string GUIDColumn
+        {
+            get;
+            private set;
+        }
+
+
+        /// <summary>
+        /// Code name column.
+        /// </summary>
+        public string CodeNameColumn
+        {
+            get;
+            private set;
+        }
+
+
+        /// <summary>
+        /// Display name column.
+        /// </summary>
+        public string DisplayNameColumn
+        {
+            get;
+            private set;
+        }
+
+
+        /// <summary>
+        /// Binary data column.
+        /// </summary>
+        public string BinaryColumn
+        {
+            get;
+            private set;
+        }
+
+
+        /// <summary>
+        /// Site ID column.
+        /// </summary>
+        public string SiteIDColumn
+        {
+            get;
+            private set;
+        }
+
+
+        /// <summary>
+        /// Parent ID column.
+        /// </summary>
+        public string ParentIDColumn
+        {
+            get;
+            private set;
+        }
+
+
+        /// <summary>
+        /// Object type of the parent.
+        /// </summary>
+        public string ParentObjectType
+        {
+            get;
+            private set;
+        }
+
+
+        /// <summary>
+        /// Continuous integration settings of the type.
+        /// </summary>
+        public ContinuousIntegrationSettings ContinuousIntegrationSettings
+        {
+            get;
+            set;
+        } = new ContinuousIntegrationSettings();
+
+        #endregion
+
+
+        #region "Constructors"
+
+        /// <summary>
+        /// Constructor.
+        /// </summary>
+        /// <param name="providerType">Provider type</param>
+        /// <param name="objectType">Object type</param>
+        /// <param name="objectClassName">Class name</param>
+        /// <param name="idColumn">ID column</param>
+        /// <param name="timeStampColumn">Time stamp column</param>
+        /// <param name="guidColumn">GUID column</param>
+        /// <param name="codeNameColumn">Code name column</param>
+        /// <param name="displayNameColumn">Display name column</param>
+        /// <param name="binaryColumn">Binary column</param>
+        /// <param name="siteIDColumn">Site ID column</param>
+        /// <param name="parentIDColumn">Parent ID column</param>
+        /// <param name="parentObjectType">Parent object type</param>
+        public ObjectTypeInfo(Type providerType, string objectType, string objectClassName, string idColumn, string timeStampColumn, string guidColumn, string codeNameColumn, string displayNameColumn, string binaryColumn, string siteIDColumn, string parentIDColumn, string parentObjectType)
+        {
+            ProviderType = providerType;
+            ObjectType = objectType;
+            ObjectClassName = objectClassName;
+            IDColumn = idColumn;
+            TimeStampColumn = timeStampColumn;
+            GUIDColumn = guidColumn;
+            CodeNameColumn = codeNameColumn;
+            DisplayNameColumn = displayNameColumn;
+            BinaryColumn = binaryColumn;
+            SiteIDColumn = siteIDColumn;
+            ParentIDColumn = parentIDColumn;
+            ParentObjectType = parentObjectType;
+        }
+
+        #endregion
+    }
+}
