@@ -104,7 +104,7 @@ namespace CMS.AspNetCore.Platform
 
         public SameSiteMode SameSite
         {
-            get => Options.SameSite;
+            get => Options?.SameSite ?? SameSiteMode.Unspecified;
             set
             {
                 Options ??= new CookieOptions();

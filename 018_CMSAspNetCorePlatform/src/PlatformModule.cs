@@ -3,6 +3,10 @@ using CMS.Base.Internal;
 using CMS.Core;
 using CMS.Core.Internal;
 using CMS.DataEngine;
+using CMS;
+using CMS.AspNetCore.Platform;
+
+[assembly: RegisterModule(typeof(PlatformModule))]
 
 namespace CMS.AspNetCore.Platform;
 

@@ -1,4 +1,6 @@
 using System;
+using System.Linq;
+using System.Reflection;
 
 namespace CMS.Core
 {
@@ -34,11 +36,20 @@ namespace CMS.Core
         #region "Methods"
 
         /// <summary>
-        /// Creates a new object of the given type through its parameterless constructor.
+        /// Creates a new object of the given type through its parameterless constructor,
+        /// or else through its public constructor with the most parameters, taken from <see cref="Service.ServiceProvider"/>.
         /// </summary>
         public object CreateNewObject()
         {
-            return Activator.CreateInstance(mCreatedType, true);
+            var provider = Service.ServiceProvider;
+            if ((provider == null) || (mCreatedType.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null))
+            {
+                return Activator.CreateInstance(mCreatedType, true);
+            }
+
+            var constructor = mCreatedType.GetConstructors().OrderByDescending(ctor => ctor.GetParameters().Length).First();
+
+            return constructor.Invoke(constructor.GetParameters().Select(parameter => provider.GetService(parameter.ParameterType)).ToArray());
         }
 
         #endregion

@@ -1,3 +1,5 @@
+using System;
+
 namespace CMS.Core
 {
     /// <summary>
@@ -5,6 +7,17 @@ namespace CMS.Core
     /// </summary>
     public static class Service
     {
+        /// <summary>
+        /// Service provider of the host application. When set, it supplies the constructor parameters of the implementations
+        /// that have no parameterless constructor.
+        /// </summary>
+        public static IServiceProvider ServiceProvider
+        {
+            get;
+            set;
+        }
+
+
         /// <summary>
         /// Registers <typeparamref name="ImplementationType"/> as the implementation of <typeparamref name="ServiceInterface"/>, replacing the current one.
         /// </summary>

@@ -1,0 +1,9 @@
+namespace CMS.Base.Routing
+{
+    /// <summary>
+    /// Result requiring authentication (401).
+    /// </summary>
+    public class CMSUnauthorizedResult : CMSActionResult
+    {
+    }
+}
