@@ -16,10 +16,6 @@ using WinAppFoundation;
 using InstallationHelper;
 using InstallationHelper.Helpers;
 
-using WinInstallerHelper;
-
-using SystemHelper = CMS.Helpers.SystemHelper;
-
 namespace TORLEVEX
 {
     /// <summary>
@@ -615,15 +611,15 @@ namespace TORLEVEX
                 string webPath = null;
                 foreach (var par in args)
                 {
-                    string item = par.TrimStart('/').Trim('"');
+                    string item = par.ToLowerCSafe().TrimStart('/').Trim('"');
                     // Parse web path
-                    if (item.StartsWithCSafe("webpath=", true))
+                    if (item.StartsWithCSafe("webpath="))
                     {
-                        webPath = item.Substring("webpath=".Length).TrimEnd('\\');
+                        webPath = item.Replace("webpath=", string.Empty).TrimEnd('\\');
                     }
 
                     // Parse uninstall services
-                    if (item.StartsWithCSafe(UNINSTALL_PREFIX, true))
+                    if (item.StartsWithCSafe(UNINSTALL_PREFIX))
                     {
                         uninstall = true;
                     }

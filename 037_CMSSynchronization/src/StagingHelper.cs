@@ -148,14 +148,17 @@ namespace CMS.Synchronization
                         {
                             var taskTitle = ValidationHelper.GetString(dr["TaskTitle"], string.Empty);
 
-                            logCallback(string.Format(ResHelper.GetAPIString("synchronization.running", "Processing '{0}' task"), HTMLHelper.HTMLEncode(taskTitle)));
+                            if (logCallback(string.Format(ResHelper.GetAPIString("synchronization.running", "Processing '{0}' task"), HTMLHelper.HTMLEncode(taskTitle))))
+                            {
+                                break;
+                            }
 
                             // Get task ID
                             int taskId = ValidationHelper.GetInteger(dr["TaskID"], 0);
                             if (taskId > 0)
                             {
                                 // Run synchronization
-                                result += RunSynchronization(taskId, serverId, true, siteId, false);
+                                result += RunSynchronization(taskId, serverId, runOlder, siteId, false);
                             }
                         }
                     }
@@ -197,10 +200,13 @@ namespace CMS.Synchronization
                             var ti = StagingTaskInfoProvider.GetTaskInfo(taskId);
                             if (ti != null)
                             {
-                                logCallback(string.Format(ResHelper.GetAPIString("synchronization.running", "Processing '{0}' task"), HTMLHelper.HTMLEncode(ti.TaskTitle)));
+                                if (logCallback(string.Format(ResHelper.GetAPIString("synchronization.running", "Processing '{0}' task"), HTMLHelper.HTMLEncode(ti.TaskTitle))))
+                                {
+                                    break;
+                                }
 
                                 // Run synchronization
-                                result += RunSynchronization(taskId, serverId, true, siteId, false);
+                                result += RunSynchronization(taskId, serverId, runOlder, siteId, false);
                             }
                         }
                     }
@@ -255,10 +261,13 @@ namespace CMS.Synchronization
                 {
                     foreach (var task in tasks)
                     {
-                        logCallback(String.Format(ResHelper.GetAPIString("synchronization.running", "Processing '{0}' task"), HTMLHelper.HTMLEncode(task.TaskTitle)));
+                        if (logCallback(String.Format(ResHelper.GetAPIString("synchronization.running", "Processing '{0}' task"), HTMLHelper.HTMLEncode(task.TaskTitle))))
+                        {
+                            break;
+                        }
 
                         // Run synchronization
-                        result += RunSynchronization(task.TaskID, serverId, true, siteId, false);
+                        result += RunSynchronization(task.TaskID, serverId, runOlder, siteId, false);
                     }
                 }
 
@@ -342,7 +351,7 @@ namespace CMS.Synchronization
                     eventAll = StagingEvents.Synchronize.StartEvent();
                 }
 
-                if (eventAll.CanContinue())
+                if ((eventAll == null) || eventAll.CanContinue())
                 {
                     using (eventAll)
                     {

@@ -1,6 +1,10 @@
 using System;
 using System.Data;
 
+using CMS;
+using CMS.Core;
+using CMS.DataEngine;
+using CMS.Helpers;
 using CMS.SettingsProvider;
 using CMS.GlobalHelper;
 using CMS.Synchronization;

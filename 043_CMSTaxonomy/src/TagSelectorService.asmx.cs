@@ -27,7 +27,7 @@ namespace CMS.Taxonomy
                 query.WhereEquals("TagGroupID", contextKey);
             }
 
-            DataSet tags = (TagInfoProvider.GetTags().TopN(20).Column("TagName").Where(query)).OrderBy("TagName");
+            DataSet tags = (TagInfoProvider.GetTags().TopN(count).Column("TagName").Where(query)).OrderBy("TagName");
 
             if (!DataHelper.DataSourceIsEmpty(tags))
             {

@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
+using CMS.SettingsProvider;
+
 namespace CMS.Core
 {
     /// <summary>
@@ -60,7 +62,7 @@ namespace CMS.Core
             lock (mModuleTypes)
             {
                 var created = mModuleTypes.Where(type => !mModules.Any(module => module.GetType() == type))
-                                          .Select(type => (ModuleEntry)new ObjectFactory(type).CreateNewObject())
+                                          .Select(CreateModule)
                                           .ToList();
 
                 var modules = mModules.Concat(created).ToList();
@@ -69,6 +71,21 @@ namespace CMS.Core
 
                 return modules.Where(created.Contains).ToList();
             }
+        }
+
+
+        /// <summary>
+        /// Creates the module. A module that takes its <see cref="ModuleInfo"/> in the constructor gets one named after the module's namespace.
+        /// </summary>
+        /// <param name="type">Module type</param>
+        private static ModuleEntry CreateModule(Type type)
+        {
+            if (type.GetConstructor(new[] { typeof(ModuleInfo) }) != null)
+            {
+                return (ModuleEntry)Activator.CreateInstance(type, new ModuleInfo(type.Namespace));
+            }
+
+            return (ModuleEntry)new ObjectFactory(type).CreateNewObject();
         }
 
         #endregion

@@ -10,6 +10,16 @@ namespace CMS.Helpers
     public static class HTMLHelper
     {
         /// <summary>
+        /// Returns the text HTML encoded.
+        /// </summary>
+        /// <param name="text">Text</param>
+        public static string HTMLEncode(string text)
+        {
+            return HttpUtility.HtmlEncode(text);
+        }
+
+
+        /// <summary>
         /// Adds the HTML to the page header.
         /// </summary>
         /// <param name="page">Page</param>

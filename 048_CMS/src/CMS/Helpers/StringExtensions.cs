@@ -8,6 +8,16 @@ namespace CMS.Helpers
     public static class StringExtensions
     {
         /// <summary>
+        /// Returns the string in lower case (invariant culture), null for null.
+        /// </summary>
+        /// <param name="str">String</param>
+        public static string ToLowerCSafe(this string str)
+        {
+            return str?.ToLowerInvariant();
+        }
+
+
+        /// <summary>
         /// Returns true if the string starts with the value, comparing with the invariant culture. A null string returns false.
         /// </summary>
         /// <param name="str">String</param>
@@ -27,17 +37,6 @@ namespace CMS.Helpers
         public static int IndexOfCSafe(this string str, char value)
         {
             return str.IndexOf(value);
-        }
-
-
-        /// <summary>
-        /// Returns the index of the last occurrence of the value, comparing ordinally, or -1 if it is missing.
-        /// </summary>
-        /// <param name="str">String</param>
-        /// <param name="value">Value</param>
-        public static int LastIndexOfCSafe(this string str, string value)
-        {
-            return str.LastIndexOf(value, StringComparison.Ordinal);
         }
 
 

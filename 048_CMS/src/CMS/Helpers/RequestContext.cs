@@ -1,0 +1,24 @@
+using CMS.Base.Internal;
+using CMS.Core;
+
+namespace CMS.Helpers
+{
+    /// <summary>
+    /// Values of the current request.
+    /// </summary>
+    public static class RequestContext
+    {
+        /// <summary>
+        /// Domain of the current request, null outside a request.
+        /// </summary>
+        public static string CurrentDomain
+        {
+            get
+            {
+                var context = Service<IHttpContextRetriever>.IsAvailable ? Service.Resolve<IHttpContextRetriever>().GetContext() : null;
+
+                return context?.Request.Url.Host;
+            }
+        }
+    }
+}
