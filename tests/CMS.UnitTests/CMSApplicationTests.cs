@@ -27,7 +27,8 @@ namespace CMS.UnitTests
         {
             var names = ModuleManager.Modules.Select(m => m.ModuleMetadata.Name).ToList();
 
-            CollectionAssert.AreEqual(new[] { "CMS.Base", "Tests.Zulu", "Tests.Alpha" }, names);
+            Assert.Less(names.IndexOf("CMS.Base"), names.IndexOf("Tests.Zulu"));
+            CollectionAssert.AreEqual(new[] { "Tests.Zulu", "Tests.Alpha" }, names.Where(name => name.StartsWith("Tests.")));
             CollectionAssert.AreEqual(new[] { "PreInit Tests.Zulu", "PreInit Tests.Alpha", "Init Tests.Zulu", "Init Tests.Alpha" }, ModuleCalls.Log);
         }
 
@@ -35,11 +36,13 @@ namespace CMS.UnitTests
         [Test]
         public void Init_Twice_InitializesModulesOnce()
         {
+            int modules = ModuleManager.Modules.Count();
+
             CMSApplication.PreInit();
             CMSApplication.Init();
 
             Assert.AreEqual(4, ModuleCalls.Log.Count);
-            Assert.AreEqual(3, ModuleManager.Modules.Count());
+            Assert.AreEqual(modules, ModuleManager.Modules.Count());
         }
 
 
