@@ -90,6 +90,22 @@ namespace CMS.DataEngine
 
 
         /// <summary>
+        /// Contact mapping (XML) of the class: one field element a contact column, naming the class's column mapped to it.
+        /// </summary>
+        public string ClassContactMapping
+        {
+            get
+            {
+                return GetStringValue("ClassContactMapping", "");
+            }
+            set
+            {
+                SetValue("ClassContactMapping", value);
+            }
+        }
+
+
+        /// <summary>
         /// If true, data mapped from the class to a contact overwrite its values.
         /// </summary>
         public bool ClassContactOverwriteEnabled

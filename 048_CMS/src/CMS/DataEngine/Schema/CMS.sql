@@ -1,0 +1,114 @@
+-- Tables of the CMS objects that the jobs store (PostgreSQL). Unquoted names, so PostgreSQL keeps them in lower case.
+-- Apply to the database named by the CMSConnectionString connection string, e.g. psql -d cms -f CMS.sql; it can be applied again.
+
+CREATE TABLE IF NOT EXISTS CMS_Site (
+    SiteID serial PRIMARY KEY,
+    SiteName varchar(100) NOT NULL,
+    SiteDomainName varchar(400) NULL
+);
+
+CREATE TABLE IF NOT EXISTS CMS_SettingsKey (
+    KeyID serial PRIMARY KEY,
+    KeyName varchar(100) NOT NULL,
+    KeyValue text NULL,
+    SiteID integer NULL
+);
+
+CREATE TABLE IF NOT EXISTS CMS_Class (
+    ClassID serial PRIMARY KEY,
+    ClassName varchar(100) NOT NULL,
+    ClassDisplayName varchar(100) NULL,
+    ClassTableName varchar(100) NULL,
+    ClassFormDefinition text NULL,
+    ClassContactMapping text NULL,
+    ClassContactOverwriteEnabled boolean NULL,
+    ClassGUID uuid NULL
+);
+
+CREATE TABLE IF NOT EXISTS CMS_User (
+    UserID serial PRIMARY KEY,
+    UserName varchar(100) NOT NULL,
+    Email varchar(254) NULL
+);
+
+CREATE TABLE IF NOT EXISTS CMS_Tag (
+    TagID serial PRIMARY KEY,
+    TagName varchar(250) NOT NULL,
+    TagGroupID integer NOT NULL
+);
+
+CREATE TABLE IF NOT EXISTS CMS_ObjectVersionHistory (
+    VersionID serial PRIMARY KEY,
+    VersionObjectType varchar(100) NOT NULL,
+    VersionObjectID integer NOT NULL
+);
+
+CREATE TABLE IF NOT EXISTS OM_Contact (
+    ContactID serial PRIMARY KEY,
+    ContactGUID uuid NOT NULL,
+    ContactEmail varchar(254) NULL,
+    ContactFirstName varchar(100) NULL,
+    ContactLastName varchar(100) NULL
+);
+
+CREATE TABLE IF NOT EXISTS OM_Activity (
+    ActivityID serial PRIMARY KEY,
+    ActivityCreated timestamp NULL,
+    ActivityType varchar(250) NOT NULL,
+    ActivityContactID integer NOT NULL,
+    ActivitySiteID integer NOT NULL,
+    ActivityTitle varchar(250) NULL,
+    ActivityItemID integer NULL,
+    ActivityURL text NULL,
+    ActivityNodeID integer NULL,
+    ActivityItemDetailID integer NULL,
+    ActivityValue varchar(250) NULL,
+    ActivityIPAddress varchar(100) NULL,
+    ActivityCampaign varchar(200) NULL,
+    ActivityURLReferrer text NULL,
+    ActivityCulture varchar(50) NULL,
+    ActivityABVariantName varchar(200) NULL,
+    ActivityMVTCombinationName varchar(200) NULL
+);
+
+CREATE TABLE IF NOT EXISTS Staging_Server (
+    ServerID serial PRIMARY KEY,
+    ServerName varchar(100) NOT NULL,
+    ServerURL varchar(450) NOT NULL,
+    ServerSiteID integer NOT NULL,
+    ServerEnabled boolean NOT NULL,
+    ServerUsername varchar(100) NULL,
+    ServerPassword varchar(100) NULL
+);
+
+CREATE TABLE IF NOT EXISTS Staging_Task (
+    TaskID serial PRIMARY KEY,
+    TaskTitle varchar(450) NOT NULL,
+    TaskType varchar(50) NOT NULL,
+    TaskSiteID integer NOT NULL,
+    TaskObjectType varchar(100) NULL,
+    TaskData text NULL,
+    TaskTime timestamp NOT NULL
+);
+
+CREATE TABLE IF NOT EXISTS Staging_Synchronization (
+    SynchronizationID serial PRIMARY KEY,
+    SynchronizationTaskID integer NOT NULL,
+    SynchronizationServerID integer NOT NULL,
+    SynchronizationLastRun timestamp NULL,
+    SynchronizationErrorMessage text NULL
+);
+
+CREATE TABLE IF NOT EXISTS Staging_SyncLog (
+    SyncLogID serial PRIMARY KEY,
+    SyncLogTaskID integer NOT NULL,
+    SyncLogServerID integer NOT NULL,
+    SyncLogTime timestamp NOT NULL,
+    SyncLogError text NULL
+);
+
+CREATE TABLE IF NOT EXISTS Integration_Connector (
+    ConnectorID serial PRIMARY KEY,
+    ConnectorName varchar(100) NOT NULL,
+    ConnectorEnabled boolean NOT NULL
+);

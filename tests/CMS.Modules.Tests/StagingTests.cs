@@ -1,0 +1,124 @@
+using System;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+
+using CMS.Core;
+using CMS.DataEngine;
+using CMS.Synchronization;
+
+using NUnit.Framework;
+
+using StagingTarget;
+
+namespace CMS.Modules.Tests
+{
+    [TestFixture]
+    public class StagingTests
+    {
+        private StagingTargetServer mTarget;
+        private ServerInfo mServer;
+        private ModuleEntry mModule;
+
+
+        [SetUp]
+        public void SetUp()
+        {
+            ModulesTestSetup.ClearTables("Staging_Task", "Staging_Synchronization", "Staging_SyncLog", "Staging_Server", "CMS_Site");
+            ServerInfoProvider.Clear(false);
+            ConnectionHelper.ExecuteNonQuery("INSERT INTO CMS_Site (SiteName) VALUES ('site1')", null);
+            int siteId = (int)ConnectionHelper.ExecuteScalar("SELECT SiteID FROM CMS_Site WHERE SiteName = 'site1'", null);
+
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            string url = "http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port + "/";
+            listener.Stop();
+
+            mTarget = new StagingTargetServer(url, "admin", "secret");
+            mTarget.Start();
+
+            mServer = new ServerInfo { ServerName = "target", ServerURL = url, ServerSiteID = siteId, ServerEnabled = true, ServerUsername = "admin", ServerPassword = "secret" };
+            ServerInfoProvider.SetServerInfo(mServer);
+
+            mModule = ModuleManager.Modules.Single(module => module.ModuleMetadata.Name == "CMS.Synchronization");
+        }
+
+
+        [TearDown]
+        public void TearDown()
+        {
+            TestHttpContextRetriever.SetRequest(null);
+            mTarget.Dispose();
+        }
+
+
+        private StagingTaskInfo LogTask(string objectGuid)
+        {
+            return (StagingTaskInfo)mModule.ProcessCommand("ProcessTask", new object[] { OperationTypeEnum.Synchronization, TaskTypeEnum.UpdateDocument, "node-1", "cms.user", objectGuid, true, "site1" });
+        }
+
+
+        [Test]
+        public void LoggedTask_IsSentToTheTargetServerAndDeleted()
+        {
+            var task = LogTask("user-1");
+
+            string result = StagingHelper.RunSynchronization(task.TaskID, 0);
+
+            Assert.That(result, Is.Null.Or.Empty);
+            Assert.AreEqual(1, mTarget.ReceivedTasks.Count);
+            Assert.AreEqual("UPDATEDOCUMENT", mTarget.ReceivedTasks[0]["TaskType"]);
+            Assert.AreEqual("cms.user", mTarget.ReceivedTasks[0]["TaskObjectType"]);
+            Assert.IsNull(StagingTaskInfoProvider.GetTaskInfo(task.TaskID));
+        }
+
+
+        [Test]
+        public void RefusedTask_IsLoggedAndKept()
+        {
+            mServer.ServerPassword = "wrong";
+            ServerInfoProvider.SetServerInfo(mServer);
+            var task = LogTask("user-1");
+
+            string result = StagingHelper.RunSynchronization(task.TaskID, mServer.ServerID);
+
+            StringAssert.Contains("Authentication of the user 'admin' failed.", result);
+            Assert.IsEmpty(mTarget.ReceivedTasks);
+            Assert.AreEqual(result, SynchronizationInfoProvider.GetSynchronizationInfo(task.TaskID, mServer.ServerID).SynchronizationErrorMessage);
+            Assert.AreEqual(1L, ConnectionHelper.ExecuteScalar("SELECT COUNT(*) FROM Staging_SyncLog WHERE SyncLogTaskID = " + task.TaskID, null));
+        }
+
+
+        [Test]
+        public void RequestWithoutLicence_IsRefused()
+        {
+            var task = LogTask("user-1");
+            TestHttpContextRetriever.SetRequest("http://www.example.test/admin");
+
+            Assert.Throws<UnauthorizedAccessException>(() => StagingHelper.RunSynchronization(task.TaskID, 0));
+            Assert.IsEmpty(mTarget.ReceivedTasks);
+        }
+
+
+        [Test]
+        public void TaskList_RunsOlderTasksOnlyOnRequest_AndStopsWhenTheLogSaysSo()
+        {
+            var older = LogTask("user-1");
+            var newer = LogTask("user-2");
+
+            StagingHelper.RunSynchronization(new ISynchronizationTask[] { newer }, mServer.ServerID, false, 0, message => false);
+            CollectionAssert.AreEqual(new[] { newer.TaskTitle }, mTarget.ReceivedTasks.Select(task => task["TaskTitle"]));
+
+            StagingHelper.RunSynchronization(new ISynchronizationTask[] { older }, mServer.ServerID, true, 0, message => true);
+            Assert.AreEqual(1, mTarget.ReceivedTasks.Count);
+        }
+
+
+        [Test]
+        public void ModuleCommands_OtherThanProcessTaskReturnNull()
+        {
+            Assert.IsNull(mModule.ProcessCommand("InvalidateConnectors", null));
+            Assert.IsNull(mModule.ProcessCommand("unknown", null));
+        }
+    }
+}
