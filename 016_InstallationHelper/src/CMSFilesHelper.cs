@@ -105,6 +105,25 @@ namespace InstallationHelper
 
 
         /// <summary>
+        /// Returns the path of the list of installed instances (WebProjectList.xml in the program files folder).
+        /// </summary>
+        /// <param name="programFilesPath">Folder of the program files</param>
+        public static string GetInstancesListPath(string programFilesPath)
+        {
+            return Path.Combine(programFilesPath, "WebProjectList.xml");
+        }
+
+
+        /// <summary>
+        /// Returns the instances registered in the list of the installed program files.
+        /// </summary>
+        public static System.Collections.Generic.List<WebProjectItem> GetInstalledInstances()
+        {
+            return new WebProjectList(GetInstancesListPath(new InstallationPathProvider().GetInstallationPath())).Items;
+        }
+
+
+        /// <summary>
         /// Returns path to web.config file.
         /// </summary>
         public static string GetPathToWebConfig(string path)

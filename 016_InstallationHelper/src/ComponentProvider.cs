@@ -59,6 +59,32 @@ namespace InstallationHelper
             return GetComponents<TemplateComponent>("WebTemplates");
         }
 
+
+
+        /// <summary>
+        /// Checks that every component selected in the catalog has the components it depends on (the Dependencies attribute, separated by ';') selected too.
+        /// </summary>
+        /// <returns>Error message, or an empty string if everything is OK</returns>
+        public string ValidateDependencies()
+        {
+            if (!File.Exists(InstallationCatalog))
+            {
+                return String.Empty;
+            }
+
+            XmlDocument catalog = new XmlDocument();
+            catalog.Load(InstallationCatalog);
+            var components = catalog.DocumentElement.SelectNodes("*/*").OfType<XmlElement>().ToList();
+            var selected = components.Where(c => c.GetAttribute(InstallationCatalogExtensions.ATTR_SELECTED) == "true").Select(c => c.GetAttribute("CodeName")).ToList();
+
+            var errors = components.Where(c => selected.Contains(c.GetAttribute("CodeName")))
+                .Select(c => new { Name = c.GetAttribute("CodeName"), Missing = c.GetAttribute("Dependencies").Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries).Except(selected, StringComparer.OrdinalIgnoreCase).ToList() })
+                .Where(c => c.Missing.Count > 0)
+                .Select(c => ResHelper.GetString("setup.dependencymissing", c.Name, String.Join(", ", c.Missing)));
+
+            return String.Join(WinAppFoundation.AbstractResHelper.LINE_BREAK, errors);
+        }
+
         #endregion
 
 

@@ -1,6 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.Data.SqlClient;
+using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Mail;
 using System.Xml;
 
 using WinAppFoundation;
@@ -34,6 +38,18 @@ namespace InstallationHelper
         /// IIS settings.
         /// </summary>
         public IISInfo IISInfo { get; private set; }
+
+
+        /// <summary>
+        /// Database settings.
+        /// </summary>
+        public SQLInfo SQLInfo { get; private set; }
+
+
+        /// <summary>
+        /// Web sites to create.
+        /// </summary>
+        public WebSitesInfo WebSitesInfo { get; private set; }
 
 
         /// <summary>
@@ -85,7 +101,7 @@ namespace InstallationHelper
         {
             get
             {
-                return new AbstractSetupInfo[] { SetupInfo, IISInfo, NotificationInfo, LicensesInfo, ModulesInfo, DictionariesInfo, UICulturesInfo, WebTemplatesInfo };
+                return new AbstractSetupInfo[] { SetupInfo, IISInfo, SQLInfo, WebSitesInfo, NotificationInfo, LicensesInfo, ModulesInfo, DictionariesInfo, UICulturesInfo, WebTemplatesInfo };
             }
         }
 
@@ -101,6 +117,8 @@ namespace InstallationHelper
         {
             SetupInfo = new SetupInfo(this);
             IISInfo = new IISInfo(this);
+            SQLInfo = new SQLInfo(this);
+            WebSitesInfo = new WebSitesInfo(this);
             NotificationInfo = new NotificationInfo(this);
             LicensesInfo = new LicenseListInfo(this);
             ModulesInfo = new ModuleListInfo(this);
@@ -114,6 +132,18 @@ namespace InstallationHelper
             }
         }
 
+
+
+        /// <summary>
+        /// Creates a profile with the default settings and the program files folder of the provider.
+        /// </summary>
+        /// <param name="pathProvider">Provides the folder of the installed program files</param>
+        public InstallationProfile(IInstallationPathProvider pathProvider)
+            : this()
+        {
+            SetupInfo.ProgramFilesPath = pathProvider.GetInstallationPath();
+        }
+
         #endregion
 
 
@@ -123,15 +153,25 @@ namespace InstallationHelper
         /// Loads the sections from the profile file; a section missing in the file gets its defaults.
         /// </summary>
         /// <param name="path">Path of the profile file</param>
-        public void Deserialize(string path)
+        /// <returns>Error message, or null if the file was loaded</returns>
+        public string Deserialize(string path)
         {
             XmlDocument document = new XmlDocument();
-            document.Load(path);
+            try
+            {
+                document.Load(path);
+            }
+            catch (Exception ex) when (ex is XmlException || ex is IOException)
+            {
+                return ex.Message;
+            }
 
             foreach (AbstractSetupInfo section in Sections)
             {
                 section.LoadAttributes(document.DocumentElement.SelectSingleNode(section.NodeName));
             }
+
+            return null;
         }
 
 
@@ -171,6 +211,93 @@ namespace InstallationHelper
         public string ValidateLists()
         {
             return String.Join(AbstractResHelper.LINE_BREAK, Sections.OfType<AbstractSetupListInfo>().Select(s => s.ValidateList()).Where(m => !String.IsNullOrEmpty(m)));
+        }
+
+
+        /// <summary>
+        /// Returns the components that the list sections install.
+        /// </summary>
+        public ComponentSet GetInstallation()
+        {
+            return new ComponentSet(Sections.OfType<AbstractSetupListInfo>().SelectMany(s => s.InstallableModules));
+        }
+
+
+        /// <summary>
+        /// Resets every section to its defaults.
+        /// </summary>
+        public void Clear()
+        {
+            foreach (AbstractSetupInfo section in Sections)
+            {
+                section.LoadAttributes(null);
+            }
+        }
+
+
+        /// <summary>
+        /// Takes the IIS and database settings from the instance that already stands in the target folder.
+        /// </summary>
+        /// <param name="connectionStringName">Name of the connection string in web.config</param>
+        /// <param name="initIIS">If true, the IIS site of the folder is looked up too</param>
+        /// <param name="connectionString">Connection string found, or null</param>
+        /// <returns>True if the connection string was found</returns>
+        public bool TryInitFromExistingTargetLocation(string connectionStringName, bool initIIS, out string connectionString)
+        {
+            if (initIIS)
+            {
+                IISInfo.TryInitFromInstallationDirectory();
+            }
+
+            connectionString = null;
+            string webConfigPath = CMSFilesHelper.GetPathToWebConfig(IISInfo.WebProjectDirectory);
+            if (File.Exists(webConfigPath))
+            {
+                XmlDocument webConfig = new XmlDocument();
+                webConfig.Load(webConfigPath);
+                connectionString = webConfig.SelectNodes("/configuration/connectionStrings/add").OfType<XmlElement>()
+                    .FirstOrDefault(e => String.Equals(e.GetAttribute("name"), connectionStringName, StringComparison.OrdinalIgnoreCase))?.GetAttribute("connectionString");
+            }
+
+            if (String.IsNullOrEmpty(connectionString))
+            {
+                return false;
+            }
+
+            SqlConnectionStringBuilder builder = new SqlConnectionStringBuilder(connectionString);
+            SQLInfo.HasConnection = true;
+            SQLInfo.Operation = SQLOperationEnum.Existing;
+            SQLInfo.Server = builder.DataSource;
+            SQLInfo.DatabaseName = builder.InitialCatalog;
+            SQLInfo.Authentication = builder.IntegratedSecurity ? SQLAuthenticationEnum.WindowsAuthentication : SQLAuthenticationEnum.SQLAuthentication;
+            SQLInfo.UserName = builder.UserID;
+            SQLInfo.Password = builder.Password;
+            return true;
+        }
+
+
+        /// <summary>
+        /// Sends the result of the installation to the notification recipients, if notifications are enabled.
+        /// </summary>
+        /// <param name="success">True if the installation succeeded</param>
+        /// <param name="message">Message of the result</param>
+        public void SendNotificationEmails(bool success, string message)
+        {
+            if (!NotificationInfo.Enabled)
+            {
+                return;
+            }
+
+            using (SmtpClient client = new SmtpClient(NotificationInfo.Server) { EnableSsl = NotificationInfo.SSL })
+            {
+                if (!String.IsNullOrEmpty(NotificationInfo.UserName))
+                {
+                    client.Credentials = new NetworkCredential(NotificationInfo.UserName, NotificationInfo.Password);
+                }
+
+                string subject = NotificationInfo.Subject + (success ? String.Empty : " - " + ResHelper.GetString("setup.installationfailed"));
+                client.Send(NotificationInfo.From, NotificationInfo.To, subject, message ?? String.Empty);
+            }
         }
 
         #endregion

@@ -20,6 +20,7 @@ namespace InstallationHelper
         private const string ATTR_INSTALLONLYPROGRAMFILES = "InstallOnlyProgramFiles";
         private const string ATTR_REGISTERAPPLICATIONTOEVENTLOG = "RegisterApplicationToEventLog";
         private const string ATTR_INCLUDEWINSERVICES = "IncludeWinServices";
+        private const string ATTR_MODIFYINSTALLATION = "ModifyInstallation";
 
         #endregion
 
@@ -162,6 +163,35 @@ namespace InstallationHelper
             }
         }
 
+
+
+        /// <summary>
+        /// If true, the installation modifies an existing instance.
+        /// </summary>
+        public bool ModifyInstallation
+        {
+            get
+            {
+                return GetAttrValue<bool>(ATTR_MODIFYINSTALLATION, false);
+            }
+            set
+            {
+                SetAttrValue(ATTR_MODIFYINSTALLATION, value);
+            }
+        }
+
+
+        /// <summary>
+        /// Solution file of the instance, relative to the target directory.
+        /// </summary>
+        public string TargetSolutionFile => InstallationConfiguration.WEB_APPLICATION_SLN;
+
+
+        /// <summary>
+        /// Path to web.config of the instance in the target directory.
+        /// </summary>
+        public string TargetWebConfigPath => CMSFilesHelper.GetPathToWebConfig(Profile.IISInfo.WebProjectDirectory);
+
         #endregion
 
 
@@ -196,6 +226,7 @@ namespace InstallationHelper
             InitializeAttribute(ATTR_INSTALLONLYPROGRAMFILES, false, node);
             InitializeAttribute(ATTR_REGISTERAPPLICATIONTOEVENTLOG, false, node);
             InitializeAttribute(ATTR_INCLUDEWINSERVICES, false, node);
+            InitializeAttribute(ATTR_MODIFYINSTALLATION, false, node);
         }
 
         #endregion

@@ -25,6 +25,27 @@ namespace InstallationHelper
         /// </summary>
         public bool RemoveRecord { get; set; }
 
+
+        /// <summary>
+        /// Connection string of the instance's database.
+        /// </summary>
+        public string ConnectionString { get; set; }
+
+        /// <summary>
+        /// Name of the instance's database.
+        /// </summary>
+        public string DBName { get; set; }
+
+        /// <summary>
+        /// Connection string of the object versioning database.
+        /// </summary>
+        public string OMConnectionString { get; set; }
+
+        /// <summary>
+        /// Name of the object versioning database.
+        /// </summary>
+        public string OMDBName { get; set; }
+
         /// <summary>
         /// True when nothing of the project is removed.
         /// </summary>

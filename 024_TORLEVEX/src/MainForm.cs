@@ -16,6 +16,10 @@ using WinAppFoundation;
 using InstallationHelper;
 using InstallationHelper.Helpers;
 
+using WinInstallerHelper;
+
+using SystemHelper = CMS.Helpers.SystemHelper;
+
 namespace TORLEVEX
 {
     /// <summary>
@@ -611,15 +615,15 @@ namespace TORLEVEX
                 string webPath = null;
                 foreach (var par in args)
                 {
-                    string item = par.ToLowerCSafe().TrimStart('/').Trim('"');
+                    string item = par.TrimStart('/').Trim('"');
                     // Parse web path
-                    if (item.StartsWithCSafe("webpath="))
+                    if (item.StartsWithCSafe("webpath=", true))
                     {
-                        webPath = item.Replace("webpath=", string.Empty).TrimEnd('\\');
+                        webPath = item.Substring("webpath=".Length).TrimEnd('\\');
                     }
 
                     // Parse uninstall services
-                    if (item.StartsWithCSafe(UNINSTALL_PREFIX))
+                    if (item.StartsWithCSafe(UNINSTALL_PREFIX, true))
                     {
                         uninstall = true;
                     }

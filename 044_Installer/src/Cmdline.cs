@@ -126,7 +126,7 @@ namespace Installer
             // the same message.
             if (string.IsNullOrEmpty(xmlFilePath) || !File.Exists(xmlFilePath))
             {
-                Console.WriteLine(ResHelper.GetString("main.xmlfilemissing"));
+                Console.WriteLine(ResHelper.GetString("main.xmlfilemissing", xmlFilePath));
                 return false;
             }
 
@@ -163,7 +163,7 @@ namespace Installer
             if (!success)
             {
                 Console.WriteLine(ResHelper.GetString("main.malformedxml"));
-                Console.WriteLine(ResHelper.GetString("main.errormessage"), result);
+                Console.WriteLine(ResHelper.GetString("main.errormessage") + result);
             }
 
             return success;

@@ -428,7 +428,7 @@ namespace Installer
                         var webConfigPath = CMSFilesHelper.GetPathToWebConfig(project.WebProjectPath);
 
                         // Remove eventlog sources for project
-                        DiagnosticsInstaller.HandleEventLogSources(install: false, webConfigPath: webConfigPath);
+                        DiagnosticsInstaller.HandleEventLogSources(install: false, webConfigFilePath: webConfigPath);
 
                         // A path that is already gone counts as success, so a partly removed
                         // instance can still be reported as removed.

@@ -13,6 +13,40 @@ namespace WinInstallerHelper
         /// </summary>
         private XmlDocument xmlDoc;
         private XmlNamespaceManager xmlNs;
+        private string configPath;
+
+        /// <summary>
+        /// Creates the manager; LoadConfig loads the web.config.
+        /// </summary>
+        public WebConfigManager()
+        {
+        }
+
+        /// <summary>
+        /// Creates the manager over the web.config at the path and loads it.
+        /// </summary>
+        /// <param name="path">Path to web.config</param>
+        public WebConfigManager(string path)
+        {
+            configPath = path;
+            LoadConfig(path);
+        }
+
+        /// <summary>
+        /// Set settings element in web.config, and save the web.config loaded by the constructor if save is true
+        /// </summary>
+        /// <param name="key">Element key</param>
+        /// <param name="value">Element value</param>
+        /// <param name="save">True to save the web.config</param>
+        public bool SetSettingsValue(string key, string value, bool save)
+        {
+            bool result = SetSettingsValue(key, value);
+            if (result && save)
+            {
+                SaveConfig(configPath);
+            }
+            return result;
+        }
 
         /// <summary>
         /// Set settings element in web.config

@@ -37,6 +37,16 @@ namespace CMS.Base
 
 
         /// <summary>
+        /// True if the application settings are read from the web.config of the web application (<see cref="WebApplicationPhysicalPath"/>) instead of the configuration of the running program.
+        /// </summary>
+        public static bool UseWebApplicationConfiguration
+        {
+            get;
+            set;
+        }
+
+
+        /// <summary>
         /// Name of the machine.
         /// </summary>
         public static string MachineName

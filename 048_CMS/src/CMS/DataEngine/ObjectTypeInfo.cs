@@ -20,6 +20,16 @@ namespace CMS.DataEngine
 
 
         /// <summary>
+        /// Maximal length of the code name; 0 for the default length.
+        /// </summary>
+        public int MaxCodeNameLength
+        {
+            get;
+            set;
+        }
+
+
+        /// <summary>
         /// Object type name.
         /// </summary>
         public string ObjectType

@@ -41,6 +41,17 @@ namespace CMS.Helpers
 
 
         /// <summary>
+        /// Returns the index of the last occurrence of the value, comparing ordinally, or -1 if it is missing.
+        /// </summary>
+        /// <param name="str">String</param>
+        /// <param name="value">Value</param>
+        public static int LastIndexOfCSafe(this string str, string value)
+        {
+            return str.LastIndexOf(value, StringComparison.Ordinal);
+        }
+
+
+        /// <summary>
         /// Returns the boolean value of the string, or the default value if it is not a boolean.
         /// </summary>
         /// <param name="str">String</param>

@@ -52,5 +52,25 @@ namespace CMS.Helpers
             Guid result;
             return (value is Guid) ? (Guid)value : (Guid.TryParse(Convert.ToString(value, CultureInfo.InvariantCulture), out result) ? result : defaultValue);
         }
+
+
+        /// <summary>
+        /// Returns true if the value is a code name: letters, digits, '_', '-' and '.' only.
+        /// </summary>
+        /// <param name="value">Value</param>
+        public static bool IsCodeName(string value)
+        {
+            return !String.IsNullOrEmpty(value) && RegexHelper.GetRegex(@"^[A-Za-z0-9_\-\.]+$").IsMatch(value);
+        }
+
+
+        /// <summary>
+        /// Returns true if the name is reserved by Windows for a device (CON, PRN, AUX, NUL, COM1-9, LPT1-9), so no folder can have it.
+        /// </summary>
+        /// <param name="value">Folder name</param>
+        public static bool IsSpecialFolderName(string value)
+        {
+            return !String.IsNullOrEmpty(value) && RegexHelper.GetRegex(@"^(CON|PRN|AUX|NUL|COM[1-9]|LPT[1-9])$").IsMatch(value.ToUpperInvariant());
+        }
     }
 }

@@ -1,13 +1,11 @@
-using System.Windows.Forms.VisualStyles;
-using CMS.SettingsProvider;
+using System.Windows.Forms;
 
-namespace TORLEVEX
+namespace WinFormsFramework
 {
     /// <summary>
-    /// Branded header drawn across the top of the window, with its title text taken from the
-    /// localized resources.
+    /// Branded header drawn across the top of the window, showing its Text as the title.
     /// </summary>
-    public class HeaderControl : AbstractUserControl
+    public class HeaderControl : UserControl
     {
         #region "Variables"
 
@@ -27,13 +25,19 @@ namespace TORLEVEX
             InitializeComponent();
         }
 
-        protected override void LocalizeControls()
+        /// <summary>
+        /// Title shown in the header.
+        /// </summary>
+        public override string Text
         {
-            base.LocalizeControls();
-
-            // Overwrites the designer placeholder title with the localized application name each
-            // time the controls are localized.
-            this.lblTitle.Text = SystemHelper.GetWinAppName(ResHelper.GetString("Name"));
+            get
+            {
+                return this.lblTitle.Text;
+            }
+            set
+            {
+                this.lblTitle.Text = value;
+            }
         }
         #endregion
         
