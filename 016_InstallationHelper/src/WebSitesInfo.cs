@@ -40,12 +40,12 @@ namespace InstallationHelper
         #region "Methods"
 
         /// <summary>
-        /// Returns the web sites made from the web template.
+        /// Returns the web site made from the web template, or null.
         /// </summary>
         /// <param name="webTemplateName">Code name of the web template</param>
-        public IEnumerable<WebSiteSetupItem> GetWebSite(string webTemplateName)
+        public WebSiteSetupItem GetWebSite(string webTemplateName)
         {
-            return mWebSites.Where(site => String.Equals(site.WebTemplateName, webTemplateName, StringComparison.OrdinalIgnoreCase)).ToList();
+            return mWebSites.FirstOrDefault(site => String.Equals(site.WebTemplateName, webTemplateName, StringComparison.OrdinalIgnoreCase));
         }
 
 

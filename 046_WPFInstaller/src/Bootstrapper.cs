@@ -373,7 +373,7 @@ namespace WPFInstaller
                         {
                             errorDetail += Environment.NewLine + profile.SetupInfo.ProgramFilesPath;
                             silentInstallCmdLine.MessageLog.LogEvent(errorDetail, EventTypeEnum.Error);
-                            Profile.SendNotificationEmails(false, errorDetail);
+                            profile.SendNotificationEmails(false, errorDetail);
                             errorOccured = true;
                         }
                     }

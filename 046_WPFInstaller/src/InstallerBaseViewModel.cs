@@ -2,6 +2,8 @@ using CMS.Base;
 using CMS.Helpers;
 using CMS.WinServiceEngine;
 
+using SystemHelper = CMS.Helpers.SystemHelper;
+
 using InstallationHelper;
 
 using Installer;

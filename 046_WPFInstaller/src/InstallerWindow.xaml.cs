@@ -14,6 +14,7 @@ namespace WPFInstaller
 
         public InstallerWindow()
         {
+            InitializeComponent();
         }
 
 

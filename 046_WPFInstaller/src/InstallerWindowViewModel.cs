@@ -7,6 +7,7 @@ using System.Windows.Input;
 using System.Windows.Shell;
 
 using CMS.Base;
+using CMS.Helpers;
 
 using Installer;
 

@@ -61,7 +61,7 @@ namespace WPFInstaller
                 {
                     // Needs a loaded template. Setting this before a reload has found a template
                     // would throw.
-                    mMvcProjectTemplate.WebTemplateName = (mProfile.SetupInfo.DevelopmentModel == DevelopmentModelEnum.Core) ? "BlankSiteCore" : "BlankSiteMvc";
+                    mMvcProjectTemplate.WebTemplateName = (mProfile.SetupInfo.DevelopmentModel == DevelopmentModelEnum.AspNetCore) ? "BlankSiteCore" : "BlankSiteMvc";
                     mMvcProjectTemplate.DisplayName = mNewProjectName;
                     mMvcProjectTemplate.ProjectDirectoryName = mNewProjectName;
 
@@ -93,7 +93,7 @@ namespace WPFInstaller
                     // The sample name is generated to be unique, so no manual-name error carries
                     // over.
                     Error = "";
-                    mMvcProjectTemplate.WebTemplateName = (mProfile.SetupInfo.DevelopmentModel == DevelopmentModelEnum.Core) ? "DancingGoatCore" : "DancingGoatMvc";
+                    mMvcProjectTemplate.WebTemplateName = (mProfile.SetupInfo.DevelopmentModel == DevelopmentModelEnum.AspNetCore) ? "DancingGoatCore" : "DancingGoatMvc";
                     GenerateDancingGoatProjectName();
                 }
                 NotifyChange("IsDancingGoatMvcSelected");
@@ -175,7 +175,7 @@ namespace WPFInstaller
             {
                 // The template pair follows the development model, so Core and MVC templates are
                 // never mixed.
-                var webTemplates = profile.SetupInfo.DevelopmentModel == DevelopmentModelEnum.Core
+                var webTemplates = profile.SetupInfo.DevelopmentModel == DevelopmentModelEnum.AspNetCore
                     ? GetWebSiteTemplates("BlankSiteCore", "DancingGoatCore")
                     : GetWebSiteTemplates("BlankSiteMvc", "DancingGoatMvc");
 
@@ -280,7 +280,7 @@ namespace WPFInstaller
             }
 
             string projectName = "DancingGoatMvc";
-            if (mProfile.SetupInfo.DevelopmentModel == DevelopmentModelEnum.Core)
+            if (mProfile.SetupInfo.DevelopmentModel == DevelopmentModelEnum.AspNetCore)
             {
                 projectName = "DancingGoatCore";
             }

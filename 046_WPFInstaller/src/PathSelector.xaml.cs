@@ -337,7 +337,7 @@ namespace WPFInstaller
             error = InstallationPathValidationHelper.ValidateInstallationToExisting(path, out foundWebConfig);
             // On Core, a folder that already has a web.config rejects the sample site, whatever
             // the existing-project check returned.
-            if (foundWebConfig && mProfile.SetupInfo.DevelopmentModel == DevelopmentModelEnum.Core && IsSampleSiteSelected)
+            if (foundWebConfig && mProfile.SetupInfo.DevelopmentModel == DevelopmentModelEnum.AspNetCore && IsSampleSiteSelected)
             {
                 return AbstractWPFResHelper.GetString("pathsel.samplesiteintoexcistingnotallowed");
             }
