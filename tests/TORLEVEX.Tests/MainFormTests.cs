@@ -79,6 +79,31 @@ namespace TORLEVEX.Tests
         }
 
         [Test]
+        public void Window_WithoutPath_SelectsFolderInDialog()
+        {
+            using (var instance = new TestInstance())
+            {
+                // The dialog starts in the root folder of the default IIS site (IIS stand-in), here the instance
+                Directory.CreateDirectory(Path.Combine(instance.Root, "iis"));
+                File.WriteAllText(Path.Combine(instance.Root, "iis", "applicationHost.config"), "<configuration><system.applicationHost><sites><site name=\"Default Web Site\" id=\"1\">"
+                    + "<application path=\"/\"><virtualDirectory path=\"/\" physicalPath=\"" + instance.Web + "\" /></application></site></sites></system.applicationHost></configuration>");
+                System.Environment.SetEnvironmentVariable("IIS_CONFIG_DIR", Path.Combine(instance.Root, "iis"));
+                MainForm.PathProvided = false;
+                instance.AnswerMessageBoxes("OK");
+
+                using (var form = new MainForm())
+                {
+                    form.Show();
+                    var grid = TestInstance.AllControls(form).OfType<GridControl>().Single().GridView;
+
+                    Assert.That(TestInstance.WaitFor(() => grid.Rows.Count == 2), Is.True);
+                    Assert.That(MainForm.WebProject.WebProjectPath, Is.EqualTo(instance.Web));
+                    Assert.That(Button(form, "Select").Visible, Is.False);
+                }
+            }
+        }
+
+        [Test]
         public void Window_AddsMissingApplicationKeysToWebConfig()
         {
             using (var instance = new TestInstance(withGuid: false))
