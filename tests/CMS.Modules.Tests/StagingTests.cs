@@ -115,6 +115,20 @@ namespace CMS.Modules.Tests
 
 
         [Test]
+        public void TaskIdList_RunsInTheOrderTheTasksWereLogged()
+        {
+            var older = LogTask("user-1");
+            var newer = LogTask("user-2");
+            older.TaskTime = newer.TaskTime.AddMinutes(-1);
+            StagingTaskInfoProvider.SetTaskInfo(older);
+
+            StagingHelper.RunSynchronization(new[] { newer.TaskID.ToString(), older.TaskID.ToString() }, mServer.ServerID, false, 0, message => false);
+
+            CollectionAssert.AreEqual(new[] { older.TaskTitle, newer.TaskTitle }, mTarget.ReceivedTasks.Select(task => task["TaskTitle"]));
+        }
+
+
+        [Test]
         public void ModuleCommands_OtherThanProcessTaskReturnNull()
         {
             Assert.IsNull(mModule.ProcessCommand("InvalidateConnectors", null));
