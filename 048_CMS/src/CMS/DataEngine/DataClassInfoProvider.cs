@@ -36,7 +36,7 @@ namespace CMS.DataEngine
 
 
         /// <summary>
-        /// Creates the table of the class from its form definition when it does not exist.
+        /// Creates the table of the class from its form definition when it does not exist (PostgreSQL DDL).
         /// </summary>
         /// <param name="dataClassInfo">Data class</param>
         /// <param name="updateColumns">If true, the columns missing in an existing table are added</param>
