@@ -4,6 +4,8 @@ using CMS.Base;
 using CMS.DataEngine;
 using CMS.Membership;
 
+[assembly: CMS.RegisterWrapper(typeof(CMS.Activities.Loggers.IMembershipActivityLogger), typeof(CMS.Activities.Loggers.MembershipActivityLogger))]
+
 namespace CMS.Activities.Loggers
 {
     /// <summary>

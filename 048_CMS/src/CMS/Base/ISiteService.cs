@@ -9,5 +9,11 @@ namespace CMS.Base
         /// True while a request of the live site is served.
         /// </summary>
         bool IsLiveSite { get; }
+
+
+        /// <summary>
+        /// Site of the current request, null if there is none.
+        /// </summary>
+        ISiteInfo CurrentSite { get; }
     }
 }

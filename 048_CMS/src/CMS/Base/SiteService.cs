@@ -22,5 +22,19 @@ namespace CMS.Base
                 return Service<IHttpContextRetriever>.IsAvailable && (Service.Resolve<IHttpContextRetriever>().GetContext() != null);
             }
         }
+
+
+        /// <summary>
+        /// Site whose domain name is the host of the current request, null if there is no request or no such site.
+        /// </summary>
+        public ISiteInfo CurrentSite
+        {
+            get
+            {
+                var url = IsLiveSite ? Service.Resolve<IHttpContextRetriever>().GetContext().Request.Url : null;
+
+                return (url == null) ? null : SiteProvider.SiteInfoProvider.GetSiteInfoByDomain(url.Host);
+            }
+        }
     }
 }

@@ -54,6 +54,19 @@ namespace CMS.Core
 
 
         /// <summary>
+        /// Adds the created module (e.g. a virtual module without a class of its own) to the loaded modules.
+        /// </summary>
+        /// <param name="module">Module</param>
+        public static void RegisterModule(ModuleEntry module)
+        {
+            lock (mModuleTypes)
+            {
+                mModules = mModules.Concat(new[] { module }).ToList();
+            }
+        }
+
+
+        /// <summary>
         /// Creates the registered modules that are not loaded yet and orders all loaded modules with <see cref="ModuleEntryComparer"/>.
         /// Returns the newly loaded modules.
         /// </summary>

@@ -42,14 +42,25 @@ namespace CMS.Core
         public object CreateNewObject()
         {
             var provider = Service.ServiceProvider;
-            if ((provider == null) || (mCreatedType.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null))
+            if (mCreatedType.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null)
             {
                 return Activator.CreateInstance(mCreatedType, true);
             }
 
             var constructor = mCreatedType.GetConstructors().OrderByDescending(ctor => ctor.GetParameters().Length).First();
 
-            return constructor.Invoke(constructor.GetParameters().Select(parameter => provider.GetService(parameter.ParameterType)).ToArray());
+            return constructor.Invoke(constructor.GetParameters().Select(parameter => ((provider != null) ? provider.GetService(parameter.ParameterType) : ResolveService(parameter.ParameterType))).ToArray());
+        }
+
+
+
+        /// <summary>
+        /// Returns the registered implementation of the service, for a constructor parameter when the host hands in no service provider.
+        /// </summary>
+        /// <param name="serviceType">Service interface</param>
+        private static object ResolveService(Type serviceType)
+        {
+            return typeof(Service).GetMethod("Resolve").MakeGenericMethod(serviceType).Invoke(null, null);
         }
 
         #endregion

@@ -1,3 +1,6 @@
+using System;
+
+using CMS.DataEngine;
 using CMS.Helpers;
 
 namespace CMS.Core
@@ -8,14 +11,15 @@ namespace CMS.Core
     internal class SettingsService : ISettingsService
     {
         /// <summary>
-        /// Returns the value of the application settings key, or null if the key is not set.
+        /// Returns the value of the application settings key; without one, the value of the settings key in the database
+        /// (a "SiteName.KeyName" key reads the site's value) when a database is configured; else null.
         /// </summary>
         /// <param name="keyName">Key name</param>
         public string this[string keyName]
         {
             get
             {
-                return SettingsHelper.AppSettings[keyName];
+                return SettingsHelper.AppSettings[keyName] ?? (String.IsNullOrEmpty(ConnectionHelper.ConnectionString) ? null : SettingsKeyInfoProvider.GetValue(keyName));
             }
         }
     }

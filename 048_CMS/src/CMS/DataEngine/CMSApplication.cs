@@ -20,6 +20,7 @@ namespace CMS.DataEngine
         private static readonly HashSet<Assembly> mInitializedAssemblies = new HashSet<Assembly>();
         private static readonly List<ModuleEntry> mPreInitializedModules = new List<ModuleEntry>();
         private static readonly List<ModuleEntry> mInitializedModules = new List<ModuleEntry>();
+        private static bool mPreInitializedRaised;
 
         #endregion
 
@@ -74,6 +75,12 @@ namespace CMS.DataEngine
                 {
                     module.Init();
                     mInitializedModules.Add(module);
+                }
+
+                if (!mPreInitializedRaised)
+                {
+                    mPreInitializedRaised = true;
+                    ApplicationEvents.PreInitialized.StartEvent(EventArgs.Empty);
                 }
 
                 var assemblies = mPreInitializedAssemblies.Where(mInitializedAssemblies.Add).ToList();

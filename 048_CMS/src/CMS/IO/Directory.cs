@@ -24,5 +24,15 @@ namespace CMS.IO
         {
             return System.IO.Directory.GetFiles(path, searchPattern);
         }
+
+
+        /// <summary>
+        /// Creates the directory with all missing parent directories.
+        /// </summary>
+        /// <param name="path">Directory path</param>
+        public static void CreateDirectory(string path)
+        {
+            System.IO.Directory.CreateDirectory(path);
+        }
     }
 }

@@ -25,6 +25,9 @@ namespace CMS.Membership
         #endregion
 
 
+        private UserSettingsInfo mUserSettings;
+
+
         #region "Properties"
 
         /// <summary>
@@ -87,6 +90,19 @@ namespace CMS.Membership
             set
             {
                 SetValue("PreferredUICultureCode", value);
+            }
+        }
+
+
+
+        /// <summary>
+        /// Settings of the user, loaded with the user's ID (new settings when there are none).
+        /// </summary>
+        public virtual UserSettingsInfo UserSettings
+        {
+            get
+            {
+                return mUserSettings ?? (mUserSettings = ((UserID > 0) ? new ObjectQuery<UserSettingsInfo>(UserSettingsInfo.TYPEINFO).WhereEquals("UserSettingsUserID", UserID).TopN(1).FirstObject : null) ?? new UserSettingsInfo());
             }
         }
 

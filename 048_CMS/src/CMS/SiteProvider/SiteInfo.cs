@@ -1,3 +1,4 @@
+using CMS.Base;
 using CMS.DataEngine;
 
 namespace CMS.SiteProvider
@@ -5,7 +6,7 @@ namespace CMS.SiteProvider
     /// <summary>
     /// Site object (table CMS_Site).
     /// </summary>
-    public class SiteInfo
+    public class SiteInfo : ISiteInfo
     {
         /// <summary>
         /// Object type of the site.
@@ -20,5 +21,17 @@ namespace CMS.SiteProvider
         {
             MaxCodeNameLength = 100
         };
+
+
+        /// <summary>
+        /// Site ID.
+        /// </summary>
+        public int SiteID { get; set; }
+
+
+        /// <summary>
+        /// Site code name.
+        /// </summary>
+        public string SiteName { get; set; }
     }
 }

@@ -112,3 +112,26 @@ CREATE TABLE IF NOT EXISTS Integration_Connector (
     ConnectorName varchar(100) NOT NULL,
     ConnectorEnabled boolean NOT NULL
 );
+
+CREATE TABLE IF NOT EXISTS CMS_Resource (
+    ResourceID serial PRIMARY KEY,
+    ResourceName varchar(100) NOT NULL
+);
+
+CREATE TABLE IF NOT EXISTS CMS_UserSettings (
+    UserSettingsID serial PRIMARY KEY,
+    UserSettingsUserID integer NOT NULL,
+    UserLogActivities boolean NULL,
+    UserDataComUser varchar(200) NULL,
+    UserDataComPassword varchar(200) NULL
+);
+
+CREATE TABLE IF NOT EXISTS CMS_EventLog (
+    EventID serial PRIMARY KEY,
+    EventType varchar(5) NOT NULL,
+    EventTime timestamp NOT NULL,
+    Source varchar(100) NOT NULL,
+    EventCode varchar(100) NOT NULL,
+    EventDescription text NULL,
+    SiteID integer NULL
+);

@@ -1,0 +1,9 @@
+namespace CMS.DataEngine
+{
+    /// <summary>
+    /// Search index.
+    /// </summary>
+    public interface ISearchIndexInfo
+    {
+    }
+}
