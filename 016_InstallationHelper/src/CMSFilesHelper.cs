@@ -263,7 +263,7 @@ namespace InstallationHelper
                 try
                 {
                     string v = GetNetVersionString(pathToWebConfig);
-                    // Values other than 4.0, 3.5 or 2.0 give None.
+                    // Values other than 4.6, 4.5, 4.0, 3.5 or 2.0 give None.
                     return GetNetVersionEnum(v);
                 }
                 catch 
@@ -279,9 +279,17 @@ namespace InstallationHelper
         {
             NETVersionEnum net = NETVersionEnum.None;
 
-            // Exact string match only: "4.5" or "v4.0" gives None.
+            // Exact string match only: "4.7" or "v4.0" gives None.
             switch (version)
             {
+                case "4.6":
+                    net = NETVersionEnum.Net46;
+                    break;
+
+                case "4.5":
+                    net = NETVersionEnum.Net45;
+                    break;
+
                 case "4.0":
                     net = NETVersionEnum.Net40;
                     break;
@@ -368,6 +376,13 @@ namespace InstallationHelper
             // own URI lets the same XPath match both.
             manager.AddNamespace("ns", doc.DocumentElement.NamespaceURI);
 
+            // NET 4.5 and newer name the framework of the compilation, e.g. "4.6.1" gives "4.6"
+            XmlAttribute targetFramework = doc.SelectSingleNode(@"//ns:configuration/ns:system.web/ns:compilation/@targetFramework", manager) as XmlAttribute;
+            if ((targetFramework != null) && (targetFramework.Value.Length >= 3))
+            {
+                return targetFramework.Value.Substring(0, 3);
+            }
+
             // NET 4.0
             string version = null;
             // There can be several compilers defined in web.config, all of them must define the same CompilerVersion
@@ -451,6 +466,33 @@ namespace InstallationHelper
         public static int GetFilesCount(string path, bool recursive)
         {
             return Directory.Exists(path) ? Directory.GetFiles(path, "*", recursive ? SearchOption.AllDirectories : SearchOption.TopDirectoryOnly).Length : 0;
+        }
+
+
+        /// <summary>
+        /// Copies the folder with its subfolders on the given background worker: reports the percentage of the files
+        /// copied and stops (setting Cancel) when the worker is asked to cancel.
+        /// </summary>
+        /// <param name="from">Source folder</param>
+        /// <param name="to">Target folder</param>
+        /// <param name="worker">Worker running the copy</param>
+        /// <param name="e">Arguments of the worker's DoWork event</param>
+        public static void CopyDirectoryAsync(string from, string to, System.ComponentModel.BackgroundWorker worker, System.ComponentModel.DoWorkEventArgs e)
+        {
+            string[] files = Directory.GetFiles(from, "*", SearchOption.AllDirectories);
+            for (int i = 0; i < files.Length; i++)
+            {
+                if (worker.CancellationPending)
+                {
+                    e.Cancel = true;
+                    return;
+                }
+
+                string target = Path.Combine(to, files[i].Substring(from.Length).TrimStart(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar));
+                Directory.CreateDirectory(Path.GetDirectoryName(target));
+                File.Copy(files[i], target, true);
+                worker.ReportProgress((i + 1) * 100 / files.Length);
+            }
         }
 
 

@@ -5,7 +5,9 @@ namespace InstallationHelper
     public enum InstallerAppPoolEnum
     {
         Integrated = 0,
-        Classic = 1
+        Classic = 1,
+        ASPNET_Integrated = Integrated,
+        ASPNET_Classic = Classic
     }
 
     /// <summary>
@@ -17,7 +19,9 @@ namespace InstallationHelper
         None = 0,
         Net20 = 2,
         Net35 = 4,
-        Net40 = 8
+        Net40 = 8,
+        Net45 = 16,
+        Net46 = 32
     }
 
     #endregion

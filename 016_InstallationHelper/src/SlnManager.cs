@@ -19,6 +19,11 @@ namespace InstallationHelper
         private readonly List<string> mHeader = new List<string>();
         private readonly List<string> mGlobal = new List<string>();
 
+        /// <summary>
+        /// Type of the solution folders.
+        /// </summary>
+        private static readonly Guid SOLUTION_FOLDER_TYPE = new Guid("2150E333-8FDC-42A3-9474-1A3956D46DE8");
+
         #endregion
 
 
@@ -93,6 +98,67 @@ namespace InstallationHelper
         public void RemoveProject(string projectName, string relativePath)
         {
             Projects.RemoveAll(p => String.Equals(p.ProjectName, projectName, StringComparison.OrdinalIgnoreCase) || String.Equals(p.RelativePath, relativePath, StringComparison.OrdinalIgnoreCase));
+        }
+
+
+        /// <summary>
+        /// Removes the project; with removeConfigurations also its lines of the Global section.
+        /// </summary>
+        /// <param name="project">Project of this solution</param>
+        /// <param name="removeConfigurations">If true, the Global lines naming the project's Guid are removed too</param>
+        public void RemoveProject(SolutionProject project, bool removeConfigurations)
+        {
+            Projects.Remove(project);
+            if (removeConfigurations)
+            {
+                string guid = "{" + project.ProjectGuid.ToString() + "}";
+                mGlobal.RemoveAll(line => line.IndexOf(guid, StringComparison.OrdinalIgnoreCase) >= 0);
+            }
+        }
+
+
+        /// <summary>
+        /// Takes over the projects of another solution: a project of the same Guid gets its settings, the others are added.
+        /// </summary>
+        /// <param name="source">Solution to merge from</param>
+        public void MergeWith(SlnManager source)
+        {
+            foreach (SolutionProject sourceProject in source.Projects)
+            {
+                SolutionProject project = Projects.FirstOrDefault(p => p.ProjectGuid == sourceProject.ProjectGuid);
+                if (project == null)
+                {
+                    project = new SolutionProject(this, sourceProject.ProjectName, sourceProject.RelativePath, sourceProject.ProjectGuid, sourceProject.ProjectTypeGuid);
+                    Projects.Add(project);
+                }
+
+                project.UpdateProject(sourceProject);
+            }
+        }
+
+
+        /// <summary>
+        /// Lists the files of the folder (relative to the solution) as the items of the solution folder of the same name.
+        /// A solution without that solution folder stays unchanged.
+        /// </summary>
+        /// <param name="folderPath">Folder relative to the solution, e.g. Lib\MVC</param>
+        public void UpdateSolutionFolder(string folderPath)
+        {
+            string name = folderPath.Substring(folderPath.LastIndexOf('\\') + 1);
+            SolutionProject folder = Projects.FirstOrDefault(p => (p.ProjectTypeGuid == SOLUTION_FOLDER_TYPE) && String.Equals(p.ProjectName, name, StringComparison.OrdinalIgnoreCase));
+            string fullPath = Path.Combine(Path.GetDirectoryName(SolutionPath), folderPath);
+            if ((folder == null) || !Directory.Exists(fullPath))
+            {
+                return;
+            }
+
+            StringBuilder sb = new StringBuilder("\tProjectSection(SolutionItems) = preProject\r\n");
+            foreach (string file in Directory.GetFiles(fullPath).OrderBy(f => f, StringComparer.OrdinalIgnoreCase))
+            {
+                string item = folderPath + "\\" + Path.GetFileName(file);
+                sb.Append("\t\t" + item + " = " + item + "\r\n");
+            }
+            folder.ProjectSections = sb.Append("\tEndProjectSection\r\n").ToString();
         }
 
 

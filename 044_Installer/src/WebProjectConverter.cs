@@ -120,6 +120,16 @@ namespace Installer
             DeleteFile(Path.Combine(basePath, "WebSite.sln"));
         }
 
+
+        /// <summary>
+        /// Points the pages of the web application at their code-behind and designer files (CodeFile becomes CodeBehind).
+        /// </summary>
+        /// <param name="webProjectPath">Path to web application</param>
+        public void ConvertDesignerFiles(string webProjectPath)
+        {
+            ProjectHelper.ChangeCodeFileToCodeBehindForFolder(webProjectPath);
+        }
+
         #endregion
 
         #region "Helper methods"

@@ -93,6 +93,25 @@ namespace WinAppFoundation
 
 
         /// <summary>
+        /// Takes the web application offline with the given page, copied into its folder as the app_offline.htm file.
+        /// Without the page the default one is placed.
+        /// </summary>
+        /// <param name="webProjectPath">Folder of the web application</param>
+        /// <param name="offlinePagePath">Path of the page shown while the application is offline</param>
+        public static void TakeApplicationOffline(string webProjectPath, string offlinePagePath)
+        {
+            if (File.Exists(offlinePagePath))
+            {
+                File.Copy(offlinePagePath, Path.Combine(webProjectPath, APP_OFFLINE_FILE), true);
+            }
+            else
+            {
+                TakeApplicationOffline(webProjectPath, true);
+            }
+        }
+
+
+        /// <summary>
         /// Brings the web application online by removing the app_offline.htm file from its folder.
         /// </summary>
         /// <param name="webProjectPath">Folder of the web application</param>

@@ -1,5 +1,10 @@
 using System;
+using System.ComponentModel;
 using System.IO;
+
+using InstallationHelper;
+using UpgradeHelper;
+using WinAppFoundation;
 
 namespace Hotfix
 {
@@ -30,7 +35,11 @@ namespace Hotfix
             {
                 // Installer files are read from a Files folder beside the executable, e.g. the
                 // folder of Hotfix.exe plus "\Files".
-                this.install = new HotfixInstaller(Path.GetDirectoryName(pathToExe) + "\\Files");
+                this.install = new HotfixInstaller(Path.GetDirectoryName(pathToExe) + "\\Files", new InstallationPathProvider());
+                if (this.virtualDir != null)
+                {
+                    ApplyHotfix();
+                }
             }
         }
 
@@ -75,6 +84,59 @@ namespace Hotfix
             }
 
             return true;
+        }
+
+
+        /// <summary>
+        /// Applies the package to the web project in the virtual directory: validates the target, takes the application offline,
+        /// applies the package items the target can take and brings the application online. The log goes to the console.
+        /// </summary>
+        private void ApplyHotfix()
+        {
+            ValidationResult result = HotfixHelper.ValidateTargetPath(this.virtualDir, "Hotfix", null);
+            if (result != null)
+            {
+                Console.WriteLine(result.Message);
+                return;
+            }
+
+            var log = new BaseMessageLog(null);
+            log.LogMessages.CollectionChanged += (sender, e) =>
+            {
+                foreach (LogItem item in e.NewItems)
+                {
+                    if (item.Type != EventTypeEnum.Silent)
+                    {
+                        Console.WriteLine(item.Message);
+                    }
+                }
+            };
+
+            this.install.WebProjectInfo = new WebProjectInfo(this.virtualDir);
+            this.install.MessageLog = log;
+
+            // A file that stays locked stops the run instead of waiting for the user
+            var worker = new BackgroundWorker { WorkerReportsProgress = true, WorkerSupportsCancellation = true };
+            worker.ProgressChanged += (sender, e) =>
+            {
+                if (e.UserState is Exception)
+                {
+                    Console.WriteLine(((Exception)e.UserState).Message);
+                    worker.CancelAsync();
+                    this.install.ExceptionResolved.Set();
+                }
+            };
+
+            HotFixItemsEnum items = HotfixHelper.GetAvailableItems(this.install.SourcePath) & HotfixHelper.GetInstallableItems(this.virtualDir);
+
+            this.install.StopApplication();
+            this.install.ApplyUpgrade(items, worker, new DoWorkEventArgs(null));
+            this.install.StartApplication();
+
+            foreach (string file in this.install.ModifiedFiles)
+            {
+                Console.WriteLine(file);
+            }
         }
 
 

@@ -20,7 +20,7 @@ namespace Hotfix
         /// <summary>
         /// Path to hotfix files location
         /// </summary>
-        public static string HotfixFilesLocation { get { return Path.Combine(Application.StartupPath, "CMS"); } }
+        public static string HotfixFilesLocation { get { return Path.Combine(HotfixHelper.CurrentInstaller.SourcePath, "CMS"); } }
 
         /// <summary>
         /// Web app project
@@ -101,7 +101,7 @@ namespace Hotfix
         /// </summary>
         public static string GetPathToSql()
         {
-            return Path.Combine(Application.StartupPath, "SQL");
+            return Path.Combine(HotfixHelper.CurrentInstaller.SourcePath, "SQL");
         }
 
 
@@ -158,7 +158,7 @@ namespace Hotfix
 
 
         /// <summary>
-        /// Returns the source version of the files, based on the SQL script name, installation package or current service pack relative to Startup path.
+        /// Returns the source version of the files, based on the SQL script name, installation package or current service pack relative to the package path.
         /// </summary>
         public static CMSVersion GetSourceVersion()
         {

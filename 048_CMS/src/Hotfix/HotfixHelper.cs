@@ -9,6 +9,7 @@ using System.Xml.Serialization;
 using CMS.DataEngine;
 
 using InstallationHelper;
+using Installer;
 using UpgradeHelper;
 using WinAppFoundation;
 
@@ -79,7 +80,7 @@ namespace Hotfix
         }
 
 
-        private static HotfixInstaller CurrentInstaller { get; set; }
+        internal static HotfixInstaller CurrentInstaller { get; private set; }
 
         #endregion
 
@@ -292,7 +293,7 @@ namespace Hotfix
                     CMSVersion hotfixVersion = HotfixFilesHelper.GetSourceVersion();
 
                     // If SQL script information (hotfix, upgrade) is found
-                    if (HotfixFilesHelper.UpgradeInfoExists(Application.StartupPath))
+                    if (HotfixFilesHelper.UpgradeInfoExists(CurrentInstaller.SourcePath))
                     {
                         // Only major and minor are compared, so a differing suffix or hotfix still
                         // counts as the same version.
@@ -513,7 +514,7 @@ namespace Hotfix
             }
 
             // Progress is only reported while an upgrade package is present.
-            bool isUpgrade = HotfixFilesHelper.UpgradeInfoExists(Application.StartupPath);
+            bool isUpgrade = HotfixFilesHelper.UpgradeInfoExists(CurrentInstaller.SourcePath);
             using (GeneralConnection conn = ConnectionHelper.GetConnection(connString))
             {
                 IList<string> queries = GetPreparedQueryParts(fileName, defaultUICulture, conn);

@@ -20,6 +20,8 @@ using UpgradeHelper;
 
 using WinAppFoundation;
 
+using NETVersionEnum = InstallationHelper.NETVersionEnum;
+
 
 namespace Hotfix
 {
@@ -426,11 +428,11 @@ namespace Hotfix
                 // No manager is created for an unknown .NET version, so callers must handle null;
                 // CanBuildProject does this. The manager always targets x86 and reports errors
                 // only.
-                if ((mBuildManager == null) && (WebProjectInfo.NetVersion != NETVersionEnum.Unknown))
+                if ((mBuildManager == null) && (WebProjectInfo.NetVersion != NETVersionEnum.None))
                 {
                     NETVersionEnum projVer = WebProjectInfo.NetVersion;
 
-                    mBuildManager = new BuildManager(MessageLog, projVer, ArchitectureEnum.x86)
+                    mBuildManager = new BuildManager(MessageLog, (WinAppFoundation.NETVersionEnum)projVer, ArchitectureEnum.x86)
                     {
                         ErrorsOnly = true
                     };
@@ -1302,7 +1304,7 @@ namespace Hotfix
             // renames; only the default file comes from the package.
             var offline = OfflineUseDefault ? HotfixFilesHelper.GetPathToAppOffline(SourcePath) : HotfixFilesHelper.GetPathToAppOffline(WebProjectInfo.WebProjectPath) + '_';
 
-            IISHelper.TakeApplicationOffline(WebProjectInfo.WebProjectPath, offline);
+            WinAppFoundation.IISHelper.TakeApplicationOffline(WebProjectInfo.WebProjectPath, offline);
         }
 
         /// <summary>
@@ -1310,7 +1312,7 @@ namespace Hotfix
         /// </summary>
         public void StartApplication()
         {
-            IISHelper.BringApplicationOnline(WebProjectInfo.WebProjectPath, !OfflineDelete);
+            WinAppFoundation.IISHelper.BringApplicationOnline(WebProjectInfo.WebProjectPath, !OfflineDelete);
         }
 
         /// <summary>

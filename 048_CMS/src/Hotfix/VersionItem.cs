@@ -1,5 +1,7 @@
 using System;
 
+using UpgradeHelper;
+
 namespace Hotfix
 {
     /// <summary>

@@ -482,8 +482,11 @@ namespace Hotfix
             // Ensure the root web => the filemap contains a mapping for the root virtual directory
             fileMap.VirtualDirectories.Add("/", mapping);
 
-            // Get the configuration object
-            this.configuration = WebConfigurationManager.OpenMappedWebConfiguration(fileMap, "/");
+            // Get the configuration object. Mono opens the program's own configuration for a mapped web configuration,
+            // so there the file is opened as a mapped executable configuration.
+            this.configuration = (Type.GetType("Mono.Runtime") != null)
+                ? ConfigurationManager.OpenMappedExeConfiguration(new ExeConfigurationFileMap { ExeConfigFilename = file.FullName }, ConfigurationUserLevel.None)
+                : WebConfigurationManager.OpenMappedWebConfiguration(fileMap, "/");
         }
 
 

@@ -126,6 +126,16 @@ namespace CMS.DataEngine
         }
 
 
+        /// <summary>
+        /// Returns a connection to the database of the given connection string.
+        /// </summary>
+        /// <param name="connectionString">Connection string</param>
+        public static GeneralConnection GetConnection(string connectionString)
+        {
+            return new GeneralConnection(connectionString);
+        }
+
+
         private static DbConnection OpenConnection()
         {
             if (String.IsNullOrEmpty(ConnectionString))

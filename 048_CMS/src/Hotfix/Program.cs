@@ -1,0 +1,20 @@
+using System;
+
+namespace Hotfix
+{
+    /// <summary>
+    /// Starts the hotfix tool.
+    /// </summary>
+    internal static class Program
+    {
+        /// <summary>
+        /// Runs the command line with the path of the executable.
+        /// </summary>
+        /// <param name="args">Command line arguments</param>
+        [STAThread]
+        private static void Main(string[] args)
+        {
+            new CmdLine().Run(args, typeof(Program).Assembly.Location);
+        }
+    }
+}
