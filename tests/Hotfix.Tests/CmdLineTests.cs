@@ -1,0 +1,85 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+
+using NUnit.Framework;
+
+namespace Hotfix.Tests
+{
+    [TestFixture]
+    public class CmdLineTests
+    {
+        private static string Run(HotfixRun run, params string[] args)
+        {
+            TextWriter console = Console.Out;
+            var output = new StringWriter();
+            Console.SetOut(output);
+            try
+            {
+                new CmdLine().Run(args, run.ExePath);
+            }
+            finally
+            {
+                Console.SetOut(console);
+            }
+
+            return output.ToString();
+        }
+
+
+        [Test]
+        public void Help_PrintsUsageAndLeavesTheTargetAlone()
+        {
+            using (var run = new HotfixRun())
+            {
+                string output = Run(run, run.Site, "/?");
+
+                Assert.That(output, Does.StartWith("Hotfix.exe <path>"));
+                Assert.That(File.ReadAllText(Path.Combine(run.Web, "Default.aspx")), Is.EqualTo("original page"));
+            }
+        }
+
+
+        [Test]
+        public void Run_OnFolderWithoutInstance_PrintsTheValidationMessage()
+        {
+            using (var run = new HotfixRun())
+            {
+                string folder = HotfixRun.Write(Path.Combine(run.Root, "other", "readme.txt"), "x");
+
+                Assert.That(Run(run, Path.GetDirectoryName(folder)), Does.StartWith("The folder holds no installed CMS web project."));
+                Assert.That(Run(run, Path.Combine(run.Root, "missing")), Does.StartWith("The folder does not exist."));
+            }
+        }
+
+
+        [Test]
+        public void Run_AppliesThePackageBesideTheProgramToTheInstance()
+        {
+            using (var run = new HotfixRun())
+            {
+                string output = Run(run, run.Site);
+
+                // Files: unchanged ones replaced, new ones added, changed ones kept with the package's copy as *.new, obsolete ones deleted
+                Assert.That(File.ReadAllText(Path.Combine(run.Web, "Default.aspx")), Is.EqualTo("new page"));
+                Assert.That(File.ReadAllText(Path.Combine(run.Web, "Added.aspx")), Is.EqualTo("added page"));
+                Assert.That(File.ReadAllText(Path.Combine(run.Web, "Custom.aspx")), Is.EqualTo("changed by the user"));
+                Assert.That(File.ReadAllText(Path.Combine(run.Web, "Custom.aspx.new")), Is.EqualTo("new custom page"));
+                Assert.That(File.Exists(Path.Combine(run.Web, "Obsolete.aspx")), Is.False);
+                Assert.That(output, Does.Contain(Path.Combine(run.Web, "Custom.aspx")));
+                Assert.That(File.ReadAllText(Path.Combine(run.Web, "App_Data", "Install", "hotfix.txt")), Is.EqualTo("0"));
+
+                // Libraries replaced in bin and Lib; the project and the solution folder list them
+                Assert.That(FileVersionInfo.GetVersionInfo(Path.Combine(run.Web, "bin", "CMS.DataEngine.dll")).FileMajorPart, Is.EqualTo(9));
+                Assert.That(File.Exists(Path.Combine(run.Site, "Lib", "CMS.DataEngine.dll")), Is.True);
+                Assert.That(File.ReadAllText(Path.Combine(run.Web, "CMSApp.csproj")), Does.Contain("Include=\"Added.aspx\"").And.Contain("Include=\"Default.aspx\""));
+                Assert.That(File.ReadAllText(Path.Combine(run.Site, "WebApp.sln")), Does.Contain("Lib\\CMS.DataEngine.dll = Lib\\CMS.DataEngine.dll"));
+
+                // web.config transformed, salt added; the application is back online
+                string webConfig = File.ReadAllText(Path.Combine(run.Web, "web.config"));
+                Assert.That(webConfig, Does.Contain("key=\"CMSUpgraded\" value=\"9.0\"").And.Contain("debug=\"true\"").And.Contain("CMSHashStringSalt"));
+                Assert.That(Directory.GetFiles(run.Web, "app_offline.htm*", SearchOption.TopDirectoryOnly), Is.Empty);
+            }
+        }
+    }
+}
