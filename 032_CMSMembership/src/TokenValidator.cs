@@ -66,8 +66,7 @@ namespace CMS.Membership
         /// <returns></returns>
         public string GetPasscodeFromCredentials(string tokenId, string username, uint iteration)
         {
-            mHmacSalt = new Salt(tokenId, iteration);
-            var hmacSalt = mHmacSalt.GetSalt(iteration);
+            var hmacSalt = (mHmacSalt ?? new Salt(tokenId, iteration)).GetSalt(iteration);
 
             var message = tokenId + username.ToLowerInvariant();
             var messageBytes = Encoding.UTF8.GetBytes(message);

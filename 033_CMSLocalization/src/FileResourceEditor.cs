@@ -6,6 +6,7 @@ using System.Collections;
 
 using CMS.IO;
 using CMS.Base;
+using CMS.Helpers;
 
 namespace CMS.Localization
 {

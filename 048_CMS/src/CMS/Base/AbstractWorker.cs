@@ -28,6 +28,16 @@ namespace CMS.Base
             set;
         }
 
+
+        /// <summary>
+        /// If true, the worker is meant to run after the workers queued before it.
+        /// </summary>
+        public bool RunInSequence
+        {
+            get;
+            set;
+        }
+
         #endregion
 
 

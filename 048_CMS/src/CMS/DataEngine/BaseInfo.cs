@@ -54,6 +54,18 @@ namespace CMS.DataEngine
             }
         }
 
+
+        /// <summary>
+        /// Type-independent access to the object.
+        /// </summary>
+        public GeneralizedInfo Generalized
+        {
+            get
+            {
+                return new GeneralizedInfo(this);
+            }
+        }
+
         #endregion
 
 

@@ -1,0 +1,71 @@
+namespace CMS.DataEngine
+{
+    /// <summary>
+    /// Type-independent access to an info object.
+    /// </summary>
+    public class GeneralizedInfo
+    {
+        #region "Variables"
+
+        private readonly BaseInfo mInfo;
+
+        #endregion
+
+
+        #region "Properties"
+
+        /// <summary>
+        /// ID of the object.
+        /// </summary>
+        public int ObjectID
+        {
+            get
+            {
+                return mInfo.ObjectID;
+            }
+        }
+
+
+        /// <summary>
+        /// Type information of the object.
+        /// </summary>
+        public ObjectTypeInfo TypeInfo
+        {
+            get
+            {
+                return mInfo.TypeInfo;
+            }
+        }
+
+        #endregion
+
+
+        #region "Constructors"
+
+        /// <summary>
+        /// Constructor.
+        /// </summary>
+        /// <param name="info">Info object</param>
+        public GeneralizedInfo(BaseInfo info)
+        {
+            mInfo = info;
+        }
+
+        #endregion
+
+
+        #region "Methods"
+
+        /// <summary>
+        /// Returns the key of the object within its type: the code name where the type has one, else the ID.
+        /// </summary>
+        public string GetObjectKey()
+        {
+            var codeName = (TypeInfo.CodeNameColumn != null) ? mInfo.GetValue(TypeInfo.CodeNameColumn) : null;
+
+            return (codeName ?? ObjectID).ToString();
+        }
+
+        #endregion
+    }
+}

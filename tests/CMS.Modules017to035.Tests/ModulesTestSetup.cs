@@ -1,0 +1,36 @@
+using System;
+using System.IO;
+
+using CMS.DataEngine;
+using CMS.Localization;
+
+using NUnit.Framework;
+
+namespace CMS.Modules017to035.Tests
+{
+    /// <summary>Starts the CMS application as a host does, on the test database with the shipped schema.</summary>
+    [SetUpFixture]
+    public class ModulesTestSetup
+    {
+        [OneTimeSetUp]
+        public void StartApplication()
+        {
+            ConnectionHelper.ConnectionString = Environment.GetEnvironmentVariable("CMS_MODULES017TO035_TEST_CONNECTION_STRING") ?? "Host=127.0.0.1;Port=5432;Database=cms_modules017to035_tests;Username=cms;Password=cms";
+            ConnectionHelper.ExecuteNonQuery(File.ReadAllText(Path.Combine(TestContext.CurrentContext.TestDirectory, "CMS.sql")), null);
+
+            // Loading the assemblies of the parts first lets the application see their registrations
+            typeof(FileResourceEditor).Assembly.GetTypes();
+            CMSApplication.Init();
+        }
+
+
+        /// <summary>Deletes the rows of the tables.</summary>
+        public static void ClearTables(params string[] tables)
+        {
+            foreach (var table in tables)
+            {
+                ConnectionHelper.ExecuteNonQuery("DELETE FROM " + table, null);
+            }
+        }
+    }
+}
