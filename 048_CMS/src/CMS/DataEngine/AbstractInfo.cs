@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
+using System.Linq;
 using System.Globalization;
 
 using CMS.Helpers;
@@ -35,10 +37,91 @@ namespace CMS.DataEngine
         {
         }
 
+
+        /// <summary>
+        /// Constructor, copies the values of the source object; without <paramref name="keepSourceData"/> the copy has no ID, so saving it inserts a new object.
+        /// </summary>
+        /// <param name="typeInfo">Type information</param>
+        /// <param name="dataClass">Data of the source object</param>
+        /// <param name="keepSourceData">If true, the copy keeps the ID of the source</param>
+        protected AbstractInfo(ObjectTypeInfo typeInfo, BaseInfo dataClass, bool keepSourceData)
+            : base(typeInfo)
+        {
+            foreach (var column in dataClass.ColumnNames.Where(column => keepSourceData || !column.Equals(typeInfo.IDColumn, StringComparison.OrdinalIgnoreCase)))
+            {
+                SetValue(column, dataClass.GetValue(column));
+            }
+        }
+
+        #endregion
+
+
+        #region "Properties"
+
+        /// <summary>
+        /// Data of the object (the object itself holds its column values).
+        /// </summary>
+        public BaseInfo DataClass
+        {
+            get
+            {
+                return this;
+            }
+        }
+
+
+        /// <summary>
+        /// Names of the columns of the object.
+        /// </summary>
+        public new virtual List<string> ColumnNames
+        {
+            get
+            {
+                return base.ColumnNames.ToList();
+            }
+        }
+
         #endregion
 
 
         #region "Methods"
+
+        /// <summary>
+        /// Saves the object: inserts it when it has no ID, else updates it.
+        /// </summary>
+        protected new virtual void SetObject()
+        {
+            base.SetObject();
+        }
+
+
+        /// <summary>
+        /// Deletes the object.
+        /// </summary>
+        protected virtual void DeleteObject()
+        {
+            Delete();
+        }
+
+
+        /// <summary>
+        /// Returns the query that reads the data of the objects; by default the class's query "selectall".
+        /// </summary>
+        protected virtual IDataQuery GetDataQueryInternal()
+        {
+            return new DataQuery(TypeInfo.ObjectClassName, "selectall");
+        }
+
+
+        /// <summary>
+        /// Returns the column names without duplicates, in their order.
+        /// </summary>
+        /// <param name="columnNames">Column names</param>
+        protected List<string> CombineColumnNames(params string[] columnNames)
+        {
+            return columnNames.Distinct(StringComparer.OrdinalIgnoreCase).ToList();
+        }
+
 
         /// <summary>
         /// Returns the integer value of the column.

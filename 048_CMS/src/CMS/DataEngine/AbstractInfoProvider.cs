@@ -106,6 +106,16 @@ namespace CMS.DataEngine
             info?.Delete();
         }
 
+
+        /// <summary>
+        /// Deletes the objects that match the where condition (all objects for an empty condition).
+        /// </summary>
+        /// <param name="where">Where condition</param>
+        protected void DeleteData(string where)
+        {
+            ConnectionHelper.ExecuteNonQuery("DELETE FROM " + BaseInfo.Identifier(TypeInfo.TableName) + (string.IsNullOrEmpty(where) ? "" : " WHERE " + where), null);
+        }
+
         #endregion
     }
 }

@@ -47,6 +47,18 @@ namespace CMS.DataEngine
 
 
         /// <summary>
+        /// Result of the query, whose rows can be read as info objects.
+        /// </summary>
+        public InfoDataSet<TInfo> TypedResult
+        {
+            get
+            {
+                return new InfoDataSet<TInfo>(Result);
+            }
+        }
+
+
+        /// <summary>
         /// First object of the result, null if there is none.
         /// </summary>
         public TInfo FirstObject
@@ -160,7 +172,7 @@ namespace CMS.DataEngine
         }
 
 
-        private static TInfo CreateObject(DataRow dr)
+        internal static TInfo CreateObject(DataRow dr)
         {
             var info = new TInfo();
             foreach (DataColumn column in dr.Table.Columns)
@@ -179,6 +191,16 @@ namespace CMS.DataEngine
         public static implicit operator DataSet(ObjectQuery<TInfo> query)
         {
             return query.Result;
+        }
+
+
+        /// <summary>
+        /// Returns the first object of the result, null if there is none.
+        /// </summary>
+        /// <param name="query">Query</param>
+        public static implicit operator TInfo(ObjectQuery<TInfo> query)
+        {
+            return query.FirstObject;
         }
 
         #endregion

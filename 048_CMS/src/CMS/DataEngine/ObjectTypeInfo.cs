@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 
 namespace CMS.DataEngine
 {
@@ -160,6 +161,67 @@ namespace CMS.DataEngine
             set;
         } = new ContinuousIntegrationSettings();
 
+
+
+        /// <summary>
+        /// Dependencies on other object types.
+        /// </summary>
+        public List<ObjectDependency> DependsOn
+        {
+            get;
+            set;
+        }
+
+
+        /// <summary>
+        /// How the changes of the objects are logged for staging.
+        /// </summary>
+        public SynchronizationTypeEnum LogSynchronization
+        {
+            get;
+            set;
+        }
+
+
+        /// <summary>
+        /// True if the changes of the objects are logged into the event log.
+        /// </summary>
+        public bool LogEvents
+        {
+            get;
+            set;
+        } = true;
+
+
+        /// <summary>
+        /// True if the objects bind their parent to the objects depended on.
+        /// </summary>
+        public bool IsBinding
+        {
+            get;
+            set;
+        }
+
+
+        /// <summary>
+        /// Object types the objects are a binding of, besides the parent type.
+        /// </summary>
+        public List<string> RegisterAsBindingToObjectTypes
+        {
+            get;
+            set;
+        }
+
+
+        /// <summary>
+        /// True if the values of the objects can contain macros.
+        /// </summary>
+        public bool ContainsMacros
+        {
+            get;
+            set;
+        } = true;
+
         #endregion
 
 
@@ -194,6 +256,18 @@ namespace CMS.DataEngine
             SiteIDColumn = siteIDColumn;
             ParentIDColumn = parentIDColumn;
             ParentObjectType = parentObjectType;
+        }
+
+
+
+        /// <summary>
+        /// Constructor of an object type over the class, table and columns of another type (e.g. a list of its objects with more columns).
+        /// </summary>
+        /// <param name="objectType">Object type</param>
+        /// <param name="baseInfo">Type information of the other type</param>
+        public ObjectTypeInfo(string objectType, ObjectTypeInfo baseInfo)
+            : this(baseInfo.ProviderType, objectType, baseInfo.ObjectClassName, baseInfo.IDColumn, baseInfo.TimeStampColumn, baseInfo.GUIDColumn, baseInfo.CodeNameColumn, baseInfo.DisplayNameColumn, baseInfo.BinaryColumn, baseInfo.SiteIDColumn, baseInfo.ParentIDColumn, baseInfo.ParentObjectType)
+        {
         }
 
         #endregion

@@ -135,3 +135,10 @@ CREATE TABLE IF NOT EXISTS CMS_EventLog (
     EventDescription text NULL,
     SiteID integer NULL
 );
+
+CREATE TABLE IF NOT EXISTS Newsletter_SubscriberLink (
+    SubscriberLinkID serial PRIMARY KEY,
+    SubscriberID integer NOT NULL,
+    LinkID integer NOT NULL,
+    Clicks integer NOT NULL
+);
