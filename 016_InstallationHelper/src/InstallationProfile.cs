@@ -215,11 +215,12 @@ namespace InstallationHelper
 
 
         /// <summary>
-        /// Returns the components that the list sections install.
+        /// Returns the available components that the list sections name.
         /// </summary>
         public ComponentSet GetInstallation()
         {
-            return new ComponentSet(Sections.OfType<AbstractSetupListInfo>().SelectMany(s => s.InstallableModules));
+            return new ComponentSet(Sections.OfType<AbstractSetupListInfo>().SelectMany(s => (s.InstallableModules ?? new ComponentSet())
+                .Where(c => s.List.OfType<ComponentSetupItem>().Any(item => String.Equals(item.CodeName, c.CodeName, StringComparison.OrdinalIgnoreCase)))));
         }
 
 
