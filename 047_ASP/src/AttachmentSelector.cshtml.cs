@@ -18,7 +18,7 @@ namespace ASP
     /// <summary>
     /// Selector for page attachments, bound to Value and shown through the attachment partial.
     /// </summary>
-    [System.Web.Mvc.ViewPageAttribute()]
+    [System.Web.WebPages.PageVirtualPathAttribute("~/Views/Shared/Kentico/Selectors/FormComponents/AttachmentSelector.cshtml")]
     public class _Page_Views_Shared_Kentico_Selectors_FormComponents__AttachmentSelector_cshtml : System.Web.Mvc.WebViewPage<AttachmentSelectionComponent<DocumentAttachment>>
     {
         public _Page_Views_Shared_Kentico_Selectors_FormComponents__AttachmentSelector_cshtml()

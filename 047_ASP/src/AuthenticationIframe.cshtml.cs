@@ -17,7 +17,7 @@ namespace ASP
     /// A standalone page with no layout that receives a sign-in token from the administration
     /// window by postMessage and sends it to the sign-in endpoint.
     /// </summary>
-    [System.Web.Mvc.ViewPageAttribute()]
+    [System.Web.WebPages.PageVirtualPathAttribute("~/Views/Shared/Kentico/Authentication/AuthenticationIframe.cshtml")]
     public class _Page_Views_Shared_Kentico_Authentication_AuthenticationIframe_cshtml : System.Web.Mvc.WebViewPage<Kentico.Content.Web.Mvc.Internal.AuthenticationIframeModel>
     {
         public _Page_Views_Shared_Kentico_Authentication_AuthenticationIframe_cshtml()

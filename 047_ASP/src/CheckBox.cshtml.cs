@@ -19,7 +19,7 @@ namespace ASP
     /// <summary>
     /// Renders a single check box with its label, wrapped in a span that carries the tooltip.
     /// </summary>
-    [System.Web.Mvc.ViewPageAttribute()]
+    [System.Web.WebPages.PageVirtualPathAttribute("~/Views/Shared/Kentico/FormComponents/CheckBox.cshtml")]
     public class _Page_Views_Shared_Kentico_FormComponents__CheckBox_cshtml : System.Web.Mvc.WebViewPage<Kentico.Forms.Web.Mvc.CheckBoxComponent>
     {
         public _Page_Views_Shared_Kentico_FormComponents__CheckBox_cshtml()

@@ -20,7 +20,7 @@ namespace ASP
     /// Renders the consent check box and its consent text, wrapped in a span that carries the
     /// tooltip.
     /// </summary>
-    [System.Web.Mvc.ViewPageAttribute()]
+    [System.Web.WebPages.PageVirtualPathAttribute("~/Views/Shared/Kentico/FormComponents/ConsentAgreement.cshtml")]
     public class _Page_Views_Shared_Kentico_FormComponents__ConsentAgreement_cshtml : System.Web.Mvc.WebViewPage<Kentico.Forms.Web.Mvc.ConsentAgreementComponent>
     {
         public _Page_Views_Shared_Kentico_FormComponents__ConsentAgreement_cshtml()

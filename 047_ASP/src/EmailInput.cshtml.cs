@@ -18,7 +18,7 @@ namespace ASP
     /// <summary>
     /// Renders a single-line input for an e-mail address.
     /// </summary>
-    [System.Web.Mvc.ViewPageAttribute()]
+    [System.Web.WebPages.PageVirtualPathAttribute("~/Views/Shared/Kentico/FormComponents/EmailInput.cshtml")]
     public class _Page_Views_Shared_Kentico_FormComponents__EmailInput_cshtml : System.Web.Mvc.WebViewPage<Kentico.Forms.Web.Mvc.EmailInputComponent>
     {
         public _Page_Views_Shared_Kentico_FormComponents__EmailInput_cshtml()

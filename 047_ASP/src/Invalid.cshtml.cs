@@ -19,7 +19,7 @@ namespace ASP
     /// Shown in place of a form component that failed to load: a fixed heading, the component's
     /// value as the message, and a pointer to the event log.
     /// </summary>
-    [System.Web.Mvc.ViewPageAttribute()]
+    [System.Web.WebPages.PageVirtualPathAttribute("~/Views/Shared/Kentico/FormComponents/Invalid.cshtml")]
     public class _Page_Views_Shared_Kentico_FormComponents__Invalid_cshtml : System.Web.Mvc.WebViewPage<Kentico.Forms.Web.Mvc.InvalidComponent>
     {
         public _Page_Views_Shared_Kentico_FormComponents__Invalid_cshtml()

@@ -19,7 +19,7 @@ namespace ASP
     /// Selector for media library files, bound to Value and shown through the attachment media
     /// partial.
     /// </summary>
-    [System.Web.Mvc.ViewPageAttribute()]
+    [System.Web.WebPages.PageVirtualPathAttribute("~/Views/Shared/Kentico/Selectors/FormComponents/MediaFilesSelector.cshtml")]
     public class _Page_Views_Shared_Kentico_Selectors_FormComponents__MediaFilesSelector_cshtml : System.Web.Mvc.WebViewPage<AttachmentSelectionComponent<MediaFileInfo>>
     {
         public _Page_Views_Shared_Kentico_Selectors_FormComponents__MediaFilesSelector_cshtml()

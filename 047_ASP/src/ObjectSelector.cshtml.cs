@@ -17,7 +17,7 @@ namespace ASP
     /// <summary>
     /// Selector for an object, bound to Value and shown through the object selector partial.
     /// </summary>
-    [System.Web.Mvc.ViewPageAttribute()]
+    [System.Web.WebPages.PageVirtualPathAttribute("~/Views/Shared/Kentico/Selectors/FormComponents/ObjectSelector.cshtml")]
     public class _Page_Views_Shared_Kentico_Selectors_FormComponents__ObjectSelector_cshtml : System.Web.Mvc.WebViewPage<ObjectSelectorComponent>
     {
         public _Page_Views_Shared_Kentico_Selectors_FormComponents__ObjectSelector_cshtml()

@@ -17,7 +17,7 @@ namespace ASP
     /// <summary>
     /// Selector for a page, bound to Value and shown through the page selector partial.
     /// </summary>
-    [System.Web.Mvc.ViewPageAttribute()]
+    [System.Web.WebPages.PageVirtualPathAttribute("~/Views/Shared/Kentico/Selectors/FormComponents/PageSelector.cshtml")]
     public class _Page_Views_Shared_Kentico_Selectors_FormComponents__PageSelector_cshtml : System.Web.Mvc.WebViewPage<PageSelectorComponent>
     {
         public _Page_Views_Shared_Kentico_Selectors_FormComponents__PageSelector_cshtml()

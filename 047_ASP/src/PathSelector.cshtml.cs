@@ -17,7 +17,7 @@ namespace ASP
     /// <summary>
     /// Selector for a path, bound to Value and shown through the path selector partial.
     /// </summary>
-    [System.Web.Mvc.ViewPageAttribute()]
+    [System.Web.WebPages.PageVirtualPathAttribute("~/Views/Shared/Kentico/Selectors/FormComponents/PathSelector.cshtml")]
     public class _Page_Views_Shared_Kentico_Selectors_FormComponents__PathSelector_cshtml : System.Web.Mvc.WebViewPage<PathSelectorComponent>
     {
         public _Page_Views_Shared_Kentico_Selectors_FormComponents__PathSelector_cshtml()

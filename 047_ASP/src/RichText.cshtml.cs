@@ -21,7 +21,7 @@ namespace ASP
     /// Renders the rich text form component: an editor, a preview box with an edit button, a
     /// preview frame and a disabled text box that holds the current value.
     /// </summary>
-    [System.Web.Mvc.ViewPageAttribute()]
+    [System.Web.WebPages.PageVirtualPathAttribute("~/Views/Shared/Kentico/FormComponents/RichText.cshtml")]
     public class _Page_Views_Shared_Kentico_FormComponents__RichText_cshtml : System.Web.Mvc.WebViewPage<Kentico.Components.Web.Mvc.FormComponents.RichTextComponent>
     {
         public _Page_Views_Shared_Kentico_FormComponents__RichText_cshtml()

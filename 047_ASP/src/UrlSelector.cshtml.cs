@@ -17,7 +17,7 @@ namespace ASP
     /// <summary>
     /// Selector for a URL, bound to Value and shown through the URL selector partial.
     /// </summary>
-    [System.Web.Mvc.ViewPageAttribute()]
+    [System.Web.WebPages.PageVirtualPathAttribute("~/Views/Shared/Kentico/Selectors/FormComponents/UrlSelector.cshtml")]
     public class _Page_Views_Shared_Kentico_Selectors_FormComponents__UrlSelector_cshtml : System.Web.Mvc.WebViewPage<UrlSelectorComponent>
     {
         public _Page_Views_Shared_Kentico_Selectors_FormComponents__UrlSelector_cshtml()

@@ -22,7 +22,7 @@ namespace ASP
     /// Inline editor that shows a labelled dropdown for one property, with its texts in the
     /// signed-in user's interface culture.
     /// </summary>
-    [System.Web.Mvc.ViewPageAttribute()]
+    [System.Web.WebPages.PageVirtualPathAttribute("~/Views/Shared/Kentico/InlineEditors/_DropdownEditor.cshtml")]
     public class _Page_Views_Shared_Kentico_InlineEditors__DropdownEditor_cshtml : System.Web.Mvc.WebViewPage<Kentico.Forms.Web.Mvc.Internal.DropdownEditorViewModel>
     {
         public _Page_Views_Shared_Kentico_InlineEditors__DropdownEditor_cshtml()

@@ -14,5 +14,32 @@ namespace CMS.Helpers
         {
             return defaultValue;
         }
+
+
+        /// <summary>
+        /// Returns the localized string. No localized strings are stored, so the string name is returned.
+        /// </summary>
+        /// <param name="stringName">String name</param>
+        /// <param name="culture">Culture code; null for the current culture</param>
+        public static string GetString(string stringName, string culture = null)
+        {
+            return stringName;
+        }
+
+
+        /// <summary>
+        /// Replaces each resource string macro {$stringName$} in the text with its localized string.
+        /// </summary>
+        /// <param name="text">Text to localize</param>
+        /// <param name="culture">Culture code; null for the current culture</param>
+        public static string LocalizeString(string text, string culture = null)
+        {
+            if (string.IsNullOrEmpty(text))
+            {
+                return text;
+            }
+
+            return System.Text.RegularExpressions.Regex.Replace(text, @"\{\$\s*(.+?)\s*\$\}", match => GetString(match.Groups[1].Value, culture));
+        }
     }
 }

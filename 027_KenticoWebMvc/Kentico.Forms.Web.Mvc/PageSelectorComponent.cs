@@ -1,0 +1,23 @@
+namespace Kentico.Forms.Web.Mvc
+{
+    /// <summary>
+    /// Selector of pages; the value is the selection.
+    /// </summary>
+    public class PageSelectorComponent : FormComponent
+    {
+        /// <summary>
+        /// Gets or sets the value of the field.
+        /// </summary>
+        public string Value
+        {
+            get;
+            set;
+        }
+
+
+        public override string ViewPath => "~/Views/Shared/Kentico/Selectors/FormComponents/PageSelector.cshtml";
+
+
+        public override object GetValue() => Value;
+    }
+}

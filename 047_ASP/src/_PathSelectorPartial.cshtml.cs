@@ -1,0 +1,10 @@
+namespace ASP
+{
+    /// <summary>
+    /// Items chosen in the Path selector.
+    /// </summary>
+    [System.Web.WebPages.PageVirtualPathAttribute("~/Views/Shared/_PathSelectorPartial.cshtml")]
+    public class _Page_Views_Shared__PathSelectorPartial_cshtml : SelectorItemsPage
+    {
+    }
+}

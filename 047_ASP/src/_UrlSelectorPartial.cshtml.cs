@@ -1,0 +1,10 @@
+namespace ASP
+{
+    /// <summary>
+    /// Items chosen in the Url selector.
+    /// </summary>
+    [System.Web.WebPages.PageVirtualPathAttribute("~/Views/Shared/_UrlSelectorPartial.cshtml")]
+    public class _Page_Views_Shared__UrlSelectorPartial_cshtml : SelectorItemsPage
+    {
+    }
+}
