@@ -20,5 +20,18 @@ namespace CMS.Helpers
                 return context?.Request.Url.Host;
             }
         }
+
+
+        /// <summary>
+        /// Raw URL of the current request, null if there is no request.
+        /// </summary>
+        public static string RawURL
+        {
+            get
+            {
+                var context = Service<IHttpContextRetriever>.IsAvailable ? Service.Resolve<IHttpContextRetriever>().GetContext() : null;
+                return context?.Request.RawUrl;
+            }
+        }
     }
 }

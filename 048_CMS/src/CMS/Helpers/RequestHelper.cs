@@ -18,5 +18,17 @@ namespace CMS.Helpers
 
             return (scriptManager != null) && scriptManager.IsInAsyncPostBack;
         }
+
+
+        /// <summary>
+        /// Ends the current request with the status 404 (not found).
+        /// </summary>
+        public static void Respond404()
+        {
+            var response = HttpContext.Current.Response;
+            response.Clear();
+            response.StatusCode = 404;
+            response.End();
+        }
     }
 }

@@ -22,6 +22,17 @@ namespace CMS.Helpers
         /// </summary>
         /// <param name="str">String</param>
         /// <param name="value">Value</param>
+        public static bool StartsWithCSafe(this string str, string value)
+        {
+            return StartsWithCSafe(str, value, false);
+        }
+
+
+        /// <summary>
+        /// Returns true if the string starts with the value, compared in the invariant culture.
+        /// </summary>
+        /// <param name="str">String (can be null)</param>
+        /// <param name="value">Value</param>
         /// <param name="ignoreCase">If true, the case is ignored</param>
         public static bool StartsWithCSafe(this string str, string value, bool ignoreCase)
         {

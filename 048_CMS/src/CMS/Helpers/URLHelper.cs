@@ -23,6 +23,46 @@ namespace CMS.Helpers
 
 
         /// <summary>
+        /// Name of the query parameter with the alias path of the page.
+        /// </summary>
+        public const string AliasPathParameterName = "aliaspath";
+
+
+        /// <summary>
+        /// Name of the query parameter with the culture of the page.
+        /// </summary>
+        public const string LanguageParameterName = "lang";
+
+
+        /// <summary>
+        /// Returns the URL without its query string.
+        /// </summary>
+        /// <param name="url">URL</param>
+        public static string RemoveQuery(string url)
+        {
+            int query = url.IndexOf('?');
+
+            return (query < 0) ? url : url.Substring(0, query);
+        }
+
+
+        /// <summary>
+        /// Returns the URL relative to the application root ("~/..."); other URLs are returned as they are.
+        /// </summary>
+        /// <param name="url">URL</param>
+        public static string RemoveApplicationPath(string url)
+        {
+            string appPath = (HttpRuntime.AppDomainAppVirtualPath ?? "/").TrimEnd('/');
+            if ((appPath != "") && url.StartsWith(appPath + "/", StringComparison.OrdinalIgnoreCase))
+            {
+                return "~" + url.Substring(appPath.Length);
+            }
+
+            return url.StartsWith("/", StringComparison.Ordinal) ? "~" + url : url;
+        }
+
+
+        /// <summary>
         /// Resolves the URL.
         /// </summary>
         /// <param name="url">URL</param>
