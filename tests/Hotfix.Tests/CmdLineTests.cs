@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 
 using NUnit.Framework;
 
@@ -9,21 +10,25 @@ namespace Hotfix.Tests
     [TestFixture]
     public class CmdLineTests
     {
+        /// <summary>
+        /// Starts the program from a copy beside the package, as a user would, and returns what it prints.
+        /// </summary>
         private static string Run(HotfixRun run, params string[] args)
         {
-            TextWriter console = Console.Out;
-            var output = new StringWriter();
-            Console.SetOut(output);
-            try
+            foreach (string file in Directory.GetFiles(TestContext.CurrentContext.TestDirectory).Where(f => f.EndsWith(".dll") || Path.GetFileName(f).StartsWith("Hotfix.exe")))
             {
-                new CmdLine().Run(args, run.ExePath);
-            }
-            finally
-            {
-                Console.SetOut(console);
+                File.Copy(file, Path.Combine(Path.GetDirectoryName(run.ExePath), Path.GetFileName(file)), true);
             }
 
-            return output.ToString();
+            var start = new ProcessStartInfo("mono", "\"" + run.ExePath + "\" " + string.Join(" ", args.Select(a => "\"" + a + "\""))) { UseShellExecute = false, RedirectStandardOutput = true };
+            start.EnvironmentVariables["MONO_IOMAP"] = "all";
+            using (Process process = Process.Start(start))
+            {
+                string output = process.StandardOutput.ReadToEnd();
+                process.WaitForExit();
+                Assert.That(process.ExitCode, Is.EqualTo(0), output);
+                return output;
+            }
         }
 
 

@@ -25,15 +25,13 @@ namespace Hotfix.Tests
             public Queue<int> RowCounts = new Queue<int>();
             public string Schema;
 
-            public string ConnectionString => null;
-
-            public int ExecuteNonQuery(string queryText, QueryDataParameters queryParams = null, QueryTypeEnum queryType = QueryTypeEnum.SQLQuery)
+            public int ExecuteNonQuery(string queryText, QueryTypeEnum queryType = QueryTypeEnum.SQLQuery)
             {
                 Queries.Add(queryText);
                 return RowCounts.Count > 0 ? RowCounts.Dequeue() : 0;
             }
 
-            public object ExecuteScalar(string queryText, QueryDataParameters queryParams = null, QueryTypeEnum queryType = QueryTypeEnum.SQLQuery)
+            public object ExecuteScalar(string queryText, QueryTypeEnum queryType = QueryTypeEnum.SQLQuery)
             {
                 return Schema;
             }

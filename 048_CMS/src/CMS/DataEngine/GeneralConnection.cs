@@ -1,5 +1,4 @@
 using System;
-using System.Data;
 using System.Data.Common;
 
 using Npgsql;
@@ -14,17 +13,8 @@ namespace CMS.DataEngine
     {
         #region "Variables"
 
+        private readonly string mConnectionString;
         private DbConnection mConnection;
-
-        #endregion
-
-
-        #region "Properties"
-
-        /// <summary>
-        /// Connection string of the connection.
-        /// </summary>
-        public string ConnectionString { get; private set; }
 
         #endregion
 
@@ -37,16 +27,16 @@ namespace CMS.DataEngine
         /// <param name="connectionString">Connection string</param>
         public GeneralConnection(string connectionString)
         {
-            ConnectionString = connectionString;
+            mConnectionString = connectionString;
         }
 
 
         /// <summary>
         /// Runs the query and returns the number of the affected rows.
         /// </summary>
-        public int ExecuteNonQuery(string queryText, QueryDataParameters queryParams = null, QueryTypeEnum queryType = QueryTypeEnum.SQLQuery)
+        public int ExecuteNonQuery(string queryText, QueryTypeEnum queryType = QueryTypeEnum.SQLQuery)
         {
-            using (var command = CreateCommand(queryText, queryParams, queryType))
+            using (var command = CreateCommand(queryText))
             {
                 return command.ExecuteNonQuery();
             }
@@ -56,9 +46,9 @@ namespace CMS.DataEngine
         /// <summary>
         /// Runs the query and returns the first column of its first row.
         /// </summary>
-        public object ExecuteScalar(string queryText, QueryDataParameters queryParams = null, QueryTypeEnum queryType = QueryTypeEnum.SQLQuery)
+        public object ExecuteScalar(string queryText, QueryTypeEnum queryType = QueryTypeEnum.SQLQuery)
         {
-            using (var command = CreateCommand(queryText, queryParams, queryType))
+            using (var command = CreateCommand(queryText))
             {
                 return command.ExecuteScalar();
             }
@@ -75,29 +65,21 @@ namespace CMS.DataEngine
         }
 
 
-        private DbCommand CreateCommand(string queryText, QueryDataParameters queryParams, QueryTypeEnum queryType)
+        private DbCommand CreateCommand(string queryText)
         {
             if (mConnection == null)
             {
-                DbProviderFactory factory = (ConnectionString ?? "").IndexOf("Host=", StringComparison.OrdinalIgnoreCase) >= 0
+                DbProviderFactory factory = (mConnectionString ?? "").IndexOf("Host=", StringComparison.OrdinalIgnoreCase) >= 0
                     ? NpgsqlFactory.Instance
                     : (DbProviderFactory)Type.GetType("System.Data.SqlClient.SqlClientFactory, System.Data, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b77a5c561934e089", true).GetField("Instance").GetValue(null);
 
                 mConnection = factory.CreateConnection();
-                mConnection.ConnectionString = ConnectionString;
+                mConnection.ConnectionString = mConnectionString;
                 mConnection.Open();
             }
 
             var command = mConnection.CreateCommand();
             command.CommandText = queryText;
-            command.CommandType = (queryType == QueryTypeEnum.StoredProcedure) ? CommandType.StoredProcedure : CommandType.Text;
-            foreach (var item in queryParams ?? new QueryDataParameters())
-            {
-                var parameter = command.CreateParameter();
-                parameter.ParameterName = item.Key;
-                parameter.Value = item.Value ?? DBNull.Value;
-                command.Parameters.Add(parameter);
-            }
 
             return command;
         }

@@ -6,26 +6,18 @@ namespace CMS.DataEngine
     public interface IDataConnection
     {
         /// <summary>
-        /// Connection string of the connection.
-        /// </summary>
-        string ConnectionString { get; }
-
-
-        /// <summary>
         /// Runs the query and returns the number of the affected rows.
         /// </summary>
         /// <param name="queryText">Query text</param>
-        /// <param name="queryParams">Query parameters (can be null)</param>
         /// <param name="queryType">Query type</param>
-        int ExecuteNonQuery(string queryText, QueryDataParameters queryParams = null, QueryTypeEnum queryType = QueryTypeEnum.SQLQuery);
+        int ExecuteNonQuery(string queryText, QueryTypeEnum queryType = QueryTypeEnum.SQLQuery);
 
 
         /// <summary>
         /// Runs the query and returns the first column of its first row.
         /// </summary>
         /// <param name="queryText">Query text</param>
-        /// <param name="queryParams">Query parameters (can be null)</param>
         /// <param name="queryType">Query type</param>
-        object ExecuteScalar(string queryText, QueryDataParameters queryParams = null, QueryTypeEnum queryType = QueryTypeEnum.SQLQuery);
+        object ExecuteScalar(string queryText, QueryTypeEnum queryType = QueryTypeEnum.SQLQuery);
     }
 }

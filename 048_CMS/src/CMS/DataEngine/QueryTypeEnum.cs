@@ -8,11 +8,6 @@ namespace CMS.DataEngine
         /// <summary>
         /// Plain SQL text.
         /// </summary>
-        SQLQuery = 0,
-
-        /// <summary>
-        /// Name of a stored procedure.
-        /// </summary>
-        StoredProcedure = 1
+        SQLQuery = 0
     }
 }
