@@ -16,10 +16,9 @@ namespace ASP
             var selection = Model as string;
             if (!string.IsNullOrEmpty(selection))
             {
-                WriteLiteral("<div");
-                WriteAttribute("class", System.Tuple.Create(" class=\"", 0), System.Tuple.Create("\"", 0),
-                    System.Tuple.Create(System.Tuple.Create("", 0), System.Tuple.Create<object, int>(ViewData[HtmlHelperExtensions.DATA_ITEM_CLASS_KEY], 0), false));
-                WriteLiteral(">");
+                WriteLiteral("<div class=\"");
+                Write(ViewData[HtmlHelperExtensions.DATA_ITEM_CLASS_KEY]);
+                WriteLiteral("\">");
                 Write(selection);
                 WriteLiteral("</div>");
             }
