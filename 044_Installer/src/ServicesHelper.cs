@@ -18,15 +18,16 @@ namespace Installer
 
 
         /// <summary>
-        /// Returns the services of the web project (assembly name to service name), or null if it defines none.
+        /// Returns the services of the web project (assembly name to service name); empty if it defines none.
         /// </summary>
         /// <param name="webAppPath">Web project path</param>
         public static Dictionary<string, string> LoadCMSServices(string webAppPath)
         {
             string servicesFile = Path.Combine(webAppPath, SERVICES_FILE);
+            var result = new Dictionary<string, string>();
             if (!File.Exists(servicesFile))
             {
-                return null;
+                return result;
             }
 
             var config = new WebConfigManager(CMSFilesHelper.GetPathToWebConfig(webAppPath));
@@ -34,7 +35,6 @@ namespace Installer
             // Service names hold the application GUID without dashes as {0}
             string appGuid = (config.GetSettingsElement("CMSApplicationGuid") as string ?? string.Empty).Replace("-", string.Empty);
 
-            var result = new Dictionary<string, string>();
             var document = new XmlDocument();
             document.Load(servicesFile);
             foreach (XmlNode service in document.SelectNodes("/Services/Service"))

@@ -858,7 +858,10 @@ namespace Installer
 
             // Remove startup record
             var startUpPath = Environment.GetFolderPath(Environment.SpecialFolder.Startup);
-            RemoveStartMenuLinks(project, startUpPath);
+            if (!String.IsNullOrEmpty(startUpPath))
+            {
+                RemoveStartMenuLinks(project, startUpPath);
+            }
         }
 
 
