@@ -54,7 +54,7 @@ namespace CMS.TextAnalytics.Azure
                 }
                 else
                 {
-                    return false;
+                    return specialSupportedLanguageMappings.Value.TryGetValue(culture.TwoLetterISOLanguageName, out languageCodeForAzure);
                 }
             }
             catch

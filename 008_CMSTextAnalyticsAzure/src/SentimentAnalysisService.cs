@@ -8,6 +8,8 @@ using Azure.AI.TextAnalytics;
 using CMS.Base;
 using CMS.Core;
 
+[assembly: CMS.RegisterWrapper(typeof(CMS.TextAnalytics.Azure.ISentimentAnalysisService), typeof(CMS.TextAnalytics.Azure.SentimentAnalysisService))]
+
 namespace CMS.TextAnalytics.Azure
 {
     /// <summary>

@@ -7,6 +7,8 @@ using CMS.Base;
 using CMS.Core;
 using CMS.Helpers;
 
+[assembly: CMS.RegisterWrapper(typeof(CMS.ComputerVision.Azure.Internal.IImageRecognitionService), typeof(CMS.ComputerVision.Azure.Internal.ImageRecognitionService))]
+
 namespace CMS.ComputerVision.Azure.Internal
 {
     /// <summary>

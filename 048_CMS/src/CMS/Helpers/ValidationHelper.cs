@@ -31,6 +31,24 @@ namespace CMS.Helpers
             return CoreServices.Conversion.GetValue(value, defaultValue);
         }
 
+
+        /// <summary>
+        /// Returns the double value, a text read in the invariant culture, or the default value if the value is not a number.
+        /// </summary>
+        /// <param name="value">Value</param>
+        /// <param name="defaultValue">Default value</param>
+        public static double GetDoubleSystem(object value, double defaultValue)
+        {
+            double result;
+            var text = value as string;
+            if (text != null)
+            {
+                return Double.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out result) ? result : defaultValue;
+            }
+
+            return (value is IConvertible) ? Convert.ToDouble(value, CultureInfo.InvariantCulture) : defaultValue;
+        }
+
         /// <summary>
         /// Returns the string value, or the default value if the value is null or empty.
         /// </summary>
