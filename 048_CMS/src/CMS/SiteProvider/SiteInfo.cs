@@ -19,7 +19,7 @@ namespace CMS.SiteProvider
         /// </summary>
         public static ObjectTypeInfo TYPEINFO = new ObjectTypeInfo(null, OBJECT_TYPE, "CMS.Site", "SiteID", "SiteLastModified", "SiteGUID", "SiteName", "SiteDisplayName", null, null, null, null)
         {
-            MaxCodeNameLength = 100
+            MaxCodeNameLength = 20
         };
 
 
