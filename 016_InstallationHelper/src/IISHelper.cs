@@ -1063,7 +1063,12 @@ namespace InstallationHelper
             /// <summary>
             /// W3 service is not running.
             /// </summary>
-            NotRunning
+            NotRunning,
+
+            /// <summary>
+            /// W3 service is stopped (the same as NotRunning).
+            /// </summary>
+            Stopped = NotRunning
         }
 
         #endregion

@@ -8,6 +8,10 @@ using CMS.WinServiceEngine;
 using InstallationHelper;
 using WinInstallerHelper;
 
+using LocationEnum = WinInstallerHelper.LocationEnum;
+using SQLAuthenticationEnum = WinInstallerHelper.SQLAuthenticationEnum;
+using SQLOperationEnum = WinInstallerHelper.SQLOperationEnum;
+
 namespace WebInstaller
 {
     /// <summary>
@@ -108,8 +112,10 @@ namespace WebInstaller
                         {
                             xmlFilePath = args[1];
                             searchPath = args[2];
+                            return true;
                         }
-                        return true;
+                        PrintHelp();
+                        return false;
 
                     default:
                         if (setXmlFile)

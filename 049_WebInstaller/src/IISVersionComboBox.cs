@@ -3,15 +3,6 @@ using System.Windows.Forms;
 namespace WebInstaller
 {
     /// <summary>
-    /// IISComboBox enumeration
-    /// </summary>
-    public enum IISVersionEnum
-    {
-        IIS6,
-        IIS7
-    }
-
-    /// <summary>
     /// Class for IIS version combo box
     /// </summary>
     public class IISVersionComboBox : ComboBox

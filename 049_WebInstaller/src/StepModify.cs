@@ -4,9 +4,8 @@ using System.Windows.Forms;
 
 using WinInstallerHelper;
 
-using CMS.SettingsProvider;
-using CMS.GlobalHelper;
-using CMS.SiteProvider;
+using CMS.Base;
+using CMS.Helpers;
 using CMS.IO;
 using CMS.WinServiceEngine;
 using System.ComponentModel;
@@ -110,7 +109,7 @@ namespace WebInstaller
             //Load all components + selection
             if (this.Installer.InstallerHelper == null)
             {
-                Exception ex = new Exception("InstallerHelper not initialized!");
+                throw new Exception("InstallerHelper not initialized!");
             }
 
             mOldInstallation = this.Installer.InstallerHelper.GetInstalledComponents(this.Installer.TargetDirectory);
@@ -130,17 +129,17 @@ namespace WebInstaller
         private void lnkDeselect_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             // Deselect all
-            this.elemTree.DeselectComponents(this.elemTree.GetAllComponents(), "");
+            this.elemTree.DeselectComponents(this.elemTree.GetAllComponents(), "", null);
 
             // Select website only
-            this.elemTree.SelectComponents("core;db;templ_BlankSite;ui_english;spell_english", "");
+            this.elemTree.SelectComponents("core;db;templ_BlankSite;ui_english;spell_english", "", null);
         }
 
 
         private void lnkSelect_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             // Select all
-            this.elemTree.SelectComponents(this.elemTree.GetAllComponents(), "");
+            this.elemTree.SelectComponents(this.elemTree.GetAllComponents(), "", null);
         }
 
 
@@ -200,7 +199,7 @@ namespace WebInstaller
                 WebConfigManager configManager = new WebConfigManager();
                 configManager.LoadConfig(webConfig);
 
-                SettingsKeyProvider.WebApplicationPhysicalPath = this.Installer.TargetDirectory;
+                SystemContext.WebApplicationPhysicalPath = this.Installer.TargetDirectory;
 
                 SystemHelper.SetApplicationName(ValidationHelper.GetString(configManager.GetSettingsElement("CMSApplicationName"), null));
                 SystemHelper.SetApplicatioGuid(ValidationHelper.GetGuid(configManager.GetSettingsElement("CMSApplicationGuid"), Guid.Empty));

@@ -4,8 +4,6 @@ using System.Windows.Forms;
 
 using CMS.IO;
 
-using Shell = Microsoft.WindowsAPICodePack.Shell;
-
 namespace WebInstaller
 {
     /// <summary>

@@ -119,7 +119,7 @@ namespace WebInstaller
         {
             if (Installer.InstallerHelper == null)
             {
-                new Exception("InstallerHelper not initialized!");
+                throw new Exception("InstallerHelper not initialized!");
             }
             elemTree.InstallerHelper = Installer.InstallerHelper;
             if (string.IsNullOrEmpty(Installer.Components))

@@ -7,7 +7,8 @@ namespace WinInstallerHelper
     {
         No,
         CommandPrompt,
-        Window
+        Window,
+        Console = CommandPrompt
     }
 
     public enum InstallType
@@ -33,13 +34,17 @@ namespace WinInstallerHelper
         VisualStudio,
         Remote,
         Modify,
+        LocalIIS = Local,
+        RemoteIIS = Remote,
+        ModifyInstallation = Modify
     }
 
     public enum AppPoolEnum
     {
         Native,
         Classic,
-        Integrated
+        Integrated,
+        Default
     }
 
     /// <summary>
@@ -65,5 +70,48 @@ namespace WinInstallerHelper
 
         void SendNotificationEmail(bool doNotCompressAttachment);
         void SendNotificationEmail(string message, bool doNotCompressAttachment);
+    }
+
+    /// <summary>
+    /// Passes the calls of an installation running on a worker thread to a progress log owned by
+    /// a window, on that window's thread.
+    /// </summary>
+    public class ProgressLogWrapper : IProgressLog
+    {
+        private readonly System.Windows.Forms.Control mOwner;
+        private readonly IProgressLog mLog;
+
+
+        /// <summary>
+        /// Wraps the log; its calls run on the thread of the owner control.
+        /// </summary>
+        public ProgressLogWrapper(System.Windows.Forms.Control owner, IProgressLog log)
+        {
+            mOwner = owner;
+            mLog = log;
+        }
+
+
+        private void Run(System.Action action)
+        {
+            if (mOwner.InvokeRequired)
+            {
+                mOwner.Invoke(action);
+            }
+            else
+            {
+                action();
+            }
+        }
+
+
+        public void LogEvent(string message) { Run(() => mLog.LogEvent(message)); }
+        public void LogEvent(string message, bool includeDateTime) { Run(() => mLog.LogEvent(message, includeDateTime)); }
+        public void LogEventToConsole(string message) { Run(() => mLog.LogEventToConsole(message)); }
+        public void LogActivityIndicator(string message) { Run(() => mLog.LogActivityIndicator(message)); }
+        public void LogActivityToConsole(string message) { Run(() => mLog.LogActivityToConsole(message)); }
+        public void SetProgress(int progress) { Run(() => mLog.SetProgress(progress)); }
+        public void SendNotificationEmail(bool doNotCompressAttachment) { Run(() => mLog.SendNotificationEmail(doNotCompressAttachment)); }
+        public void SendNotificationEmail(string message, bool doNotCompressAttachment) { Run(() => mLog.SendNotificationEmail(message, doNotCompressAttachment)); }
     }
 }

@@ -38,6 +38,26 @@ namespace CMS.Helpers
             mApplicationName = null;
         }
 
+
+        /// <summary>
+        /// Sets the name of the application.
+        /// </summary>
+        /// <param name="applicationName">Application name</param>
+        public static void SetApplicationName(string applicationName)
+        {
+            mApplicationName = applicationName;
+        }
+
+
+        /// <summary>
+        /// Sets the GUID of the application (setting CMSApplicationGuid), which the names of its Windows services hold.
+        /// </summary>
+        /// <param name="applicationGuid">Application GUID</param>
+        public static void SetApplicatioGuid(System.Guid applicationGuid)
+        {
+            SettingsHelper.AppSettings["CMSApplicationGuid"] = applicationGuid.ToString();
+        }
+
         #endregion
     }
 }

@@ -24,5 +24,15 @@ namespace CMS.IO
         {
             return System.IO.Path.GetFileName(path);
         }
+
+
+        /// <summary>
+        /// Returns the directory part of the path.
+        /// </summary>
+        /// <param name="path">Path</param>
+        public static string GetDirectoryName(string path)
+        {
+            return System.IO.Path.GetDirectoryName(path);
+        }
     }
 }

@@ -111,6 +111,15 @@ namespace CMS.WinServiceEngine
             }
         }
 
+
+        /// <summary>
+        /// Returns true if a service of the web application's services definition is installed.
+        /// </summary>
+        public static bool ServicesInstalled()
+        {
+            return WinServiceHelper.ServicesDefinition.Any(item => GetService(item.GetServiceName()) != null);
+        }
+
         #endregion
 
 
