@@ -3,6 +3,7 @@ using System.IO;
 
 using CMS.DataEngine;
 using CMS.Localization;
+using CMS.WebApi;
 
 using NUnit.Framework;
 
@@ -20,6 +21,7 @@ namespace CMS.Modules017to035.Tests
 
             // Loading the assemblies of the parts first lets the application see their registrations
             typeof(FileResourceEditor).Assembly.GetTypes();
+            typeof(ApiControllerManager).Assembly.GetTypes();
             CMSApplication.Init();
         }
 

@@ -53,6 +53,15 @@ namespace CMS.DataEngine
             TypeInfo = typeInfo;
         }
 
+
+        /// <summary>
+        /// Constructor of the provider of the info type's own type information.
+        /// </summary>
+        protected AbstractInfoProvider()
+            : this(new TInfo().TypeInfo)
+        {
+        }
+
         #endregion
 
 
@@ -64,6 +73,28 @@ namespace CMS.DataEngine
         public virtual ObjectQuery<TInfo> GetObjectQuery()
         {
             return new ObjectQuery<TInfo>(TypeInfo);
+        }
+
+
+        /// <summary>
+        /// Returns the query selecting the objects, ordered by the default order of the type if <paramref name="applyDefaultOrder"/> is true.
+        /// </summary>
+        /// <param name="applyDefaultOrder">If true, the default order of the type is applied</param>
+        public ObjectQuery<TInfo> GetObjectQuery(bool applyDefaultOrder)
+        {
+            var query = GetObjectQuery();
+
+            return applyDefaultOrder ? query.OrderBy(TypeInfo.DefaultOrderBy) : query;
+        }
+
+
+        /// <summary>
+        /// Returns the first object that matches the where condition, null if there is none.
+        /// </summary>
+        /// <param name="where">Where condition</param>
+        protected TInfo GetInfo(WhereCondition where)
+        {
+            return GetObjectQuery().Where(where).TopN(1).FirstObject;
         }
 
 

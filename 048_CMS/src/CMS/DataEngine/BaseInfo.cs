@@ -14,6 +14,7 @@ namespace CMS.DataEngine
         #region "Variables"
 
         private static readonly Regex mIdentifier = new Regex("^[A-Za-z_][A-Za-z0-9_]*$");
+        private GeneralizedInfo mGeneralized;
         private readonly Dictionary<string, object> mValues = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
 
         #endregion
@@ -62,7 +63,7 @@ namespace CMS.DataEngine
         {
             get
             {
-                return new GeneralizedInfo(this);
+                return mGeneralized ?? (mGeneralized = new GeneralizedInfo(this));
             }
         }
 

@@ -27,6 +27,16 @@ namespace CMS.DataEngine
 
 
         /// <summary>
+        /// How saving the object is logged for staging; the type's setting by default.
+        /// </summary>
+        public SynchronizationTypeEnum LogSynchronization
+        {
+            get;
+            set;
+        }
+
+
+        /// <summary>
         /// Type information of the object.
         /// </summary>
         public ObjectTypeInfo TypeInfo
@@ -49,6 +59,7 @@ namespace CMS.DataEngine
         public GeneralizedInfo(BaseInfo info)
         {
             mInfo = info;
+            LogSynchronization = info.TypeInfo.LogSynchronization;
         }
 
         #endregion

@@ -35,5 +35,25 @@ namespace CMS.DataEngine
             DependencyObjectType = dependencyObjectType;
             DependencyType = dependencyType;
         }
+
+
+        /// <summary>
+        /// Constructor of a dependency whose object type is given by another column of the object.
+        /// </summary>
+        /// <param name="dependencyColumn">Column with the ID of the object depended on</param>
+        /// <param name="dependencyObjectType">Object type depended on, null if the type column gives it</param>
+        /// <param name="dependencyType">Dependency type</param>
+        /// <param name="objectTypeColumn">Column with the object type depended on</param>
+        public ObjectDependency(string dependencyColumn, string dependencyObjectType, ObjectDependencyEnum dependencyType, string objectTypeColumn)
+            : this(dependencyColumn, dependencyObjectType, dependencyType)
+        {
+            ObjectTypeColumn = objectTypeColumn;
+        }
+
+
+        /// <summary>
+        /// Column with the object type depended on, null if the type is fixed.
+        /// </summary>
+        public string ObjectTypeColumn { get; private set; }
     }
 }

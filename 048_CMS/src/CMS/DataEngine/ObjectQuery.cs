@@ -9,7 +9,7 @@ namespace CMS.DataEngine
     /// Query that selects the objects of one type from their table.
     /// </summary>
     /// <typeparam name="TInfo">Info type</typeparam>
-    public class ObjectQuery<TInfo> : IEnumerable<TInfo>
+    public class ObjectQuery<TInfo> : IEnumerable<TInfo>, IObjectQuery
         where TInfo : AbstractInfo<TInfo>, new()
     {
         #region "Variables"
@@ -54,6 +54,42 @@ namespace CMS.DataEngine
             get
             {
                 return new InfoDataSet<TInfo>(Result);
+            }
+        }
+
+
+        /// <summary>
+        /// Object type of the selected objects.
+        /// </summary>
+        public string ObjectType
+        {
+            get
+            {
+                return mTypeInfo.ObjectType;
+            }
+        }
+
+
+        /// <summary>
+        /// Type information of the selected objects.
+        /// </summary>
+        public ObjectTypeInfo TypeInfo
+        {
+            get
+            {
+                return mTypeInfo;
+            }
+        }
+
+
+        /// <summary>
+        /// Where condition of the query.
+        /// </summary>
+        public WhereCondition WhereCondition
+        {
+            get
+            {
+                return mWhere;
             }
         }
 
@@ -106,6 +142,30 @@ namespace CMS.DataEngine
         public ObjectQuery<TInfo> Column(string columnName)
         {
             mColumns.Add(columnName);
+            return this;
+        }
+
+
+        /// <summary>
+        /// Adds the comma separated columns to the selected columns; null or empty adds none.
+        /// </summary>
+        /// <param name="columns">Column names separated by commas</param>
+        public ObjectQuery<TInfo> Columns(string columns)
+        {
+            mColumns.AddRange((columns ?? "").Split(',').Select(column => column.Trim()).Where(column => column != ""));
+            return this;
+        }
+
+
+        /// <summary>
+        /// Adds the condition that compares the column with the value, joined with AND.
+        /// </summary>
+        /// <param name="columnName">Column name</param>
+        /// <param name="op">Operator</param>
+        /// <param name="value">Value</param>
+        public ObjectQuery<TInfo> Where(string columnName, QueryOperator op, object value)
+        {
+            mWhere.Where(columnName, op, value);
             return this;
         }
 

@@ -8,6 +8,9 @@ namespace CMS.DataEngine
     /// </summary>
     public class ObjectTypeInfo
     {
+        private static readonly Dictionary<string, ObjectTypeInfo> mTypeInfos = new Dictionary<string, ObjectTypeInfo>(StringComparer.OrdinalIgnoreCase);
+
+
         #region "Properties"
 
         /// <summary>
@@ -166,7 +169,7 @@ namespace CMS.DataEngine
         /// <summary>
         /// Dependencies on other object types.
         /// </summary>
-        public List<ObjectDependency> DependsOn
+        public IList<ObjectDependency> DependsOn
         {
             get;
             set;
@@ -207,6 +210,36 @@ namespace CMS.DataEngine
         /// Object types the objects are a binding of, besides the parent type.
         /// </summary>
         public List<string> RegisterAsBindingToObjectTypes
+        {
+            get;
+            set;
+        }
+
+
+        /// <summary>
+        /// True if the objects of the type can be exported.
+        /// </summary>
+        public bool AllowDataExport
+        {
+            get;
+            set;
+        }
+
+
+        /// <summary>
+        /// Default order of the objects in queries.
+        /// </summary>
+        public string DefaultOrderBy
+        {
+            get;
+            set;
+        }
+
+
+        /// <summary>
+        /// True if the objects can have object relationships (rows of the type cms.objectrelationship).
+        /// </summary>
+        public bool HasObjectRelationships
         {
             get;
             set;
@@ -256,6 +289,26 @@ namespace CMS.DataEngine
             SiteIDColumn = siteIDColumn;
             ParentIDColumn = parentIDColumn;
             ParentObjectType = parentObjectType;
+
+            lock (mTypeInfos)
+            {
+                mTypeInfos[objectType] = this;
+            }
+        }
+
+
+        /// <summary>
+        /// Returns the type information of the object type, null if no type of that name is loaded.
+        /// </summary>
+        /// <param name="objectType">Object type</param>
+        public static ObjectTypeInfo GetTypeInfo(string objectType)
+        {
+            lock (mTypeInfos)
+            {
+                ObjectTypeInfo typeInfo;
+
+                return mTypeInfos.TryGetValue(objectType ?? "", out typeInfo) ? typeInfo : null;
+            }
         }
 
 

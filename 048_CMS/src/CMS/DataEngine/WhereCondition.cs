@@ -1,4 +1,7 @@
+using System;
 using System.Collections.Generic;
+using System.Globalization;
+using System.Text.RegularExpressions;
 using System.Threading;
 
 namespace CMS.DataEngine
@@ -12,6 +15,8 @@ namespace CMS.DataEngine
 
         private static int mParameterIndex;
         private readonly List<string> mConditions = new List<string>();
+        private bool mOrNext;
+        private bool mIsOr;
 
         #endregion
 
@@ -39,8 +44,25 @@ namespace CMS.DataEngine
         {
             if (!string.IsNullOrEmpty(where))
             {
-                mConditions.Add("(" + where + ")");
+                if (mOrNext && (mConditions.Count > 0))
+                {
+                    // The conditions so far and the new one become one OR expression
+                    string left = ToString();
+                    mConditions.Clear();
+                    mConditions.Add(left + " OR (" + where + ")");
+                    mIsOr = true;
+                }
+                else
+                {
+                    if (mIsOr)
+                    {
+                        mConditions[0] = "(" + mConditions[0] + ")";
+                        mIsOr = false;
+                    }
+                    mConditions.Add("(" + where + ")");
+                }
             }
+            mOrNext = false;
 
             return this;
         }
@@ -60,6 +82,7 @@ namespace CMS.DataEngine
                     Parameters[parameter.Key] = parameter.Value;
                 }
             }
+            mOrNext = false;
 
             return this;
         }
@@ -90,11 +113,81 @@ namespace CMS.DataEngine
 
 
         /// <summary>
+        /// Joins the next added condition with OR instead of AND.
+        /// </summary>
+        public WhereCondition Or()
+        {
+            mOrNext = true;
+            return this;
+        }
+
+
+        /// <summary>
+        /// Adds the condition that compares the column with the value.
+        /// </summary>
+        /// <param name="columnName">Column name</param>
+        /// <param name="op">Operator</param>
+        /// <param name="value">Value</param>
+        public WhereCondition Where(string columnName, QueryOperator op, object value)
+        {
+            switch (op)
+            {
+                case QueryOperator.LessOrEquals:
+                    return Where(columnName + " <= " + AddParameter(value));
+
+                case QueryOperator.GreaterOrEquals:
+                    return Where(columnName + " >= " + AddParameter(value));
+
+                default:
+                    return WhereEquals(columnName, value);
+            }
+        }
+
+
+        /// <summary>
+        /// Adds the condition that the column value is one of the IDs that the query selects.
+        /// </summary>
+        /// <param name="columnName">Column name</param>
+        /// <param name="query">Query</param>
+        public WhereCondition WhereIn(string columnName, IObjectQuery query)
+        {
+            string where = query.WhereCondition.ToString();
+            foreach (var parameter in query.WhereCondition.Parameters)
+            {
+                Parameters[parameter.Key] = parameter.Value;
+            }
+
+            return Where(columnName + " IN (SELECT " + BaseInfo.Identifier(query.TypeInfo.IDColumn) + " FROM " + BaseInfo.Identifier(query.TypeInfo.TableName) + ((where != "") ? " WHERE " + where : "") + ")");
+        }
+
+
+        /// <summary>
         /// Returns the condition text.
         /// </summary>
         public override string ToString()
         {
             return string.Join(" AND ", mConditions);
+        }
+
+
+        /// <summary>
+        /// Returns the condition text; if <paramref name="expandParameters"/> is true, with the values written in place of the parameters.
+        /// </summary>
+        /// <param name="expandParameters">If true, the values stand in place of the parameters</param>
+        public string ToString(bool expandParameters)
+        {
+            return expandParameters ? Regex.Replace(ToString(), @"@P\d+\b", match => GetLiteral(Parameters[match.Value])) : ToString();
+        }
+
+
+        private static string GetLiteral(object value)
+        {
+            if (value == null)
+            {
+                return "NULL";
+            }
+
+            return ((value is int) || (value is long) || (value is double) || (value is decimal)) ? Convert.ToString(value, CultureInfo.InvariantCulture) : "'" + SqlHelper.EscapeQuotes(Convert.ToString(value, CultureInfo.InvariantCulture)) + "'";
         }
 
 

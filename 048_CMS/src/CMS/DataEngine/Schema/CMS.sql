@@ -142,3 +142,12 @@ CREATE TABLE IF NOT EXISTS Newsletter_SubscriberLink (
     LinkID integer NOT NULL,
     Clicks integer NOT NULL
 );
+
+CREATE TABLE IF NOT EXISTS CMS_ObjectRelationship (
+    RelationshipID serial PRIMARY KEY,
+    RelationshipLeftObjectID integer NOT NULL,
+    RelationshipLeftObjectType varchar(100) NOT NULL,
+    RelationshipNameID integer NOT NULL,
+    RelationshipRightObjectID integer NOT NULL,
+    RelationshipRightObjectType varchar(100) NOT NULL
+);
