@@ -24,5 +24,20 @@ namespace Hotfix.Tests
             }
         }
 
+
+        [Test]
+        public void CheckProgramFiles_ComparesThePackageLibrariesWithTheSetupOnes()
+        {
+            using (var run = new HotfixRun())
+            {
+                var installer = new HotfixInstaller(run.Package, new InstallationPathProvider()) { SetupPath = Path.Combine(run.Root, "setup") };
+                HotfixRun.WriteDll(Path.Combine(run.Package, "DLLs", "net45", "CMS.DataEngine.dll"), "9.0.0.0");
+                HotfixRun.WriteDll(Path.Combine(installer.SetupPath, "bin", "CMS.DataEngine.dll"), "8.2.0.0");
+                Assert.That(installer.CheckProgramFiles(), Is.False);
+
+                HotfixRun.WriteDll(Path.Combine(installer.SetupPath, "bin", "CMS.DataEngine.dll"), "9.0.0.0");
+                Assert.That(installer.CheckProgramFiles(), Is.True);
+            }
+        }
     }
 }

@@ -28,6 +28,5 @@ namespace Hotfix.Tests
                 Assert.That(File.ReadAllText(webConfig), Does.Not.Contain("debug="));
             }
         }
-
     }
 }
