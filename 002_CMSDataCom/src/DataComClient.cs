@@ -306,7 +306,7 @@ namespace CMS.DataCom
         private T GetResource<T>(HttpResourceUri resourceUri)
             where T : class
         {
-            resourceUri.BaseUri = REST_API_BASE_URL;
+            resourceUri.BaseUri = CoreServices.Settings["CMSDataComApiUrl"] ?? REST_API_BASE_URL;
             resourceUri.Token = mToken;
 
             var result = mResourceProvider.GetResource(resourceUri.ToString());

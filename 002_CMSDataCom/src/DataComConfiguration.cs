@@ -1,5 +1,6 @@
 using CMS.Base;
 using CMS.DataEngine;
+using CMS.Helpers;
 
 namespace CMS.DataCom
 {

@@ -55,5 +55,16 @@ namespace CMS.DataCom
 
 
         public abstract string GetEntityAttributeDisplayValue(object entity, IEntityAttributeFormatter formatter);
+
+
+        /// <summary>
+        /// Returns the value of the entity attribute, null if the entity has no value.
+        /// </summary>
+        /// <typeparam name="T">Value type of the attribute</typeparam>
+        /// <param name="entity">Entity</param>
+        protected T? GetValue<T>(object entity) where T : struct
+        {
+            return mAttributeInfo.PropertyInfo.GetValue(entity, null) as T?;
+        }
     }
 }

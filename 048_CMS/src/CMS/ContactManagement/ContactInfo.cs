@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Data;
 
 using CMS.DataEngine;
@@ -73,6 +75,68 @@ namespace CMS.ContactManagement
             set
             {
                 SetValue("ContactEmail", value);
+            }
+        }
+
+
+        /// <summary>
+        /// First name of the contact.
+        /// </summary>
+        public virtual string ContactFirstName
+        {
+            get
+            {
+                return GetStringValue("ContactFirstName", "");
+            }
+            set
+            {
+                SetValue("ContactFirstName", value);
+            }
+        }
+
+
+        /// <summary>
+        /// Last name of the contact.
+        /// </summary>
+        public virtual string ContactLastName
+        {
+            get
+            {
+                return GetStringValue("ContactLastName", "");
+            }
+            set
+            {
+                SetValue("ContactLastName", value);
+            }
+        }
+
+
+        /// <summary>
+        /// Company name of the contact.
+        /// </summary>
+        public virtual string ContactCompanyName
+        {
+            get
+            {
+                return GetStringValue("ContactCompanyName", "");
+            }
+            set
+            {
+                SetValue("ContactCompanyName", value);
+            }
+        }
+
+
+        /// <summary>
+        /// Accounts of the contact (table OM_AccountContact), in the order of their IDs.
+        /// </summary>
+        public virtual List<AccountInfo> Accounts
+        {
+            get
+            {
+                var accountIds = ConnectionHelper.ExecuteQuery("SELECT AccountID FROM OM_AccountContact WHERE ContactID = @ContactID ORDER BY AccountID", new QueryDataParameters { { "@ContactID", ContactID } });
+
+                return accountIds.Tables[0].Rows.Cast<DataRow>().Select(row => AccountInfoProvider.ProviderObject.GetInfoById(Convert.ToInt32(row[0]))).Where(account => account != null).ToList();
             }
         }
 

@@ -57,6 +57,17 @@ namespace CMS.ContactManagement
 
 
         /// <summary>
+        /// Inserts or updates the contact.
+        /// </summary>
+        /// <param name="contact">Contact</param>
+        /// <param name="checkContactsMerge">The contacts are not merged here, so the flag changes nothing</param>
+        public static void SetContactInfo(ContactInfo contact, bool checkContactsMerge)
+        {
+            SetContactInfo(contact);
+        }
+
+
+        /// <summary>
         /// Copies the values of the data object into the contact by the contact mapping of the data object's class, then saves the contact.
         /// Empty values are not copied; without <paramref name="allowOverwrite"/>, only empty contact values are filled.
         /// </summary>

@@ -36,5 +36,16 @@ namespace CMS.Core
         /// <param name="siteId">ID of the site</param>
         /// <param name="additionalMessage">Text put before the exception (can be null)</param>
         void LogException(string source, string eventCode, Exception exception, int siteId, string additionalMessage);
+
+
+        /// <summary>
+        /// Logs an event of the type.
+        /// </summary>
+        /// <param name="eventType">Event type: E (error), W (warning) or I (information)</param>
+        /// <param name="source">Source of the event</param>
+        /// <param name="eventCode">Event code</param>
+        /// <param name="eventDescription">Description</param>
+        /// <param name="siteId">ID of the site (0 for none)</param>
+        void LogEvent(string eventType, string source, string eventCode, string eventDescription, int siteId);
     }
 }

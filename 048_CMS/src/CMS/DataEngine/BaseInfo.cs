@@ -104,6 +104,23 @@ namespace CMS.DataEngine
         #region "Methods"
 
         /// <summary>
+        /// Value of the column, null if it has none.
+        /// </summary>
+        /// <param name="columnName">Column name</param>
+        public object this[string columnName]
+        {
+            get
+            {
+                return GetValue(columnName);
+            }
+            set
+            {
+                SetValue(columnName, value);
+            }
+        }
+
+
+        /// <summary>
         /// Returns the value of the column, null if it has none.
         /// </summary>
         /// <param name="columnName">Column name</param>

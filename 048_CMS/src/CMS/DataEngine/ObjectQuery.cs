@@ -205,6 +205,16 @@ namespace CMS.DataEngine
 
 
         /// <summary>
+        /// Adds the condition that the code name column equals the code name.
+        /// </summary>
+        /// <param name="codeName">Code name</param>
+        public ObjectQuery<TInfo> WithCodeName(string codeName)
+        {
+            return WhereEquals(mTypeInfo.CodeNameColumn, codeName);
+        }
+
+
+        /// <summary>
         /// Orders the result by the columns.
         /// </summary>
         /// <param name="columns">Order by expressions</param>

@@ -41,7 +41,10 @@ namespace CMS.EventLog
         }
 
 
-        private static void LogEvent(string eventType, string source, string eventCode, string eventDescription, int siteId)
+        /// <summary>
+        /// Logs an event of the type.
+        /// </summary>
+        public void LogEvent(string eventType, string source, string eventCode, string eventDescription, int siteId)
         {
             var parameters = new QueryDataParameters
             {

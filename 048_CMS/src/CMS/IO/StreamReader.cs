@@ -16,6 +16,28 @@ namespace CMS.IO
 
 
         /// <summary>
+        /// Constructor.
+        /// </summary>
+        /// <param name="stream">Stream to read</param>
+        /// <param name="encoding">Encoding of the text</param>
+        protected StreamReader(System.IO.Stream stream, System.Text.Encoding encoding)
+            : base(stream, encoding)
+        {
+        }
+
+
+        /// <summary>
+        /// Opens the stream for reading text in the encoding.
+        /// </summary>
+        /// <param name="stream">Stream to read</param>
+        /// <param name="encoding">Encoding of the text</param>
+        public static StreamReader New(System.IO.Stream stream, System.Text.Encoding encoding)
+        {
+            return new StreamReader(stream, encoding);
+        }
+
+
+        /// <summary>
         /// Opens the file for reading.
         /// </summary>
         /// <param name="path">Path of the file</param>

@@ -8,6 +8,12 @@ namespace CMS.LicenseProvider
         /// <summary>
         /// Content staging.
         /// </summary>
-        Staging = 1
+        Staging = 1,
+
+
+        /// <summary>
+        /// Company and contact data service.
+        /// </summary>
+        DataCom = 2
     }
 }

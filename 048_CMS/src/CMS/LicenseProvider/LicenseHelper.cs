@@ -16,5 +16,16 @@ namespace CMS.LicenseProvider
         {
             throw new UnauthorizedAccessException("[LicenseHelper.CheckFeatureAndRedirect]: The licence of the domain '" + domain + "' does not allow the feature '" + feature + "'.");
         }
+
+
+        /// <summary>
+        /// Returns true if the best licence of the installation allows the feature; no licence is validated here, so false.
+        /// </summary>
+        /// <param name="feature">Feature</param>
+        /// <param name="moduleName">Module that asks</param>
+        public static bool IsFeatureAvailableInBestLicense(FeatureEnum feature, string moduleName)
+        {
+            return false;
+        }
     }
 }

@@ -1,6 +1,9 @@
+using System;
 using System.Data;
 
+using CMS.Core;
 using CMS.DataEngine;
+using CMS.Helpers;
 
 namespace CMS.Membership
 {
@@ -29,6 +32,18 @@ namespace CMS.Membership
 
 
         #region "Properties"
+
+        /// <summary>
+        /// Provider of the users.
+        /// </summary>
+        public static IUserInfoProvider Provider
+        {
+            get
+            {
+                return Service.Resolve<IUserInfoProvider>();
+            }
+        }
+
 
         /// <summary>
         /// User ID.
@@ -106,6 +121,166 @@ namespace CMS.Membership
             }
         }
 
+
+        /// <summary>
+        /// First name.
+        /// </summary>
+        public virtual string FirstName
+        {
+            get
+            {
+                return GetStringValue("FirstName", "");
+            }
+            set
+            {
+                SetValue("FirstName", value);
+            }
+        }
+
+
+        /// <summary>
+        /// Last name.
+        /// </summary>
+        public virtual string LastName
+        {
+            get
+            {
+                return GetStringValue("LastName", "");
+            }
+            set
+            {
+                SetValue("LastName", value);
+            }
+        }
+
+
+        /// <summary>
+        /// Full name.
+        /// </summary>
+        public virtual string FullName
+        {
+            get
+            {
+                return GetStringValue("FullName", "");
+            }
+            set
+            {
+                SetValue("FullName", value);
+            }
+        }
+
+
+        /// <summary>
+        /// Nick name shown on the live site.
+        /// </summary>
+        public virtual string UserNickName
+        {
+            get
+            {
+                return GetStringValue("UserNickName", "");
+            }
+            set
+            {
+                SetValue("UserNickName", value);
+            }
+        }
+
+
+        /// <summary>
+        /// True if the user can sign in.
+        /// </summary>
+        public virtual bool Enabled
+        {
+            get
+            {
+                return GetBooleanValue("UserEnabled", true);
+            }
+            set
+            {
+                SetValue("UserEnabled", value);
+            }
+        }
+
+
+        /// <summary>
+        /// True if the user signs in through an external authentication.
+        /// </summary>
+        public virtual bool IsExternal
+        {
+            get
+            {
+                return GetBooleanValue("UserIsExternal", false);
+            }
+            set
+            {
+                SetValue("UserIsExternal", value);
+            }
+        }
+
+
+        /// <summary>
+        /// True if the user is a domain (Active Directory) user.
+        /// </summary>
+        public virtual bool UserIsDomain
+        {
+            get
+            {
+                return GetBooleanValue("UserIsDomain", false);
+            }
+            set
+            {
+                SetValue("UserIsDomain", value);
+            }
+        }
+
+
+        /// <summary>
+        /// User GUID.
+        /// </summary>
+        public virtual Guid UserGUID
+        {
+            get
+            {
+                return ValidationHelper.GetGuid(GetValue("UserGUID"), Guid.Empty);
+            }
+            set
+            {
+                SetValue("UserGUID", value);
+            }
+        }
+
+
+        /// <summary>
+        /// Security stamp, changed when the credentials of the user change.
+        /// </summary>
+        public virtual string UserSecurityStamp
+        {
+            get
+            {
+                return GetStringValue("UserSecurityStamp", null);
+            }
+            set
+            {
+                SetValue("UserSecurityStamp", value);
+            }
+        }
+
+
+        /// <summary>
+        /// Salt of the password hash; the user GUID unless another salt is stored.
+        /// </summary>
+        public virtual string UserSalt
+        {
+            get
+            {
+                return GetStringValue("UserSalt", null) ?? UserGUID.ToString();
+            }
+            set
+            {
+                SetValue("UserSalt", value);
+            }
+        }
+
         #endregion
 
 
@@ -127,6 +302,34 @@ namespace CMS.Membership
         public UserInfo(DataRow dr)
             : base(TYPEINFO, dr)
         {
+        }
+
+        #endregion
+
+
+        #region "Methods"
+
+        /// <summary>
+        /// Returns the name shown for the user: the full name if it is set, else the user name; in the administration with the user name in brackets.
+        /// </summary>
+        /// <param name="isLiveSite">True for the live site</param>
+        public string GetFormattedUserName(bool isLiveSite)
+        {
+            if (string.IsNullOrEmpty(FullName))
+            {
+                return UserName;
+            }
+
+            return isLiveSite ? FullName : FullName + " (" + UserName + ")";
+        }
+
+
+        /// <summary>
+        /// True if the user is the public (anonymous) user.
+        /// </summary>
+        public bool IsPublic()
+        {
+            return string.Equals(UserName, "public", StringComparison.OrdinalIgnoreCase);
         }
 
         #endregion

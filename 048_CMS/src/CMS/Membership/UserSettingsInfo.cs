@@ -44,6 +44,22 @@ namespace CMS.Membership
 
 
         /// <summary>
+        /// True if the registration of the user waits for the approval of an administrator.
+        /// </summary>
+        public virtual bool UserWaitingForApproval
+        {
+            get
+            {
+                return GetBooleanValue("UserWaitingForApproval", false);
+            }
+            set
+            {
+                SetValue("UserWaitingForApproval", value);
+            }
+        }
+
+
+        /// <summary>
         /// True if the activities of the user are logged.
         /// </summary>
         public virtual bool UserLogActivities

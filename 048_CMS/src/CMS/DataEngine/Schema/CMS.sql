@@ -151,3 +151,79 @@ CREATE TABLE IF NOT EXISTS CMS_ObjectRelationship (
     RelationshipRightObjectID integer NOT NULL,
     RelationshipRightObjectType varchar(100) NOT NULL
 );
+
+ALTER TABLE OM_Contact ADD COLUMN IF NOT EXISTS ContactCompanyName varchar(100) NULL;
+ALTER TABLE OM_Contact ADD COLUMN IF NOT EXISTS ContactJobTitle varchar(50) NULL;
+ALTER TABLE OM_Contact ADD COLUMN IF NOT EXISTS ContactAddress1 varchar(100) NULL;
+ALTER TABLE OM_Contact ADD COLUMN IF NOT EXISTS ContactCity varchar(100) NULL;
+ALTER TABLE OM_Contact ADD COLUMN IF NOT EXISTS ContactZIP varchar(100) NULL;
+ALTER TABLE OM_Contact ADD COLUMN IF NOT EXISTS ContactCountryID integer NULL;
+ALTER TABLE OM_Contact ADD COLUMN IF NOT EXISTS ContactStateID integer NULL;
+ALTER TABLE OM_Contact ADD COLUMN IF NOT EXISTS ContactBusinessPhone varchar(26) NULL;
+
+CREATE TABLE IF NOT EXISTS OM_Account (
+    AccountID serial PRIMARY KEY,
+    AccountName varchar(200) NOT NULL,
+    AccountPrimaryContactID integer NULL,
+    AccountSecondaryContactID integer NULL
+);
+
+CREATE TABLE IF NOT EXISTS OM_AccountContact (
+    AccountContactID serial PRIMARY KEY,
+    AccountID integer NOT NULL,
+    ContactID integer NOT NULL
+);
+
+CREATE TABLE IF NOT EXISTS CMS_Country (
+    CountryID serial PRIMARY KEY,
+    CountryName varchar(200) NOT NULL,
+    CountryDisplayName varchar(200) NOT NULL
+);
+
+CREATE TABLE IF NOT EXISTS CMS_State (
+    StateID serial PRIMARY KEY,
+    StateName varchar(200) NOT NULL,
+    StateDisplayName varchar(200) NOT NULL,
+    StateCode varchar(100) NULL,
+    CountryID integer NOT NULL
+);
+
+CREATE TABLE IF NOT EXISTS CMS_Workflow (
+    WorkflowID serial PRIMARY KEY,
+    WorkflowDisplayName varchar(450) NOT NULL
+);
+
+CREATE TABLE IF NOT EXISTS CMS_WorkflowStep (
+    StepID serial PRIMARY KEY,
+    StepDisplayName varchar(450) NOT NULL,
+    StepActionParameters text NULL
+);
+
+ALTER TABLE CMS_User ADD COLUMN IF NOT EXISTS FirstName varchar(100) NULL, ADD COLUMN IF NOT EXISTS LastName varchar(100) NULL,
+    ADD COLUMN IF NOT EXISTS FullName varchar(450) NULL, ADD COLUMN IF NOT EXISTS UserNickName varchar(200) NULL,
+    ADD COLUMN IF NOT EXISTS UserEnabled boolean NULL, ADD COLUMN IF NOT EXISTS UserIsExternal boolean NULL,
+    ADD COLUMN IF NOT EXISTS UserIsDomain boolean NULL, ADD COLUMN IF NOT EXISTS UserGUID uuid NULL,
+    ADD COLUMN IF NOT EXISTS UserSecurityStamp varchar(100) NULL, ADD COLUMN IF NOT EXISTS UserSalt varchar(100) NULL,
+    ADD COLUMN IF NOT EXISTS UserPassword varchar(100) NULL, ADD COLUMN IF NOT EXISTS UserPasswordFormat varchar(10) NULL;
+
+ALTER TABLE CMS_UserSettings ADD COLUMN IF NOT EXISTS UserWaitingForApproval boolean NULL;
+
+CREATE TABLE IF NOT EXISTS CMS_Role (
+    RoleID serial PRIMARY KEY,
+    RoleName varchar(100) NOT NULL,
+    RoleDisplayName varchar(100) NULL,
+    SiteID integer NULL
+);
+
+CREATE TABLE IF NOT EXISTS CMS_UserRole (
+    UserRoleID serial PRIMARY KEY,
+    UserID integer NOT NULL,
+    RoleID integer NOT NULL
+);
+
+CREATE TABLE IF NOT EXISTS CMS_ExternalLogin (
+    ExternalLoginID serial PRIMARY KEY,
+    UserID integer NOT NULL,
+    LoginProvider varchar(200) NOT NULL,
+    IdentityKey varchar(200) NOT NULL
+);
