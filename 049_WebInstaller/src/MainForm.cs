@@ -127,12 +127,22 @@ namespace WebInstaller
             lblTitle.Text = step.StepLabel;
             lblDescription.Text = step.StepDescription;
             step.Visible = true;
-            step.RunStep();
 
             bool finish = (step == mFinishStep);
             btnBack.Enabled = !finish && (mHistory.Count > 0);
             btnCancel.Enabled = !finish;
             ButtonNext.Text = ResHelper.GetString(finish ? "main.btnclose" : "main.btnnext");
+
+            try
+            {
+                step.RunStep();
+            }
+            catch (Exception ex)
+            {
+                // A step that cannot run (e.g. the web server service cannot be queried) is reported
+                // and stays shown
+                MessageBox.Show(this, ex.Message, step.StepLabel, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
 
 

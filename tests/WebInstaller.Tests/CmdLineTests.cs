@@ -93,6 +93,24 @@ namespace WebInstaller.Tests
 
 
         [Test]
+        public void SilentModificationAddsAndRemovesComponents()
+        {
+            string target = Path.Combine(TempDir, "Demo");
+            string settings = Path.Combine(TempDir, "settings.xml");
+            string iis = "<Silent ShowProgress=\"Console\" /><IIS Location=\"{0}\" Website=\"Default Web Site\" TargetFolder=\"" + target + "\" />";
+            File.WriteAllText(settings, "<SilentInstall>" + String.Format(iis, "LocalIIS") + "<WebTemplates><Item Name=\"templ_BlankSite\" /></WebTemplates></SilentInstall>");
+            Run("-s", settings);
+            File.WriteAllText(settings, "<SilentInstall>" + String.Format(iis, "ModifyInstallation") + "<Modules><Item Name=\"mod_blogs\" /></Modules></SilentInstall>");
+
+            StringAssert.Contains(ResHelper.GetString("installer.modifyingmainprojectfinished"), Run("-s", settings));
+
+            FileAssert.Exists(Path.Combine(target, "CMSModules", "Blogs", "Blog.ascx"));
+            FileAssert.DoesNotExist(Path.Combine(target, "App_Data", "Templates", "BlankSite.zip"));
+            Assert.AreEqual("core;db;mod_blogs", File.ReadAllText(Path.Combine(target, "App_Data", "Install", "components.txt")));
+        }
+
+
+        [Test]
         public void SilentInstallStopsOnAnUnknownComponent()
         {
             string settings = Path.Combine(TempDir, "settings.xml");
