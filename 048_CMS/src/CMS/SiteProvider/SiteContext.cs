@@ -30,5 +30,17 @@ namespace CMS.SiteProvider
                 return Service.Resolve<ISiteService>().CurrentSite?.SiteName;
             }
         }
+
+
+        /// <summary>
+        /// ID of the current site, 0 if there is none.
+        /// </summary>
+        public static int CurrentSiteID
+        {
+            get
+            {
+                return CurrentSite?.SiteID ?? 0;
+            }
+        }
     }
 }
