@@ -4,6 +4,8 @@ using System.Data.SqlClient;
 using System.Diagnostics;
 using System.IO;
 
+using CMS.Base;
+using CMS.WinServiceEngine;
 using InstallationHelper;
 using WebInstaller;
 
@@ -22,6 +24,8 @@ namespace WinInstallerHelper
     public class Installer
     {
         #region "Properties"
+
+        private Guid mApplicationGuid;
 
         // Components (';'-separated code names)
         public string Components { get; set; }
@@ -185,6 +189,11 @@ namespace WinInstallerHelper
                     }
                 }
 
+                if (IncludeWinServices && !InstallWinServices() && !IgnoreMinorErrors)
+                {
+                    return false;
+                }
+
                 ProgressLog.SetProgress(100);
                 Log("installer.donesuccessfully");
                 ProgressLog.SendNotificationEmail(ResHelper.GetString("installer.donesuccessfully"), false);
@@ -316,8 +325,9 @@ namespace WinInstallerHelper
             {
                 WebConfigManager config = new WebConfigManager();
                 config.LoadConfig(path);
+                mApplicationGuid = Guid.NewGuid();
                 bool written = config.SetSettingsValue("CMSApplicationName", appName)
-                               && config.SetSettingsValue("CMSApplicationGuid", Guid.NewGuid().ToString());
+                               && config.SetSettingsValue("CMSApplicationGuid", mApplicationGuid.ToString());
                 if (!String.IsNullOrEmpty(DatabaseName))
                 {
                     written &= config.SetConnectionString("CMSConnectionString", ConnectionStringDB);
@@ -332,6 +342,31 @@ namespace WinInstallerHelper
             catch (Exception ex)
             {
                 Log("installer.writingconnectionstringtowebconfigfailed", ex.Message);
+                return false;
+            }
+        }
+
+
+        /// <summary>
+        /// Installs the Windows services of the installed web project's services definition.
+        /// </summary>
+        private bool InstallWinServices()
+        {
+            Log("installer.installingwinservices");
+            try
+            {
+                SystemContext.WebApplicationPhysicalPath = TargetDirectory;
+                CMS.Helpers.SystemHelper.SetApplicatioGuid(mApplicationGuid);
+                WinServiceHelper.ClearServicesDefinition();
+                foreach (WinServiceItem item in WinServiceHelper.ServicesDefinition)
+                {
+                    ServiceManager.InstallOrUninstall(item.AssemblyName, true);
+                }
+                return true;
+            }
+            catch (Exception ex)
+            {
+                Log("installer.failedinstallservices", ex.Message);
                 return false;
             }
         }
