@@ -2,6 +2,7 @@ using System.Web;
 using System.Web.Mvc;
 using System.Web.Routing;
 
+using CMS.Base;
 using CMS.DataEngine;
 
 namespace MvcHost
@@ -13,6 +14,7 @@ namespace MvcHost
     {
         protected void Application_Start()
         {
+            SystemContext.IsWebSite = true;
             CMSApplication.PreInit();
             CMSApplication.Init();
 

@@ -1,4 +1,5 @@
 using System.IO;
+using System.Security.Principal;
 using System.Web;
 using System.Web.Hosting;
 using System.Web.Mvc;
@@ -28,11 +29,12 @@ namespace ASP.Tests
         }
 
 
-        public static string Render(string viewPath, object model, ViewDataDictionary viewData = null)
+        public static string Render(string viewPath, object model, ViewDataDictionary viewData = null, IPrincipal user = null)
         {
             var writer = new StringWriter();
             // The anti-forgery token of the form item edit form reads the current context.
             HttpContext.Current = new HttpContext(new SimpleWorkerRequest("/", Path.GetTempPath(), "", "", new StringWriter()));
+            HttpContext.Current.User = user;
             var httpContext = new HttpContextWrapper(HttpContext.Current);
             var routeData = new RouteData();
             routeData.Values["controller"] = "Test";

@@ -29,9 +29,10 @@ namespace CMS.AspNet.Platform
         {
             base.OnPreInit();
 
+            // A retriever the host has handed in already stays.
             if (SystemContext.IsWebSite)
             {
-                Service.Use<IHttpContextRetriever, HttpContextRetriever>();
+                Service<IHttpContextRetriever>.Use<HttpContextRetriever>(true, false);
             }
         }
     }
