@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Linq;
 
 using CMS.DataEngine;
-using CMS.ExtendedControls;
+using CMS.Base.Web.UI;
 using CMS.Helpers;
 using CMS.SiteProvider;
 

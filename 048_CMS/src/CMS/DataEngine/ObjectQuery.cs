@@ -193,6 +193,23 @@ namespace CMS.DataEngine
 
 
         /// <summary>
+        /// Selects only the objects of the site, and the global ones (no site) if <paramref name="includeGlobal"/> is true.
+        /// </summary>
+        /// <param name="siteId">Site ID</param>
+        /// <param name="includeGlobal">If true, the global objects are selected too</param>
+        public ObjectQuery<TInfo> OnSite(int siteId, bool includeGlobal)
+        {
+            var where = new WhereCondition().WhereEquals(mTypeInfo.SiteIDColumn, siteId);
+            if (includeGlobal)
+            {
+                where.Or().WhereEquals(mTypeInfo.SiteIDColumn, null);
+            }
+
+            return Where(where);
+        }
+
+
+        /// <summary>
         /// Adds the condition that the column equals the value.
         /// </summary>
         /// <param name="columnName">Column name</param>

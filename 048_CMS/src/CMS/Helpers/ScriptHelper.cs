@@ -45,5 +45,85 @@ namespace CMS.Helpers
         {
             return HttpUtility.JavaScriptStringEncode(text, true);
         }
+
+
+        /// <summary>
+        /// Key under which the MooTools library is registered on the page.
+        /// </summary>
+        public const string MOOTOOLS_KEY = "MooTools";
+
+
+        /// <summary>
+        /// Returns the script wrapped in script tags.
+        /// </summary>
+        /// <param name="script">Script</param>
+        public static string GetScript(string script)
+        {
+            return "<script type=\"text/javascript\">\n//<![CDATA[\n" + script + "\n//]]>\n</script>";
+        }
+
+
+        /// <summary>
+        /// Registers the script block of the control's page; the script carries its own script tags.
+        /// </summary>
+        /// <param name="control">Control</param>
+        /// <param name="type">Type registering the script</param>
+        /// <param name="key">Script key</param>
+        /// <param name="script">Script</param>
+        public static void RegisterClientScriptBlock(Control control, Type type, string key, string script)
+        {
+            ScriptManager.RegisterClientScriptBlock(control, type, key, script, false);
+        }
+
+
+        /// <summary>
+        /// Registers the startup script of the control's page; the script carries its own script tags.
+        /// </summary>
+        /// <param name="control">Control</param>
+        /// <param name="type">Type registering the script</param>
+        /// <param name="key">Script key</param>
+        /// <param name="script">Script</param>
+        public static void RegisterStartupScript(Control control, Type type, string key, string script)
+        {
+            ScriptManager.RegisterStartupScript(control, type, key, script, false);
+        }
+
+
+        /// <summary>
+        /// Registers the client module (loaded by require) with its data, serialized to JSON.
+        /// </summary>
+        /// <param name="control">Control</param>
+        /// <param name="moduleName">Module name, e.g. "CMS/HeaderShadow"</param>
+        /// <param name="data">Data of the module</param>
+        public static void RegisterModule(Control control, string moduleName, object data = null)
+        {
+            string json = (data == null) ? "null" : new System.Web.Script.Serialization.JavaScriptSerializer().Serialize(data);
+            string script = "cmsrequire(['" + moduleName + "'], function(module) { module(" + json + "); });";
+
+            RegisterStartupScript(control, typeof(string), "Module_" + moduleName + "_" + control.ClientID, GetScript(script));
+        }
+
+
+        /// <summary>
+        /// Returns true if the MooTools library is registered on the current page.
+        /// </summary>
+        public static bool IsMooToolsRegistered()
+        {
+            var page = HttpContext.Current?.CurrentHandler as Page;
+            return (page != null) && page.ClientScript.IsClientScriptIncludeRegistered(typeof(string), MOOTOOLS_KEY);
+        }
+
+
+        /// <summary>
+        /// Registers the lightbox script of the page, for the links of the group (all lightbox links if empty).
+        /// </summary>
+        /// <param name="page">Page</param>
+        /// <param name="control">Control of the lightbox</param>
+        /// <param name="group">Link group</param>
+        public static void RegisterLightbox(Page page, Control control, string group)
+        {
+            ScriptManager.RegisterClientScriptInclude(control, typeof(string), "Lightbox", URLHelper.ResolveUrl("~/CMSScripts/lightbox.js", true, false));
+            RegisterStartupScript(control, typeof(string), "LightboxGroup", GetScript("var lightboxGroup = " + GetString(group ?? "") + ";"));
+        }
     }
 }

@@ -83,5 +83,65 @@ namespace CMS.Helpers
 
             return url;
         }
+
+
+        /// <summary>
+        /// Redirects the response to the URL, "~/" resolved, and ends it.
+        /// </summary>
+        /// <param name="url">URL</param>
+        public static void Redirect(string url)
+        {
+            HttpContext.Current.Response.Redirect(ResolveUrl(url, true, false), true);
+        }
+
+
+        /// <summary>
+        /// Redirects the response to the current URL.
+        /// </summary>
+        public static void RefreshCurrentPage()
+        {
+            Redirect(RequestContext.RawURL);
+        }
+
+
+        /// <summary>
+        /// Returns the absolute URL: "~/" resolved, with the scheme and host of the current request.
+        /// </summary>
+        /// <param name="url">URL</param>
+        public static string GetAbsoluteUrl(string url)
+        {
+            return ResolveUrl(url, true, true);
+        }
+
+
+        /// <summary>
+        /// Returns the URL with the query parameter set to the value; the value is added as it is given.
+        /// </summary>
+        /// <param name="url">URL</param>
+        /// <param name="name">Parameter name</param>
+        /// <param name="value">Parameter value</param>
+        public static string AddParameterToUrl(string url, string name, string value)
+        {
+            int hash = url.IndexOf('#');
+            string anchor = (hash >= 0) ? url.Substring(hash) : "";
+            url = (hash >= 0) ? url.Substring(0, hash) : url;
+
+            int query = url.IndexOf('?');
+            string path = (query >= 0) ? url.Substring(0, query) : url;
+            var parameters = new System.Collections.Generic.List<string>();
+            if (query >= 0)
+            {
+                foreach (string pair in url.Substring(query + 1).Split('&'))
+                {
+                    if ((pair != "") && !pair.Split('=')[0].Equals(name, StringComparison.OrdinalIgnoreCase))
+                    {
+                        parameters.Add(pair);
+                    }
+                }
+            }
+            parameters.Add(name + "=" + value);
+
+            return path + "?" + string.Join("&", parameters) + anchor;
+        }
     }
 }

@@ -19,6 +19,18 @@ namespace CMS.Synchronization
 
 
         /// <summary>
+        /// Name of this server among the staging servers, from the CMSStagingServerName application setting; empty if it is not set.
+        /// </summary>
+        public static string ServerName
+        {
+            get
+            {
+                return CMS.Helpers.SettingsHelper.AppSettings["CMSStagingServerName"] ?? "";
+            }
+        }
+
+
+        /// <summary>
         /// Returns the task with the ID, null if there is none.
         /// </summary>
         /// <param name="taskId">Task ID</param>

@@ -1,5 +1,5 @@
-using CMS.ExtendedControls;
-using CMS.FormControls;
+using CMS.Base.Web.UI;
+using CMS.FormEngine.Web.UI;
 using CMS.Helpers;
 
 namespace CMS.Synchronization.Web

@@ -1,4 +1,4 @@
-using CMS.ExtendedControls;
+using CMS.Base.Web.UI;
 using CMS.Helpers;
 using CMS.UIControls;
 

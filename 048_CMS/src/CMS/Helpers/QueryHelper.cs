@@ -1,0 +1,38 @@
+using CMS.Base.Internal;
+using CMS.Core;
+
+namespace CMS.Helpers
+{
+    /// <summary>
+    /// Query string parameters of the current request.
+    /// </summary>
+    public static class QueryHelper
+    {
+        /// <summary>
+        /// Returns the query parameter as a boolean, or the default value if it is missing or no boolean.
+        /// </summary>
+        /// <param name="name">Parameter name</param>
+        /// <param name="defaultValue">Default value</param>
+        public static bool GetBoolean(string name, bool defaultValue)
+        {
+            return ValidationHelper.GetBoolean(GetString(name), defaultValue);
+        }
+
+
+        /// <summary>
+        /// Returns the query parameter, null if it is missing or there is no request.
+        /// </summary>
+        /// <param name="name">Parameter name</param>
+        private static string GetString(string name)
+        {
+            var context = Service<IHttpContextRetriever>.IsAvailable ? Service.Resolve<IHttpContextRetriever>().GetContext() : null;
+            if (context == null)
+            {
+                return null;
+            }
+
+            var values = context.Request.QueryString[name];
+            return (values.Count == 0) ? null : values.ToString();
+        }
+    }
+}

@@ -1,0 +1,28 @@
+namespace CMS.Personas
+{
+    /// <summary>
+    /// Creates the persona services.
+    /// </summary>
+    public static class PersonasFactory
+    {
+        private static readonly IPreviewPersonaStorage mPreviewPersonaStorage = new PreviewPersonaStorage();
+
+
+        /// <summary>
+        /// Returns the storage of the persona the current user previews the pages as.
+        /// </summary>
+        public static IPreviewPersonaStorage GetPreviewPersonaStorage()
+        {
+            return mPreviewPersonaStorage;
+        }
+
+
+        /// <summary>
+        /// Returns the generator of persona picture img tags.
+        /// </summary>
+        public static IPersonaPictureImgTagGenerator GetPersonaPictureImgTagGenerator()
+        {
+            return new PersonaPictureImgTagGenerator();
+        }
+    }
+}
