@@ -198,14 +198,17 @@ namespace WinInstallerHelper
 
         /// <summary>
         /// Compares the installed and the wanted components: untouched are in both, add only in the
-        /// new list and remove only in the old one.
+        /// new list and remove only in the old one; each component is listed once.
         /// </summary>
         public static void GetItemsToInstallAndRemove(string oldComponents, string newComponents, ref string untouched, ref string add, ref string remove)
         {
             List<string> keep = new List<string>(), added = new List<string>(), removed = new List<string>();
             foreach (string item in Split(newComponents))
             {
-                (Contains(item, oldComponents) ? keep : added).Add(item);
+                if (!keep.Contains(item) && !added.Contains(item))
+                {
+                    (Contains(item, oldComponents) ? keep : added).Add(item);
+                }
             }
 
             foreach (string item in Split(oldComponents))

@@ -31,6 +31,43 @@ namespace WebInstaller.Tests
         }
 
 
+        /// <summary>
+        /// Clicks Next on the last step and waits for the finish step; confirms the IIS changes and
+        /// closes message boxes. Returns the confirmed changes.
+        /// </summary>
+        private static string NextUntilFinished(MainForm form)
+        {
+            string confirmed = null;
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form open in Application.OpenForms.Cast<Form>().ToArray())
+                {
+                    if (open is StepIISConfirm)
+                    {
+                        confirmed = Find<TextBox>(open, "txtChanges").Text;
+                        Find<Button>(open, "btnOK").PerformClick();
+                    }
+                    else if (open.GetType().Name == "MessageBoxForm")
+                    {
+                        // The finish step cannot query the web server service here
+                        open.Close();
+                    }
+                }
+            };
+            timer.Start();
+            Next(form);
+            Stopwatch wait = Stopwatch.StartNew();
+            while (!(form.CurrentStep is StepFinish) && (wait.ElapsedMilliseconds < 20000))
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+            timer.Stop();
+            return confirmed;
+        }
+
+
         [Test]
         public void FullInstallationGoesStraightToTheTargetFolder()
         {
@@ -67,42 +104,40 @@ namespace WebInstaller.Tests
                 Assert.IsInstanceOf<StepSelectComponents>(form.CurrentStep);
                 Next(form);
 
-                // The IIS changes are confirmed in their dialog
-                string confirmed = null;
-                System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
-                timer.Tick += (s, e) =>
-                {
-                    foreach (Form open in Application.OpenForms.Cast<Form>().ToArray())
-                    {
-                        if (open is StepIISConfirm)
-                        {
-                            confirmed = Find<TextBox>(open, "txtChanges").Text;
-                            Find<Button>(open, "btnOK").PerformClick();
-                        }
-                        else if (open.GetType().Name == "MessageBoxForm")
-                        {
-                            // The finish step warns that the web server's state is unknown here
-                            open.Close();
-                        }
-                    }
-                };
-                timer.Start();
-
                 Find<TextBox>(form.CurrentStep, "txtFolder").Text = target;
-                Next(form);
-                Stopwatch wait = Stopwatch.StartNew();
-                while (!(form.CurrentStep is StepFinish) && (wait.ElapsedMilliseconds < 20000))
-                {
-                    Application.DoEvents();
-                    Thread.Sleep(20);
-                }
-                timer.Stop();
+                string confirmed = NextUntilFinished(form);
 
                 Assert.IsInstanceOf<StepFinish>(form.CurrentStep);
                 StringAssert.Contains("/Site1", confirmed);
                 FileAssert.Exists(Path.Combine(target, "CMSModules", "Blogs", "Blog.ascx"));
                 StringAssert.Contains("path=\"/Site1\"", ApplicationHost());
                 Assert.AreEqual("http://localhost/Site1", Find<LinkLabel>(form.CurrentStep, "lnkWebSite").Text);
+            }
+        }
+
+
+        [Test]
+        public void ModifyingGoesThroughTheFolderAndTheComponentsOfTheInstallation()
+        {
+            string target = Path.Combine(TempDir, "Site1");
+            Installer installer = new Installer { TargetDirectory = target, Target = TargetLocationEnum.VisualStudio };
+            installer.ProgressLog = new SilentProgressLog(false, null, null, false, false, null, null, null, null, null, null, false, false);
+            Assert.IsTrue(installer.Install(null));
+
+            using (MainForm form = new MainForm(new Installer { Target = TargetLocationEnum.ModifyInstallation }))
+            {
+                form.Show();
+                Assert.IsInstanceOf<StepModifyFolder>(form.CurrentStep);
+                Find<TextBox>(form.CurrentStep, "txtFolder").Text = target;
+                Next(form);
+                Assert.IsInstanceOf<StepModify>(form.CurrentStep);
+
+                NextUntilFinished(form);
+
+                Assert.IsInstanceOf<StepFinish>(form.CurrentStep);
+                string[] components = File.ReadAllText(Path.Combine(target, "App_Data", "Install", "components.txt")).Split(';');
+                CollectionAssert.Contains(components, "mod_blogs");
+                CollectionAssert.AllItemsAreUnique(components);
             }
         }
     }
