@@ -7,12 +7,13 @@ using CMS.Base.Internal;
 namespace CMS.AspNet.Platform.Internal
 {
     /// <summary>
-    /// CMS proxy of a System.Web request context: request items and user. Request, response and
+    /// CMS proxy of a System.Web request context: request items, request and user. Response and
     /// session proxies are not made for System.Web; reading them throws.
     /// </summary>
     internal class HttpContextImpl : IHttpContext, IThreadContextItems
     {
         private readonly HttpContextBase mContext;
+        private IRequest mRequest;
 
 
         /// <summary>
@@ -38,7 +39,7 @@ namespace CMS.AspNet.Platform.Internal
         }
 
 
-        public IRequest Request => throw new NotSupportedException("The System.Web proxy has no request proxy.");
+        public IRequest Request => mRequest ?? (mRequest = new RequestImpl(mContext.Request));
 
 
         public IResponse Response => throw new NotSupportedException("The System.Web proxy has no response proxy.");
