@@ -115,7 +115,7 @@ namespace TextAnalyticsService
             var documents = new List<object>();
             var errors = new List<object>();
 
-            foreach (Dictionary<string, object> document in (object[])input["documents"])
+            foreach (Dictionary<string, object> document in (System.Collections.IEnumerable)input["documents"])
             {
                 string id = (string)document["id"];
                 string text = (string)document["text"];

@@ -1,7 +1,11 @@
 using System;
 
+using CMS;
+using CMS.Core;
 using CMS.DataEngine;
 using CMS.Helpers;
+
+[assembly: RegisterWrapper(typeof(ISettingsService), typeof(SettingsService))]
 
 namespace CMS.Core
 {
