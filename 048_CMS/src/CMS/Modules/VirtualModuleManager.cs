@@ -13,9 +13,15 @@ namespace CMS.Modules
     {
         /// <summary>
         /// Registers a module for each resource of the CMS_Resource table that has no loaded module of its name.
+        /// An application without a database has no stored resources.
         /// </summary>
         public static void RegisterVirtualModules()
         {
+            if (!ConnectionHelper.IsConnectionStringInitialized)
+            {
+                return;
+            }
+
             var resources = ConnectionHelper.ExecuteQuery("SELECT ResourceName FROM CMS_Resource ORDER BY ResourceName", null);
 
             foreach (DataRow row in resources.Tables[0].Rows)
