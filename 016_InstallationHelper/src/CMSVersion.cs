@@ -55,13 +55,13 @@ namespace InstallationHelper
 
 
         /// <summary>
-        /// Main version, e.g. "12.0".
+        /// Main version, e.g. "12.0"; empty while the version is unknown.
         /// </summary>
         public string MainVersion
         {
             get
             {
-                return Major + "." + Minor;
+                return VersionInitialized ? Major + "." + Minor : String.Empty;
             }
         }
 
@@ -140,6 +140,32 @@ namespace InstallationHelper
         public static bool HaveEqualMainVersions(CMSVersion first, CMSVersion second)
         {
             return (first != null) && (second != null) && (first.Major == second.Major) && (first.Minor == second.Minor);
+        }
+
+
+        /// <summary>
+        /// Compares major, minor and hotfix numbers.
+        /// </summary>
+        public static bool operator <(CMSVersion first, CMSVersion second)
+        {
+            return Compare(first, second) < 0;
+        }
+
+
+        /// <summary>
+        /// Compares major, minor and hotfix numbers.
+        /// </summary>
+        public static bool operator >(CMSVersion first, CMSVersion second)
+        {
+            return Compare(first, second) > 0;
+        }
+
+
+        private static int Compare(CMSVersion first, CMSVersion second)
+        {
+            int result = first.Major.CompareTo(second.Major);
+            result = (result != 0) ? result : first.Minor.CompareTo(second.Minor);
+            return (result != 0) ? result : first.Hotfix.CompareTo(second.Hotfix);
         }
 
 

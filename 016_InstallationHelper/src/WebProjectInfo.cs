@@ -49,6 +49,15 @@ namespace InstallationHelper
         }
 
 
+        /// <summary>
+        /// Returns true if the web project folder holds an installed CMS application.
+        /// </summary>
+        public bool CheckKenticoInstallation()
+        {
+            return CMSFilesHelper.CheckKenticoInstallation(WebProjectPath);
+        }
+
+
         /// <inheritdoc />
         public NETVersionEnum NetVersion
         {

@@ -25,7 +25,7 @@ namespace InstallationHelper
         /// <summary>
         /// Project version.
         /// </summary>
-        public string Version { get; set; }
+        public CMSVersion Version { get; set; }
 
         /// <summary>
         /// Project registration data.
@@ -133,7 +133,7 @@ namespace InstallationHelper
 			// leaves them at the default, false.
 			this.URL = url;
 			this.Name = name;
-			this.Version = version;
+			this.Version = new CMSVersion(version);
 			this.Registered = registered;
 			this.CurrentHotfix = currentHotfix;
 			this.Path = path;

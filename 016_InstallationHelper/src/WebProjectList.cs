@@ -121,7 +121,7 @@ namespace InstallationHelper
             {
                 pi.URL = url;
                 pi.Name = name;
-                pi.Version = version;
+                pi.Version = new CMSVersion(version);
                 pi.Registered = registered;
                 pi.Path = path;
                 pi.CurrentHotfix = currHotfix;
@@ -227,7 +227,7 @@ namespace InstallationHelper
 
             return mProjectList.FindAll(pi =>
             {
-                if (pi.Version == version)
+                if (pi.Version.MainVersion == version)
                 {
                     if (filteredItems == null || filteredItems.Contains(pi.GUID))
                     {
@@ -254,7 +254,7 @@ namespace InstallationHelper
 
             return mProjectList.FindAll(pi =>
             {
-                if (pi.Version == fromVersion)
+                if (pi.Version.MainVersion == fromVersion)
                 {
                     if (filteredItems == null || filteredItems.Contains(pi.GUID))
                     {
@@ -403,7 +403,7 @@ namespace InstallationHelper
                             row[i++] = pi.URL;
                             break;
                         case COL_VERSION:
-                            row[i++] = pi.Version;
+                            row[i++] = pi.Version.MainVersion;
                             break;
                         case COL_REGISTERED:
                             row[i++] = pi.Registered;
@@ -520,7 +520,7 @@ namespace InstallationHelper
                         xGUIDNode.AppendChild(xDoc.CreateTextNode(pi.GUID.ToString()));
                         xURLNode.AppendChild(xDoc.CreateTextNode(pi.URL));
                         xNameNode.AppendChild(xDoc.CreateTextNode(pi.Name));
-                        xVersionNode.AppendChild(xDoc.CreateTextNode(pi.Version));
+                        xVersionNode.AppendChild(xDoc.CreateTextNode(pi.Version.MainVersion));
                         xPathNode.AppendChild(xDoc.CreateTextNode(pi.Path));
 
                         // The "s" format is ISO 8601 without a time zone, and

@@ -75,10 +75,10 @@ namespace EVVETIA
 			}
 			if (this.ProjItem == null)
 			{
-				this.ProjectList.AddItem(Guid.NewGuid(), this.txtURL.Text, this.txtName.Text, webProject.Version.MainVersion, DateTime.Now, webProject.SolutionPath, webProject.Version.Hotfix, this.chkShowList.Checked, (string)null, (Func<global::System.Collections.Generic.IEnumerable<string>>)null);
+				this.ProjectList.AddItem(Guid.NewGuid(), txtURLTemp, txtNameTemp, webProject.Version.MainVersion, DateTime.Now, webProject.SolutionPath, webProject.Version.Hotfix, this.chkShowList.Checked, (string)null, (Func<global::System.Collections.Generic.IEnumerable<string>>)null);
 				return;
 			}
-			this.ProjectList.UpdateItem(this.ProjItem.GUID, this.txtURL.Text, txtNameTemp, webProject.Version.MainVersion, this.ProjItem.Registered, webProject.SolutionPath, webProject.Version.Hotfix, this.chkShowList.Checked);
+			this.ProjectList.UpdateItem(this.ProjItem.GUID, txtURLTemp, txtNameTemp, webProject.Version.MainVersion, this.ProjItem.Registered, webProject.SolutionPath, webProject.Version.Hotfix, this.chkShowList.Checked);
 		}
 
 		private void LoadItem(global::InstallationHelper.WebProjectItem pi)

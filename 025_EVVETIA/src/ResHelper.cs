@@ -27,6 +27,8 @@ namespace EVVETIA
         public ResHelper()
             : base(typeof(Strings), true)
         {
+            // Callers name the keys in other cases than the resources hold them (General.OK, formdeploy.btnSaveProfile)
+            Strings.ResourceManager.IgnoreCase = true;
 
         }
 

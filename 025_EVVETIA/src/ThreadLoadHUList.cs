@@ -99,6 +99,7 @@ namespace EVVETIA
 
                 RunnigThreads++;
                 ServiceFailed = false;
+                LoadedFromFile = false;
                 ErrMessage = null;
 
                 try

@@ -27,13 +27,13 @@ namespace EVVETIA
 
             switch(nv)
             {
-                case InstallationHelper.NETVersionEnum.NET20:
+                case InstallationHelper.NETVersionEnum.Net20:
                     SelectedIndex = 1;
                     break;
-                case InstallationHelper.NETVersionEnum.NET3:
+                case InstallationHelper.NETVersionEnum.Net35:
                     SelectedIndex = 2;
                     break;
-                case InstallationHelper.NETVersionEnum.NET4:
+                case InstallationHelper.NETVersionEnum.Net40:
                     SelectedIndex = 3;
                     break;
                 default:
@@ -47,13 +47,13 @@ namespace EVVETIA
             switch(SelectedIndex)
             {
                 case 1:
-                    return InstallationHelper.NETVersionEnum.NET20;
+                    return InstallationHelper.NETVersionEnum.Net20;
 
                 case 2:
-                    return InstallationHelper.NETVersionEnum.NET3;
+                    return InstallationHelper.NETVersionEnum.Net35;
 
                 case 3:
-                    return InstallationHelper.NETVersionEnum.NET4;
+                    return InstallationHelper.NETVersionEnum.Net40;
 
                 default:
                     return InstallationHelper.NETVersionEnum.None;   

@@ -1,0 +1,14 @@
+using System.Runtime.Serialization;
+
+namespace EVVETIA.UpgradeService
+{
+    /// <summary>
+    /// Additional information (the HTML description) of a listed hotfix.
+    /// </summary>
+    [DataContract(Namespace = "http://tempuri.org/")]
+    public class HotfixListItemAdditionalInfo
+    {
+        [DataMember(Order = 0)]
+        public string Description { get; set; }
+    }
+}

@@ -1,0 +1,123 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+
+using InstallationHelper;
+
+using NUnit.Framework;
+
+namespace EVVETIA.Tests
+{
+    /// <summary>
+    /// Checking for hotfixes and upgrades against the upgrade service stand-in, the offline list, and the downloads.
+    /// </summary>
+    public class UpgradeTests : EvvetiaTestBase
+    {
+        private string mData;
+
+
+        [SetUp]
+        public void WriteServiceData()
+        {
+            mData = Path.Combine(TempFolder, "data");
+            Directory.CreateDirectory(Path.Combine(mData, "files"));
+            File.WriteAllText(Path.Combine(mData, "hotfixes.xml"),
+                "<hotfixes><hotfix documentId='105' version='12.0.5' released='2026-12-01T00:00:00'><description>fixes</description></hotfix>" +
+                "<hotfix documentId='99' version='10.0.40' released='2026-10-01T00:00:00' /></hotfixes>");
+            File.WriteAllText(Path.Combine(mData, "upgrades.xml"), "<upgrades><upgrade documentId='201' from='11.0' to='12.0' released='2026-11-15T00:00:00' /></upgrades>");
+            File.WriteAllText(Path.Combine(mData, "files", "HotFix_12_0_5.exe"), "setup");
+        }
+
+
+        private UpgradeServiceStandIn.UpgradeServiceStandIn StartService()
+        {
+            return new UpgradeServiceStandIn.UpgradeServiceStandIn(mData, ServicePrefix);
+        }
+
+
+        private static void Load(HotfixUpgradeList list, string offlineFile)
+        {
+            new ThreadLoadHUList().RunAsync(list, offlineFile, 11, 12);
+            WaitForJob(() => ThreadLoadHUList.RunnigThreads > 0);
+        }
+
+
+        [Test]
+        public void CheckNew_AnnouncesTheItemsReleasedSinceTheLastRun()
+        {
+            using (StartService())
+            {
+                new ThreadCheckNew().RunAsync(new DateTime(2026, 11, 20));
+                WaitForJob(() => ThreadCheckNew.RunningThreads > 0);
+            }
+
+            Assert.That(ThreadCheckNew.HotfixAvailable, Is.True);
+            Assert.That(ThreadCheckNew.HotfixVersion, Is.EqualTo("12.0.5"));
+            Assert.That(ThreadCheckNew.UpgradeAvailable, Is.False);
+        }
+
+
+        [Test]
+        public void LoadList_OffersTheHotfixesAndUpgradesOfTheInstances()
+        {
+            var list = new HotfixUpgradeList();
+            using (StartService())
+            {
+                Load(list, null);
+            }
+
+            Assert.That(ThreadLoadHUList.ServiceFailed, Is.False);
+            Assert.That(list.Count, Is.EqualTo(2), "10.0 lies outside the supported versions");
+
+            var instances = new List<WebProjectItem> { Item("on12", TempFolder, "12.0", 3), Item("on11", TempFolder, "11.0", 0) };
+            List<Guid> offered = list.AvailableUpgradeHotfix(instances);
+            Assert.That(offered.Select(g => list.SelectItem(g).DocumentID), Is.EquivalentTo(new[] { 105, 201 }));
+            Assert.That(list.AvailableUpgradeHotfix(new List<WebProjectItem> { Item("on12", TempFolder, "12.0", 5) }), Is.Empty);
+        }
+
+
+        [Test]
+        public void LoadList_ServiceDownWithoutOfflineFile_FailsAndForgetsAnEarlierOfflineLoad()
+        {
+            // As left by an earlier load from the offline file
+            ThreadLoadHUList.LoadedFromFile = true;
+            var list = new HotfixUpgradeList();
+
+            Load(list, Path.Combine(TempFolder, "huoff.xml"));
+
+            Assert.That(ThreadLoadHUList.ServiceFailed, Is.True);
+            Assert.That(ThreadLoadHUList.LoadedFromFile, Is.False);
+            Assert.That(list.Count, Is.EqualTo(0));
+        }
+
+
+        [Test]
+        public void Download_StoresTheSetupOfTheItemAndReportsAMissingOne()
+        {
+            var hotfix = new HotfixItem("12.0.5", 105, DateTime.Now, ServicePrefix + "files", null, null);
+            var missing = new HotfixItem("12.0.6", 106, DateTime.Now, ServicePrefix + "files", null, null);
+            try
+            {
+                using (StartService())
+                {
+                    new ThreadDownload().RunAsync(new List<FromToPair> { new FromToPair(TempStorage.PathToExeToWeb(hotfix), TempStorage.PathToExeSetup(hotfix)) });
+                    WaitForJob(() => ThreadDownload.Running);
+                    Assert.That(ThreadDownload.ErrorOccurred, Is.False);
+
+                    new ThreadDownloadNew().RunAsync(new List<FromToPair> { new FromToPair(TempStorage.PathToExeToWeb(missing), TempStorage.PathToExeSetup(missing)) });
+                    WaitForJob(() => ThreadDownloadNew.RunningThreads > 0);
+                }
+
+                Assert.That(TempStorage.ExeSetupDownloaded(hotfix), Is.True);
+                Assert.That(File.ReadAllText(TempStorage.PathToExeSetup(hotfix)), Is.EqualTo("setup"));
+                Assert.That(ThreadDownloadNew.ErrorOccurred, Is.True);
+                Assert.That(TempStorage.ExeSetupDownloaded(missing), Is.False);
+            }
+            finally
+            {
+                TempStorage.DeleteAllTempDirs();
+            }
+        }
+    }
+}
