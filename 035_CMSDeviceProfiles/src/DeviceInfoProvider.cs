@@ -9,11 +9,11 @@ namespace CMS.DeviceProfiles
     /// <summary>
     /// Class providing "CMS_DeviceProfile" related management.
     /// </summary>
-    class DeviceInfoProvider : AbstractInfoProvider<DeviceProfileInfo, DeviceInfoProvider>
+    class DeviceInfoProvider : AbstractInfoProvider<DeviceInfo, DeviceInfoProvider>
     {
-        protected override ObjectQuery<DeviceProfileInfo> GetObjectQueryInternal()
+        protected override ObjectQuery<DeviceInfo> GetObjectQueryInternal()
         {
-            return new ObjectQuery<DeviceProfileInfo>().WithSource(DeviceInfoDataSet.Data);
+            return new ObjectQuery<DeviceInfo>().WithSource(DeviceInfoDataSet.Data);
         }
     }
 }

@@ -18,6 +18,18 @@ namespace CMS.Core
 
 
         /// <summary>
+        /// Event log of the application.
+        /// </summary>
+        public static IEventLogService EventLog
+        {
+            get
+            {
+                return StaticServiceWrapper<IEventLogService, CMS.EventLog.EventLogService>.Service;
+            }
+        }
+
+
+        /// <summary>
         /// Settings service.
         /// </summary>
         public static ISettingsService Settings

@@ -114,6 +114,15 @@ namespace CMS.DataEngine
 
 
         /// <summary>
+        /// Returns the names of the columns of the object; by default those that have a value.
+        /// </summary>
+        protected virtual List<string> GetColumnNames()
+        {
+            return ColumnNames.ToList();
+        }
+
+
+        /// <summary>
         /// Returns the column names without duplicates, in their order.
         /// </summary>
         /// <param name="columnNames">Column names</param>

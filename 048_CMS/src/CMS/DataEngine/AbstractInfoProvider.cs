@@ -72,6 +72,15 @@ namespace CMS.DataEngine
         /// </summary>
         public virtual ObjectQuery<TInfo> GetObjectQuery()
         {
+            return GetObjectQueryInternal();
+        }
+
+
+        /// <summary>
+        /// Returns the query selecting the objects; by default from the table of the type.
+        /// </summary>
+        protected virtual ObjectQuery<TInfo> GetObjectQueryInternal()
+        {
             return new ObjectQuery<TInfo>(TypeInfo);
         }
 

@@ -52,6 +52,18 @@ namespace CMS.DataEngine
 
 
         /// <summary>
+        /// True if a connection string is set or configured.
+        /// </summary>
+        public static bool IsConnectionStringInitialized
+        {
+            get
+            {
+                return !String.IsNullOrEmpty(ConnectionString);
+            }
+        }
+
+
+        /// <summary>
         /// True if the database is PostgreSQL.
         /// </summary>
         public static bool IsPostgreSql

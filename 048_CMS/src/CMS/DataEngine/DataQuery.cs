@@ -27,5 +27,30 @@ namespace CMS.DataEngine
             ClassName = className;
             QueryName = queryName;
         }
+
+
+        /// <summary>
+        /// Constructor of a query over a source given by <see cref="WithSource(System.Data.DataSet)"/>.
+        /// </summary>
+        public DataQuery()
+        {
+        }
+
+
+        /// <summary>
+        /// Data the query reads instead of the database, null for the database.
+        /// </summary>
+        public System.Data.DataSet SourceData { get; private set; }
+
+
+        /// <summary>
+        /// Makes the query read the data set instead of the database.
+        /// </summary>
+        /// <param name="data">Data set</param>
+        public DataQuery WithSource(System.Data.DataSet data)
+        {
+            SourceData = data;
+            return this;
+        }
     }
 }

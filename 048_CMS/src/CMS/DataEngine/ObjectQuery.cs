@@ -19,6 +19,7 @@ namespace CMS.DataEngine
         private readonly List<string> mColumns = new List<string>();
         private readonly List<string> mOrderBy = new List<string>();
         private int mTopN;
+        private DataSet mSource;
 
         #endregion
 
@@ -32,6 +33,11 @@ namespace CMS.DataEngine
         {
             get
             {
+                if (mSource != null)
+                {
+                    return GetSourceResult();
+                }
+
                 string columns = mColumns.Any() ? string.Join(", ", mColumns.Select(BaseInfo.Identifier)) : "*";
                 string where = mWhere.ToString();
                 string top = (!ConnectionHelper.IsPostgreSql && (mTopN > 0)) ? "TOP " + mTopN + " " : "";
@@ -119,10 +125,47 @@ namespace CMS.DataEngine
             mTypeInfo = typeInfo;
         }
 
+
+        /// <summary>
+        /// Constructor of a query of the info type's own type information.
+        /// </summary>
+        public ObjectQuery()
+            : this(new TInfo().TypeInfo)
+        {
+        }
+
         #endregion
 
 
         #region "Methods"
+
+        /// <summary>
+        /// Makes the query select from the first table of the data set instead of the database.
+        /// </summary>
+        /// <param name="data">Data set</param>
+        public ObjectQuery<TInfo> WithSource(DataSet data)
+        {
+            mSource = data;
+            return this;
+        }
+
+
+        private DataSet GetSourceResult()
+        {
+            var table = mSource.Tables[0];
+            var rows = table.Select(mWhere.ToString(true), string.Join(", ", mOrderBy));
+            var result = table.Clone();
+            foreach (var row in (mTopN > 0) ? rows.Take(mTopN) : rows)
+            {
+                result.ImportRow(row);
+            }
+
+            var ds = new DataSet();
+            ds.Tables.Add(result);
+
+            return ds;
+        }
+
 
         /// <summary>
         /// Selects only the first <paramref name="topN"/> rows; 0 or less selects all.
@@ -210,6 +253,28 @@ namespace CMS.DataEngine
 
 
         /// <summary>
+        /// Adds the condition joined with AND.
+        /// </summary>
+        /// <param name="where">Condition</param>
+        public ObjectQuery<TInfo> And(WhereCondition where)
+        {
+            return Where(where);
+        }
+
+
+        /// <summary>
+        /// Number of the selected objects.
+        /// </summary>
+        public int Count
+        {
+            get
+            {
+                return Enumerable.Count(this);
+            }
+        }
+
+
+        /// <summary>
         /// Adds the condition that the column equals the value.
         /// </summary>
         /// <param name="columnName">Column name</param>
@@ -218,6 +283,26 @@ namespace CMS.DataEngine
         {
             mWhere.WhereEquals(columnName, value);
             return this;
+        }
+
+
+        /// <summary>
+        /// Adds the condition that the column has a value other than an empty text.
+        /// </summary>
+        /// <param name="columnName">Column name</param>
+        public ObjectQuery<TInfo> WhereNotEmpty(string columnName)
+        {
+            return Where(BaseInfo.Identifier(columnName) + " IS NOT NULL AND " + BaseInfo.Identifier(columnName) + " <> ''");
+        }
+
+
+        /// <summary>
+        /// Adds the condition that the column has no value.
+        /// </summary>
+        /// <param name="columnName">Column name</param>
+        public ObjectQuery<TInfo> WhereNull(string columnName)
+        {
+            return Where(BaseInfo.Identifier(columnName) + " IS NULL");
         }
 
 

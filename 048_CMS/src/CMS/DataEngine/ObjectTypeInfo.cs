@@ -167,6 +167,15 @@ namespace CMS.DataEngine
 
 
         /// <summary>
+        /// Events of the objects of the type.
+        /// </summary>
+        public ObjectEvents Events
+        {
+            get;
+        } = new ObjectEvents();
+
+
+        /// <summary>
         /// Dependencies on other object types.
         /// </summary>
         public IList<ObjectDependency> DependsOn
@@ -210,6 +219,16 @@ namespace CMS.DataEngine
         /// Object types the objects are a binding of, besides the parent type.
         /// </summary>
         public List<string> RegisterAsBindingToObjectTypes
+        {
+            get;
+            set;
+        }
+
+
+        /// <summary>
+        /// True if the objects are not stored in a table of their own but come from another source.
+        /// </summary>
+        public bool IsVirtualObject
         {
             get;
             set;

@@ -29,6 +29,29 @@ namespace CMS.Helpers
 
 
         /// <summary>
+        /// Keeps in the first table of the data set only the page of rows that starts at the offset; sets the total number of rows before.
+        /// </summary>
+        /// <param name="ds">Data set</param>
+        /// <param name="offset">Index of the first row of the page</param>
+        /// <param name="maxRecords">Rows of the page, 0 or less for all rows from the offset</param>
+        /// <param name="totalRecords">Returns the number of rows before paging</param>
+        public static DataSet TrimDataSetPage(DataSet ds, int offset, int maxRecords, ref int totalRecords)
+        {
+            var rows = ds.Tables[0].Rows;
+            totalRecords = rows.Count;
+            for (int i = rows.Count - 1; i >= 0; i--)
+            {
+                if ((i < offset) || ((maxRecords > 0) && (i >= offset + maxRecords)))
+                {
+                    rows.RemoveAt(i);
+                }
+            }
+
+            return ds;
+        }
+
+
+        /// <summary>
         /// True if the data set is null or its first table has no rows.
         /// </summary>
         /// <param name="ds">Data set</param>
@@ -46,6 +69,20 @@ namespace CMS.Helpers
         public static string GetNotEmpty(string value, string defaultValue)
         {
             return string.IsNullOrEmpty(value) ? defaultValue : value;
+        }
+
+
+        /// <summary>
+        /// Returns the text value of the object's column, or the default value if it has none.
+        /// </summary>
+        /// <param name="data">Object</param>
+        /// <param name="columnName">Column name</param>
+        /// <param name="defaultValue">Default value</param>
+        public static string GetStringValue(DataEngine.BaseInfo data, string columnName, string defaultValue)
+        {
+            var value = data.GetValue(columnName);
+
+            return (value == null) ? defaultValue : value.ToString();
         }
 
 

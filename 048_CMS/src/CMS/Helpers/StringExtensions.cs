@@ -63,6 +63,30 @@ namespace CMS.Helpers
 
 
         /// <summary>
+        /// True if the strings are equal (ordinal comparison).
+        /// </summary>
+        /// <param name="str">String</param>
+        /// <param name="value">Other string</param>
+        /// <param name="ignoreCase">If true, the case is ignored</param>
+        public static bool EqualsCSafe(this string str, string value, bool ignoreCase)
+        {
+            return string.Equals(str, value, ignoreCase ? StringComparison.OrdinalIgnoreCase : StringComparison.Ordinal);
+        }
+
+
+        /// <summary>
+        /// Returns the index of the first occurrence of the value (ordinal comparison), -1 if there is none.
+        /// </summary>
+        /// <param name="str">String</param>
+        /// <param name="value">Value to find</param>
+        /// <param name="ignoreCase">If true, the case is ignored</param>
+        public static int IndexOfCSafe(this string str, string value, bool ignoreCase)
+        {
+            return str.IndexOf(value, ignoreCase ? StringComparison.OrdinalIgnoreCase : StringComparison.Ordinal);
+        }
+
+
+        /// <summary>
         /// Returns the boolean value of the string, or the default value if it is not a boolean.
         /// </summary>
         /// <param name="str">String</param>

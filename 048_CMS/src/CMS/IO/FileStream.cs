@@ -19,6 +19,18 @@ namespace CMS.IO
 
 
         /// <summary>
+        /// Opens the file.
+        /// </summary>
+        /// <param name="path">Path of the file</param>
+        /// <param name="mode">How the file is opened</param>
+        /// <param name="access">Access to the file</param>
+        public static FileStream New(string path, FileMode mode, FileAccess access)
+        {
+            return new FileStream(new System.IO.FileStream(path, (System.IO.FileMode)mode, (System.IO.FileAccess)access));
+        }
+
+
+        /// <summary>
         /// Wrapped system stream.
         /// </summary>
         public override System.IO.Stream SystemStream => mSystemStream;

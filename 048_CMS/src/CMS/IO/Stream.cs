@@ -19,6 +19,16 @@ namespace CMS.IO
 
 
         /// <summary>
+        /// Returns the wrapped system stream, so the stream can be read by the .NET readers.
+        /// </summary>
+        /// <param name="stream">Stream</param>
+        public static implicit operator System.IO.Stream(Stream stream)
+        {
+            return stream?.SystemStream;
+        }
+
+
+        /// <summary>
         /// True if the stream supports seeking.
         /// </summary>
         public abstract bool CanSeek
