@@ -22,6 +22,7 @@ namespace ASP
     #nullable enable
     
     #line 1 "..\..\Views\Shared\Kentico\FormBuilder\FormItemEditForm.cshtml"
+    using CMS.Base.Web.UI;
     
     #line default
     #line hidden
