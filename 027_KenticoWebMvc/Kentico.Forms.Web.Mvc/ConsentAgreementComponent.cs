@@ -14,6 +14,7 @@ namespace Kentico.Forms.Web.Mvc
             set;
         }
 
+
         /// <summary>
         /// Gets the properties of the component.
         /// </summary>
