@@ -7,7 +7,7 @@ using CMS.DataEngine;
 using CMS.Helpers;
 using CMS.Localization;
 using CMS.Newsletters;
-using CMS.OnlineMarketing;
+using CMS.ContactManagement;
 using CMS.SiteProvider;
 
 namespace CMS.Personas

@@ -181,6 +181,36 @@ namespace CMS.DataEngine
         /// </summary>
         public virtual void Update()
         {
+            using (var handler = TypeInfo.Events.Update.StartEvent(new ObjectEventArgs { Object = this }, true))
+            {
+                if (handler.CanContinue())
+                {
+                    UpdateData();
+                }
+
+                handler.FinishEvent();
+            }
+        }
+
+
+        /// <summary>
+        /// Returns the names of the columns whose values differ from the stored object (all columns of an object not saved yet).
+        /// </summary>
+        public List<string> ChangedColumns()
+        {
+            var stored = (ObjectID > 0) ? ConnectionHelper.ExecuteQuery("SELECT * FROM " + Identifier(TypeInfo.TableName) + " WHERE " + Identifier(TypeInfo.IDColumn) + " = @ID", new QueryDataParameters { { "@ID", ObjectID } }) : null;
+            if ((stored == null) || (stored.Tables[0].Rows.Count == 0))
+            {
+                return mValues.Keys.ToList();
+            }
+
+            var row = stored.Tables[0].Rows[0];
+            return mValues.Keys.Where(column => !row.Table.Columns.Contains(column) || !Equals(mValues[column], (row[column] == DBNull.Value) ? null : row[column])).ToList();
+        }
+
+
+        private void UpdateData()
+        {
             var columns = mValues.Keys.Where(column => !column.Equals(TypeInfo.IDColumn, StringComparison.OrdinalIgnoreCase)).ToList();
             var parameters = GetParameters(columns);
             parameters.Add("@ID", ObjectID);

@@ -35,5 +35,19 @@ namespace CMS.DataEngine
         {
             return ValidationHelper.GetBoolean(GetValue(keyName), false);
         }
+
+
+        /// <summary>
+        /// Returns the value of the settings key of the site, falling back to the global one; null if there is none.
+        /// </summary>
+        /// <param name="keyName">Key name</param>
+        /// <param name="siteId">Site ID</param>
+        public static string GetValue(string keyName, int siteId)
+        {
+            var parameters = new QueryDataParameters { { "@KeyName", keyName }, { "@SiteID", siteId } };
+            var ds = ConnectionHelper.ExecuteQuery("SELECT KeyValue FROM CMS_SettingsKey WHERE KeyName = @KeyName AND (SiteID IS NULL OR SiteID = @SiteID) ORDER BY SiteID", parameters);
+
+            return DataHelper.DataSourceIsEmpty(ds) ? null : ds.Tables[0].Rows[0][0] as string;
+        }
     }
 }

@@ -18,7 +18,16 @@ namespace CMS.Personas
 
 
         /// <summary>
-        /// Returns the generator of persona picture img tags.
+        /// Returns the persona service.
+        /// </summary>
+        public static IPersonaService GetPersonaService()
+        {
+            return new PersonaService();
+        }
+
+
+        /// <summary>
+        /// Returns the generator of the persona picture tags.
         /// </summary>
         public static IPersonaPictureImgTagGenerator GetPersonaPictureImgTagGenerator()
         {

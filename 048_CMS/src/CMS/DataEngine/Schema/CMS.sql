@@ -227,3 +227,85 @@ CREATE TABLE IF NOT EXISTS CMS_ExternalLogin (
     LoginProvider varchar(200) NOT NULL,
     IdentityKey varchar(200) NOT NULL
 );
+
+CREATE TABLE IF NOT EXISTS Personas_Persona (
+    PersonaID serial PRIMARY KEY,
+    PersonaName varchar(200) NOT NULL,
+    PersonaDisplayName varchar(200) NOT NULL,
+    PersonaSiteID integer NOT NULL,
+    PersonaPictureUrl varchar(400) NULL
+);
+
+CREATE TABLE IF NOT EXISTS COM_PaymentOption (
+    PaymentOptionID serial PRIMARY KEY,
+    PaymentOptionName varchar(200) NOT NULL,
+    PaymentOptionDisplayName varchar(200) NOT NULL,
+    PaymentOptionSiteID integer NULL,
+    PaymentOptionPaymentGateUrl varchar(500) NULL,
+    PaymentOptionClassName varchar(200) NULL,
+    PaymentOptionAssemblyName varchar(200) NULL
+);
+
+CREATE TABLE IF NOT EXISTS COM_Order (
+    OrderID serial PRIMARY KEY,
+    OrderSiteID integer NOT NULL,
+    OrderTotalPrice double precision NOT NULL,
+    OrderIsPaid boolean NULL,
+    OrderPaymentResultXml text NULL
+);
+
+CREATE TABLE IF NOT EXISTS COM_DiscountCoupon (
+    DiscountCouponID serial PRIMARY KEY,
+    DiscountCouponCode varchar(200) NOT NULL,
+    DiscountCouponSiteID integer NOT NULL,
+    DiscountCouponValidFrom timestamp NULL,
+    DiscountCouponValidTo timestamp NULL
+);
+
+CREATE TABLE IF NOT EXISTS COM_SKU (
+    SKUID serial PRIMARY KEY,
+    SKUName varchar(440) NOT NULL,
+    SKUSiteID integer NULL,
+    SKUPrice double precision NOT NULL
+);
+
+ALTER TABLE OM_Contact ADD COLUMN IF NOT EXISTS ContactPersonaID integer NULL;
+ALTER TABLE OM_Contact ADD COLUMN IF NOT EXISTS ContactBounces integer NULL;
+ALTER TABLE OM_Contact ADD COLUMN IF NOT EXISTS ContactMergedWithContactID integer NULL;
+
+CREATE TABLE IF NOT EXISTS Newsletter_Newsletter (
+    NewsletterID serial PRIMARY KEY,
+    NewsletterDisplayName varchar(250) NOT NULL
+);
+
+CREATE TABLE IF NOT EXISTS Newsletter_NewsletterIssue (
+    IssueID serial PRIMARY KEY,
+    IssueNewsletterID integer NOT NULL,
+    IssueSubject varchar(450) NULL,
+    IssueText text NULL
+);
+
+CREATE TABLE IF NOT EXISTS Newsletter_Subscriber (
+    SubscriberID serial PRIMARY KEY,
+    SubscriberEmail varchar(254) NULL,
+    SubscriberFirstName varchar(200) NULL,
+    SubscriberLastName varchar(200) NULL,
+    SubscriberFullName varchar(440) NULL,
+    SubscriberType varchar(100) NULL,
+    SubscriberRelatedID integer NULL
+);
+
+CREATE TABLE IF NOT EXISTS Newsletter_SubscriberNewsletter (
+    SubscriberNewsletterID serial PRIMARY KEY,
+    SubscriberID integer NOT NULL,
+    NewsletterID integer NOT NULL
+);
+
+CREATE TABLE IF NOT EXISTS Newsletter_EmailQueue (
+    EmailID serial PRIMARY KEY,
+    EmailNewsletterIssueID integer NOT NULL,
+    EmailSubscriberID integer NOT NULL,
+    EmailAddress varchar(254) NOT NULL
+);
+
+ALTER TABLE CMS_User ADD COLUMN IF NOT EXISTS UserPrivilegeLevel integer NULL;
