@@ -4,6 +4,8 @@ using CMS.EventLog;
 using CMS.Helpers;
 using CMS.SiteProvider;
 
+[assembly: CMS.RegisterModule(typeof(CMS.SocialMedia.SocialMediaModule))]
+
 namespace CMS.SocialMedia
 {
     /// <summary>

@@ -325,6 +325,16 @@ namespace CMS.Membership
 
 
         /// <summary>
+        /// True if the privilege level of the user (column UserPrivilegeLevel) is at least the level.
+        /// </summary>
+        /// <param name="privilegeLevel">Privilege level</param>
+        public bool CheckPrivilegeLevel(UserPrivilegeLevelEnum privilegeLevel)
+        {
+            return GetIntegerValue("UserPrivilegeLevel", 0) >= (int)privilegeLevel;
+        }
+
+
+        /// <summary>
         /// True if the user is the public (anonymous) user.
         /// </summary>
         public bool IsPublic()
