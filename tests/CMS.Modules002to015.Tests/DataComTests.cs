@@ -105,6 +105,27 @@ namespace CMS.Modules002to015.Tests
 
 
         [Test]
+        public void AutomationStep_LogsWhyTheContactWasNotUpdated()
+        {
+            ModulesTestSetup.ClearTables("CMS_EventLog");
+            CMS.Helpers.SettingsHelper.AppSettings["CMSEncryptionKey"] = "test key";
+            var step = new CMS.WorkflowEngine.WorkflowStepInfo { StepDisplayName = "Update from data" };
+            new StepCredentialProvider(step).SetCredential(new NetworkCredential("ann@example.test", "secret"));
+            var action = new UpdateContactAction { ActionStep = step, Workflow = new CMS.WorkflowEngine.WorkflowInfo { WorkflowDisplayName = "Leads" }, Contact = new ContactInfo { ContactID = 3, ContactLastName = "Stone" } };
+
+            action.Execute();
+            new StepCredentialProvider(step).SetCredential(new NetworkCredential("ann@example.test", "wrong"));
+            action = new UpdateContactAction { ActionStep = step, Workflow = action.Workflow, Contact = action.Contact };
+            action.Execute();
+
+            var events = ConnectionHelper.ExecuteQuery("SELECT EventType, EventDescription FROM CMS_EventLog ORDER BY EventID", null).Tables[0].Rows;
+            Assert.AreEqual("W", events[0]["EventType"], "valid user, stopped by the licence");
+            StringAssert.Contains("FeatureNotAvailable", (string)events[0]["EventDescription"]);
+            Assert.AreEqual("E", events[1]["EventType"], "invalid user");
+        }
+
+
+        [Test]
         public void Companies_AreSearchedByName()
         {
             var client = DataComHelper.CreateClient();
