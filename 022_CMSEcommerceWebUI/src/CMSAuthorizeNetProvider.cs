@@ -296,7 +296,7 @@ namespace CMS.Ecommerce.Web.UI
             requestParams["x_invoice_num"] = OrderId.ToString();
 
             // Initialize credit card parameters
-            DateTime cardExpirationDate = ValidationHelper.GetDateTime(PaymentDataForm.PaymentGatewayCustomData["cardexpiration"], DateTimeHelper.ZERO_TIME);
+            DateTime cardExpirationDate = ValidationHelper.GetDateTime(ShoppingCartInfoObj.PaymentGatewayCustomData["cardexpiration"], DateTimeHelper.ZERO_TIME);
             // An empty or unparsable expiration yields ZERO_TIME, and the field is then left out.
             if (cardExpirationDate != DateTimeHelper.ZERO_TIME)
             {
@@ -306,8 +306,8 @@ namespace CMS.Ecommerce.Web.UI
             }
 
             // Get payment gateway custom data from the gateway providers' customer data form and add it to the requestParams collection
-            requestParams["x_card_num"] = ValidationHelper.GetString(PaymentDataForm.PaymentGatewayCustomData["cardnumber"], "");
-            requestParams["x_card_code"] = ValidationHelper.GetString(PaymentDataForm.PaymentGatewayCustomData["cardccv"], "");
+            requestParams["x_card_num"] = ValidationHelper.GetString(ShoppingCartInfoObj.PaymentGatewayCustomData["cardnumber"], "");
+            requestParams["x_card_code"] = ValidationHelper.GetString(ShoppingCartInfoObj.PaymentGatewayCustomData["cardccv"], "");
 
             // Set the transaction method and type
             requestParams["x_method"] = "CC";

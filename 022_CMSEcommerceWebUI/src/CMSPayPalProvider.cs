@@ -12,7 +12,6 @@ using CMS.Ecommerce.Web.UI;
 using CMS.FormEngine;
 using CMS.Base;
 using CMS.Helpers;
-using CMS.PortalEngine.Web.UI;
 using CMS.SiteProvider;
 using CMS.UIControls;
 

@@ -33,5 +33,15 @@ namespace CMS.Globalization
         {
             return ProviderObject.GetInfoByCodeName(countryName);
         }
+
+
+        /// <summary>
+        /// Returns the country with the ID, null if there is none.
+        /// </summary>
+        /// <param name="countryId">Country ID</param>
+        public static CountryInfo GetCountryInfo(int countryId)
+        {
+            return ProviderObject.GetInfoById(countryId);
+        }
     }
 }

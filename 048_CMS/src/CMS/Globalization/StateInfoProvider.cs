@@ -34,5 +34,15 @@ namespace CMS.Globalization
         {
             return ProviderObject.GetInfoByCodeName(stateName);
         }
+
+
+        /// <summary>
+        /// Returns the state with the ID, null if there is none.
+        /// </summary>
+        /// <param name="stateId">State ID</param>
+        public static StateInfo GetStateInfo(int stateId)
+        {
+            return ProviderObject.GetInfoById(stateId);
+        }
     }
 }

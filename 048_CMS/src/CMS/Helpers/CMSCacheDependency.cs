@@ -5,5 +5,9 @@ namespace CMS.Helpers
     /// </summary>
     public class CMSCacheDependency
     {
+        /// <summary>
+        /// Cache keys the dependency is on, e.g. "ecommerce.discountcoupon|all".
+        /// </summary>
+        public string[] CacheKeys { get; set; } = new string[0];
     }
 }

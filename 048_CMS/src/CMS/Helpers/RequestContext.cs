@@ -33,5 +33,18 @@ namespace CMS.Helpers
                 return context?.Request.RawUrl;
             }
         }
+
+
+        /// <summary>
+        /// IP address of the client of the current request, null if there is no request.
+        /// </summary>
+        public static string UserHostAddress
+        {
+            get
+            {
+                var context = Service<IHttpContextRetriever>.IsAvailable ? Service.Resolve<IHttpContextRetriever>().GetContext() : null;
+                return context?.Request.UserHostAddress;
+            }
+        }
     }
 }

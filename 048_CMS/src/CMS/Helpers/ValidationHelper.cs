@@ -90,5 +90,41 @@ namespace CMS.Helpers
         {
             return !String.IsNullOrEmpty(value) && RegexHelper.GetRegex(@"^(CON|PRN|AUX|NUL|COM[1-9]|LPT[1-9])$").IsMatch(value.ToUpperInvariant());
         }
+
+
+        /// <summary>
+        /// Returns the decimal value, a text read in the invariant culture, or the default value if the value is not a number.
+        /// </summary>
+        /// <param name="value">Value</param>
+        /// <param name="defaultValue">Default value</param>
+        public static decimal GetDecimalSystem(object value, decimal defaultValue)
+        {
+            decimal result;
+            var text = value as string;
+            if (text != null)
+            {
+                return Decimal.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out result) ? result : defaultValue;
+            }
+
+            return (value is IConvertible) ? Convert.ToDecimal(value, CultureInfo.InvariantCulture) : defaultValue;
+        }
+
+
+        /// <summary>
+        /// Returns the date and time value, a text read in the invariant culture, or the default value if the value is no date.
+        /// </summary>
+        /// <param name="value">Value</param>
+        /// <param name="defaultValue">Default value</param>
+        public static DateTime GetDateTime(object value, DateTime defaultValue)
+        {
+            DateTime result;
+            var text = value as string;
+            if (text != null)
+            {
+                return DateTime.TryParse(text, CultureInfo.InvariantCulture, DateTimeStyles.None, out result) ? result : defaultValue;
+            }
+
+            return (value is DateTime) ? (DateTime)value : defaultValue;
+        }
     }
 }

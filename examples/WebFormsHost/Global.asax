@@ -1,0 +1,1 @@
+<%@ Application Inherits="WebFormsHost.Global" Language="C#" %>

@@ -1,0 +1,1 @@
+<%@ WebService Language="C#" Class="CMS.Taxonomy.TagSelectorService, CMS.Web" %>
