@@ -1,14 +1,19 @@
 using System.Web;
+using System.Web.Http;
 using System.Web.Mvc;
 using System.Web.Routing;
 
 using CMS.Base;
 using CMS.DataEngine;
+using CMS.WebApi;
+
+using MvcHost.Controllers;
 
 namespace MvcHost
 {
     /// <summary>
-    /// The web application: starts the CMS application, the compiled view engine and the MVC routes.
+    /// The web application: starts the CMS application (with its Web API module), the compiled view engine, the Web API
+    /// controllers of the API controller manager and the MVC routes.
     /// </summary>
     public class MvcApplication : HttpApplication
     {
@@ -21,6 +26,8 @@ namespace MvcHost
             ViewEngines.Engines.Clear();
             ViewEngines.Engines.Add(new CompiledViewEngine(typeof(ASP._Page_Views_Shared_Kentico_FormBuilder_FormItemEditForm_cshtml).Assembly));
 
+            ApiControllerManager.Current.RegisterController(typeof(SignedInUserController));
+            GlobalConfiguration.Configure(config => config.Routes.MapHttpRoute("DefaultApi", "api/{controller}"));
             RouteTable.Routes.MapRoute("Default", "{controller}/{action}", new { action = "Index" });
         }
     }
