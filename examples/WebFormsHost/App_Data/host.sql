@@ -28,3 +28,6 @@ INSERT INTO COM_DiscountCoupon (DiscountCouponID, DiscountCouponCode, DiscountCo
     ON CONFLICT DO NOTHING;
 
 INSERT INTO CMS_Tag (TagID, TagName, TagGroupID) VALUES (101, 'web forms', 1), (102, 'webhost', 1), (103, 'payment', 1) ON CONFLICT DO NOTHING;
+
+INSERT INTO OM_Contact (ContactID, ContactGUID, ContactEmail, ContactFirstName, ContactLastName) VALUES
+    (101, '6f1c2a10-5b7e-4c55-9a51-2d3b7e0c4a01', 'ann@example.test', 'Ann', 'Lee') ON CONFLICT DO NOTHING;

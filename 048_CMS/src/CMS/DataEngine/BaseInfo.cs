@@ -9,7 +9,7 @@ namespace CMS.DataEngine
     /// <summary>
     /// Base class of the info objects. Keeps the column values of one object and saves them to the table of its type.
     /// </summary>
-    public abstract class BaseInfo
+    public abstract class BaseInfo : CMS.Base.IDataContainer
     {
         #region "Variables"
 
@@ -255,5 +255,19 @@ namespace CMS.DataEngine
         }
 
         #endregion
+
+
+        /// <summary>
+        /// Site of the object, from its site ID column; null for a global object or a type without sites.
+        /// </summary>
+        public virtual CMS.Base.ISiteInfo Site
+        {
+            get
+            {
+                int siteId = (TypeInfo.SiteIDColumn != null) ? Convert.ToInt32(GetValue(TypeInfo.SiteIDColumn) ?? 0) : 0;
+
+                return (siteId > 0) ? CMS.SiteProvider.SiteInfoProvider.GetSiteInfo(siteId) : null;
+            }
+        }
     }
 }

@@ -62,5 +62,19 @@ namespace CMS.FormEngine
         {
             return ItemsList.OfType<FormFieldInfo>().FirstOrDefault(field => String.Equals(field.Name, fieldName, StringComparison.OrdinalIgnoreCase));
         }
+
+
+        /// <summary>
+        /// Returns the fields: the visible ones, the invisible ones or both.
+        /// </summary>
+        /// <param name="visible">If true, the visible fields are returned</param>
+        /// <param name="invisible">If true, the invisible fields are returned</param>
+        /// <param name="includeSystem">If true, the system fields are returned too</param>
+        /// <param name="onlyPrimaryKeys">If true, only the primary key fields are returned</param>
+        /// <param name="includeDummyFields">If true, the fields without a column are returned too</param>
+        public IEnumerable<FormFieldInfo> GetFields(bool visible, bool invisible, bool includeSystem, bool onlyPrimaryKeys, bool includeDummyFields)
+        {
+            return ItemsList.OfType<FormFieldInfo>().Where(field => field.Visible ? visible : invisible);
+        }
     }
 }

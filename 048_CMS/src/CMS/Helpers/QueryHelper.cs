@@ -34,5 +34,18 @@ namespace CMS.Helpers
             var values = context.Request.QueryString[name];
             return (values.Count == 0) ? null : values.ToString();
         }
+
+
+        /// <summary>
+        /// Returns the hash of the URL that a page checks before it trusts the URL's parameters (SHA-256, hexadecimal).
+        /// </summary>
+        /// <param name="url">URL</param>
+        public static string GetHash(string url)
+        {
+            using (var sha = System.Security.Cryptography.SHA256.Create())
+            {
+                return System.BitConverter.ToString(sha.ComputeHash(System.Text.Encoding.UTF8.GetBytes(url))).Replace("-", "").ToLowerInvariant();
+            }
+        }
     }
 }

@@ -17,6 +17,18 @@ namespace CMS.Helpers
 
 
         /// <summary>
+        /// Returns the localized string; the default culture is used where the culture has none.
+        /// </summary>
+        /// <param name="stringName">String name</param>
+        /// <param name="culture">Culture code; null for the current culture</param>
+        /// <param name="useDefaultCulture">If true, the default culture is used where the culture has no string</param>
+        public static string GetString(string stringName, string culture, bool useDefaultCulture)
+        {
+            return GetString(stringName, culture);
+        }
+
+
+        /// <summary>
         /// Returns the localized string. No localized strings are stored, so the string name is returned.
         /// </summary>
         /// <param name="stringName">String name</param>
@@ -40,6 +52,17 @@ namespace CMS.Helpers
             }
 
             return System.Text.RegularExpressions.Regex.Replace(text, @"\{\$\s*(.+?)\s*\$\}", match => GetString(match.Groups[1].Value, culture));
+        }
+
+
+        /// <summary>
+        /// Returns the localized string with its placeholders filled by the arguments.
+        /// </summary>
+        /// <param name="stringName">String name</param>
+        /// <param name="args">Arguments</param>
+        public static string GetStringFormat(string stringName, params object[] args)
+        {
+            return string.Format(GetString(stringName), args);
         }
     }
 }

@@ -77,6 +77,20 @@ namespace CMS.Helpers
 
 
         /// <summary>
+        /// Registers the script block of the control's page.
+        /// </summary>
+        /// <param name="control">Control</param>
+        /// <param name="type">Type registering the script</param>
+        /// <param name="key">Script key</param>
+        /// <param name="script">Script</param>
+        /// <param name="addScriptTags">If true, the script is wrapped in script tags</param>
+        public static void RegisterClientScriptBlock(Control control, Type type, string key, string script, bool addScriptTags)
+        {
+            ScriptManager.RegisterClientScriptBlock(control, type, key, script, addScriptTags);
+        }
+
+
+        /// <summary>
         /// Registers the startup script of the control's page; the script carries its own script tags.
         /// </summary>
         /// <param name="control">Control</param>

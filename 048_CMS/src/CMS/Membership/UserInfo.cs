@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Linq;
 
 using CMS.Core;
 using CMS.DataEngine;
@@ -343,5 +344,45 @@ namespace CMS.Membership
         }
 
         #endregion
+
+
+        /// <summary>
+        /// True if the user may use the permission of the resource on the site: a global administrator may; another user through a role of the site or a global role.
+        /// </summary>
+        /// <param name="resourceName">Resource (module) name</param>
+        /// <param name="permissionName">Permission name</param>
+        /// <param name="siteName">Site name</param>
+        public bool IsAuthorizedPerResource(string resourceName, string permissionName, string siteName)
+        {
+            return CheckPrivilegeLevel(UserPrivilegeLevelEnum.GlobalAdmin) || HasRoleRow(
+                "SELECT 1 FROM CMS_RolePermission JOIN CMS_Permission ON CMS_Permission.PermissionID = CMS_RolePermission.PermissionID " +
+                "JOIN CMS_Resource ON CMS_Resource.ResourceID = CMS_Permission.ResourceID WHERE ResourceName = @ResourceName AND PermissionName = @Name",
+                resourceName, permissionName, siteName);
+        }
+
+
+        /// <summary>
+        /// True if the user may see each of the UI elements of the resource on the site: a global administrator may; another user through a role of the site or a global role.
+        /// </summary>
+        /// <param name="resourceName">Resource (module) name</param>
+        /// <param name="elementNames">UI element names</param>
+        /// <param name="siteName">Site name</param>
+        public bool IsAuthorizedPerUIElement(string resourceName, string[] elementNames, string siteName)
+        {
+            return CheckPrivilegeLevel(UserPrivilegeLevelEnum.GlobalAdmin) || elementNames.All(elementName => HasRoleRow(
+                "SELECT 1 FROM CMS_RoleUIElement JOIN CMS_UIElement ON CMS_UIElement.ElementID = CMS_RoleUIElement.ElementID " +
+                "JOIN CMS_Resource ON CMS_Resource.ResourceID = CMS_UIElement.ElementResourceID WHERE ResourceName = @ResourceName AND ElementName = @Name",
+                resourceName, elementName, siteName));
+        }
+
+
+        private bool HasRoleRow(string grantQuery, string resourceName, string name, string siteName)
+        {
+            var parameters = new QueryDataParameters { { "@UserID", UserID }, { "@ResourceName", resourceName }, { "@Name", name }, { "@SiteName", siteName } };
+            var ds = ConnectionHelper.ExecuteQuery(grantQuery + " AND RoleID IN (SELECT CMS_UserRole.RoleID FROM CMS_UserRole JOIN CMS_Role ON CMS_Role.RoleID = CMS_UserRole.RoleID " +
+                "LEFT JOIN CMS_Site ON CMS_Site.SiteID = CMS_Role.SiteID WHERE UserID = @UserID AND (CMS_Role.SiteID IS NULL OR SiteName = @SiteName))", parameters);
+
+            return !DataHelper.DataSourceIsEmpty(ds);
+        }
     }
 }

@@ -26,5 +26,23 @@ namespace CMS.SiteProvider
 
             return new SiteInfo { SiteID = (int)row["SiteID"], SiteName = (string)row["SiteName"] };
         }
+
+
+        /// <summary>
+        /// Returns the site with the ID, null if there is none.
+        /// </summary>
+        /// <param name="siteId">Site ID</param>
+        public static SiteInfo GetSiteInfo(int siteId)
+        {
+            var ds = ConnectionHelper.ExecuteQuery("SELECT SiteID, SiteName FROM CMS_Site WHERE SiteID = @SiteID", new QueryDataParameters { { "@SiteID", siteId } });
+            if (DataHelper.DataSourceIsEmpty(ds))
+            {
+                return null;
+            }
+
+            DataRow row = ds.Tables[0].Rows[0];
+
+            return new SiteInfo { SiteID = (int)row["SiteID"], SiteName = (string)row["SiteName"] };
+        }
     }
 }

@@ -1,6 +1,7 @@
 using System.Web.UI;
 
 using CMS.Helpers;
+using CMS.Membership;
 
 namespace CMS.UIControls
 {
@@ -34,6 +35,49 @@ namespace CMS.UIControls
         public string GetString(string stringName)
         {
             return ResHelper.GetString(stringName);
+        }
+
+
+        /// <summary>
+        /// Authenticated user of the request, null for none.
+        /// </summary>
+        public UserInfo CurrentUser
+        {
+            get
+            {
+                return MembershipContext.AuthenticatedUser;
+            }
+        }
+
+
+        /// <summary>
+        /// Refuses the request: the user lacks the permission of the resource (403).
+        /// </summary>
+        /// <param name="resourceName">Resource name</param>
+        /// <param name="permissionName">Permission name</param>
+        public void RedirectToAccessDenied(string resourceName, string permissionName)
+        {
+            Deny(string.Format(ResHelper.GetString("accessdenied.permission"), resourceName, permissionName) + " (" + resourceName + ", " + permissionName + ")");
+        }
+
+
+        /// <summary>
+        /// Refuses the request: the user may not see the UI element of the resource (403).
+        /// </summary>
+        /// <param name="resourceName">Resource name</param>
+        /// <param name="elementName">UI element name</param>
+        public void RedirectToUIElementAccessDenied(string resourceName, string elementName)
+        {
+            Deny(string.Format(ResHelper.GetString("accessdenied.uielement"), resourceName, elementName) + " (" + resourceName + ", " + elementName + ")");
+        }
+
+
+        private void Deny(string message)
+        {
+            Response.Clear();
+            Response.StatusCode = 403;
+            Response.Write(HTMLHelper.HTMLEncode(message));
+            Response.End();
         }
     }
 }

@@ -268,3 +268,25 @@ CREATE TABLE IF NOT EXISTS COM_SKU (
     SKUSiteID integer NULL,
     SKUPrice double precision NOT NULL
 );
+
+CREATE TABLE IF NOT EXISTS CMS_Permission (
+    PermissionID serial PRIMARY KEY,
+    PermissionName varchar(100) NOT NULL,
+    ResourceID integer NOT NULL
+);
+
+CREATE TABLE IF NOT EXISTS CMS_RolePermission (
+    RoleID integer NOT NULL,
+    PermissionID integer NOT NULL
+);
+
+CREATE TABLE IF NOT EXISTS CMS_UIElement (
+    ElementID serial PRIMARY KEY,
+    ElementName varchar(200) NOT NULL,
+    ElementResourceID integer NOT NULL
+);
+
+CREATE TABLE IF NOT EXISTS CMS_RoleUIElement (
+    RoleID integer NOT NULL,
+    ElementID integer NOT NULL
+);
