@@ -36,6 +36,9 @@ namespace CMS.Modules002to015.Tests
             Service.Use<IHttpContextRetriever, TestHttpContextRetriever>();
             typeof(CMS.Protection.CheckParameters).Assembly.GetTypes();
             SystemContext.IsWebSite = true;
+
+            // A host may read a setting before the start; the start registers the same settings service again
+            Assert.IsNull(CoreServices.Settings["CMSNoSuchKey"]);
             CMSApplication.Init();
         }
 

@@ -93,7 +93,8 @@ namespace CMS.Core
         {
             lock (lockObject)
             {
-                if ((CurrentFactory != null) && !(replaceCurrent && CanReplaceCurrent))
+                // The same type set again (e.g. a registered default that a service wrapper already used) keeps the created objects
+                if (((CurrentFactory != null) && !(replaceCurrent && CanReplaceCurrent)) || ((CurrentFactory as ObjectFactory)?.CreatedType == typeof(NewType)))
                 {
                     return;
                 }

@@ -19,6 +19,22 @@ namespace CMS.Core
         #endregion
 
 
+        #region "Properties"
+
+        /// <summary>
+        /// Type of the created objects.
+        /// </summary>
+        internal Type CreatedType
+        {
+            get
+            {
+                return mCreatedType;
+            }
+        }
+
+        #endregion
+
+
         #region "Constructors"
 
         /// <summary>
