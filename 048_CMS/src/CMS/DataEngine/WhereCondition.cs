@@ -110,6 +110,17 @@ namespace CMS.DataEngine
 
 
         /// <summary>
+        /// Adds the condition that the column (or expression) is less than the value.
+        /// </summary>
+        /// <param name="columnName">Column name or expression</param>
+        /// <param name="value">Value</param>
+        public WhereCondition WhereLessThan(string columnName, object value)
+        {
+            return Where(columnName + " < " + AddParameter(value));
+        }
+
+
+        /// <summary>
         /// Adds the condition that the column value starts with the prefix.
         /// </summary>
         /// <param name="columnName">Column name</param>
@@ -190,7 +201,7 @@ namespace CMS.DataEngine
         }
 
 
-        private static string GetLiteral(object value)
+        internal static string GetLiteral(object value)
         {
             if (value == null)
             {
