@@ -148,6 +148,21 @@ namespace CMS.Modules002to015.Tests
 
 
         [Test]
+        public void UserCredential_IsSavedWithTheUserAndReadBack()
+        {
+            ModulesTestSetup.ClearTables("CMS_User", "CMS_UserSettings");
+            var user = new CMS.Membership.UserInfo { UserName = "erin", Email = "erin@example.test" };
+            CMS.Membership.UserInfoProvider.SetUserInfo(user);
+
+            new UserCredentialProvider(user).SetCredential(new NetworkCredential("ann@example.test", "secret"));
+            var credential = new UserCredentialProvider(new CMS.Membership.UserInfoProvider().Get("erin")).GetCredential();
+
+            Assert.AreEqual("ann@example.test", credential.UserName);
+            Assert.AreEqual("secret", credential.Password);
+        }
+
+
+        [Test]
         public void ContactMapping_IsSavedAndReadBack()
         {
             var mapping = new EntityMapping();
