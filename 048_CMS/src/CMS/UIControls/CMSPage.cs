@@ -10,6 +10,9 @@ namespace CMS.UIControls
     /// </summary>
     public class CMSPage : Page
     {
+        private PageTitle mPageTitle;
+
+
         /// <summary>
         /// Manager of the edited document.
         /// </summary>
@@ -26,6 +29,36 @@ namespace CMS.UIControls
         /// Edited object, null for none.
         /// </summary>
         public object EditedObject { get; set; }
+
+
+        /// <summary>
+        /// Master page of the page, null if it has none.
+        /// </summary>
+        public CMSMasterPage CurrentMaster
+        {
+            get
+            {
+                return Master as CMSMasterPage;
+            }
+        }
+
+
+        /// <summary>
+        /// Title of the page, shown at the top of its form.
+        /// </summary>
+        public PageTitle PageTitle
+        {
+            get
+            {
+                if (mPageTitle == null)
+                {
+                    mPageTitle = new PageTitle { ID = "pageTitle" };
+                    (Form ?? (Control)this).Controls.AddAt(0, mPageTitle);
+                }
+
+                return mPageTitle;
+            }
+        }
 
 
         /// <summary>
