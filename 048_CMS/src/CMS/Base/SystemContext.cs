@@ -17,6 +17,18 @@ namespace CMS.Base
         #region "Properties"
 
         /// <summary>
+        /// True if the application runs with full trust.
+        /// </summary>
+        public static bool IsFullTrustLevel
+        {
+            get
+            {
+                return AppDomain.CurrentDomain.IsFullyTrusted;
+            }
+        }
+
+
+        /// <summary>
         /// True if the application runs as a web site.
         /// </summary>
         public static bool IsWebSite

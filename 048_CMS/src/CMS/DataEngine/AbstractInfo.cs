@@ -114,6 +114,18 @@ namespace CMS.DataEngine
 
 
         /// <summary>
+        /// Column with the display name of the object; by default that of the type.
+        /// </summary>
+        protected virtual string DisplayNameColumn
+        {
+            get
+            {
+                return TypeInfo.DisplayNameColumn;
+            }
+        }
+
+
+        /// <summary>
         /// Returns the names of the columns of the object; by default those that have a value.
         /// </summary>
         protected virtual List<string> GetColumnNames()

@@ -52,5 +52,22 @@ namespace CMS.DataEngine
             SourceData = data;
             return this;
         }
+
+
+        /// <summary>
+        /// Source that gives the data of the query instead of the database, null for the database.
+        /// </summary>
+        public DataQuerySource Source { get; private set; }
+
+
+        /// <summary>
+        /// Makes the query take its data from the source instead of the database.
+        /// </summary>
+        /// <param name="source">Data source</param>
+        public DataQuery WithSource(DataQuerySource source)
+        {
+            Source = source;
+            return this;
+        }
     }
 }

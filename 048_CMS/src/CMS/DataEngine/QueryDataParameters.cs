@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Text.RegularExpressions;
 
 namespace CMS.DataEngine
 {
@@ -14,6 +15,16 @@ namespace CMS.DataEngine
         public QueryDataParameters()
             : base(StringComparer.OrdinalIgnoreCase)
         {
+        }
+
+
+        /// <summary>
+        /// Returns the text with the values written in place of the parameters.
+        /// </summary>
+        /// <param name="text">Text with parameters, e.g. a where condition</param>
+        public string Expand(string text)
+        {
+            return (text == null) ? null : Regex.Replace(text, @"@\w+", match => ContainsKey(match.Value) ? WhereCondition.GetLiteral(this[match.Value]) : match.Value);
         }
     }
 }

@@ -9,6 +9,32 @@ namespace CMS.Helpers
     public static class RequestContext
     {
         /// <summary>
+        /// URL of the current request, null outside a request.
+        /// </summary>
+        public static System.Uri URL
+        {
+            get
+            {
+                var context = Service<IHttpContextRetriever>.IsAvailable ? Service.Resolve<IHttpContextRetriever>().GetContext() : null;
+
+                return context?.Request.Url;
+            }
+        }
+
+
+        /// <summary>
+        /// Path and query of the current request, null outside a request.
+        /// </summary>
+        public static string CurrentURL
+        {
+            get
+            {
+                return RawURL;
+            }
+        }
+
+
+        /// <summary>
         /// Domain of the current request, null outside a request.
         /// </summary>
         public static string CurrentDomain

@@ -79,6 +79,17 @@ namespace CMS.Helpers
         /// </summary>
         /// <param name="str">String</param>
         /// <param name="value">Value to find</param>
+        public static int IndexOfCSafe(this string str, string value)
+        {
+            return str.IndexOf(value, StringComparison.Ordinal);
+        }
+
+
+        /// <summary>
+        /// Returns the index of the first occurrence of the value (ordinal comparison), -1 if there is none.
+        /// </summary>
+        /// <param name="str">String</param>
+        /// <param name="value">Value to find</param>
         /// <param name="ignoreCase">If true, the case is ignored</param>
         public static int IndexOfCSafe(this string str, string value, bool ignoreCase)
         {

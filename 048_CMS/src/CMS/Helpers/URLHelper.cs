@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Web;
 
 using CMS.Core;
@@ -105,6 +106,19 @@ namespace CMS.Helpers
 
 
         /// <summary>
+        /// Returns the decoded value of the query parameter of the URL, null if the URL has no such parameter.
+        /// </summary>
+        /// <param name="url">URL</param>
+        /// <param name="name">Parameter name</param>
+        public static string GetQueryValue(string url, string name)
+        {
+            int query = (url ?? "").IndexOf('?');
+
+            return (query < 0) ? null : HttpUtility.ParseQueryString(url.Substring(query + 1))[name];
+        }
+
+
+        /// <summary>
         /// Returns the absolute URL: "~/" resolved, with the scheme and host of the current request.
         /// </summary>
         /// <param name="url">URL</param>
@@ -142,6 +156,25 @@ namespace CMS.Helpers
             parameters.Add(name + "=" + value);
 
             return path + "?" + string.Join("&", parameters) + anchor;
+        }
+
+
+        /// <summary>
+        /// Returns the URL without the query parameter.
+        /// </summary>
+        /// <param name="url">URL</param>
+        /// <param name="name">Parameter name</param>
+        public static string RemoveParameterFromUrl(string url, string name)
+        {
+            int query = url.IndexOf('?');
+            if (query < 0)
+            {
+                return url;
+            }
+
+            var parameters = url.Substring(query + 1).Split('&').Where(pair => (pair != "") && !pair.Split('=')[0].Equals(name, StringComparison.OrdinalIgnoreCase)).ToArray();
+
+            return url.Substring(0, query) + ((parameters.Length > 0) ? "?" + string.Join("&", parameters) : "");
         }
     }
 }

@@ -38,6 +38,26 @@ namespace CMS.IO
 
 
         /// <summary>
+        /// Constructor.
+        /// </summary>
+        /// <param name="stream">Stream to read</param>
+        protected StreamReader(System.IO.Stream stream)
+            : base(stream)
+        {
+        }
+
+
+        /// <summary>
+        /// Returns a reader of the stream.
+        /// </summary>
+        /// <param name="stream">Stream to read</param>
+        public static StreamReader New(System.IO.Stream stream)
+        {
+            return new StreamReader(stream);
+        }
+
+
+        /// <summary>
         /// Opens the file for reading.
         /// </summary>
         /// <param name="path">Path of the file</param>
