@@ -1,5 +1,8 @@
-// Stand-in for DotNetOpenAuth (not served by any package registry): the error of an OAuth protocol exchange.
+// Stand-in for DotNetOpenAuth (not served by any package registry): the error of an OAuth protocol exchange and the
+// incoming request of an OAuth step.
 using System;
+using System.Collections.Specialized;
+using System.Web;
 
 namespace DotNetOpenAuth.Messaging
 {
@@ -9,6 +12,22 @@ namespace DotNetOpenAuth.Messaging
         public ProtocolException(string message, Exception innerException)
             : base(message, innerException)
         {
+        }
+    }
+
+
+    /// <summary>Incoming request of an OAuth step: its URL and query.</summary>
+    public class HttpRequestInfo
+    {
+        public Uri Url { get; private set; }
+
+        public NameValueCollection QueryString { get; private set; }
+
+
+        public HttpRequestInfo(HttpRequest request)
+        {
+            Url = request.Url;
+            QueryString = new NameValueCollection(request.QueryString);
         }
     }
 }

@@ -19,5 +19,17 @@ namespace CMS.EventLog
         {
             Service.Resolve<IEventLogService>().LogException(source, eventCode, exception, 0, null);
         }
+
+
+        /// <summary>
+        /// Logs the information.
+        /// </summary>
+        /// <param name="source">Source of the event</param>
+        /// <param name="eventCode">Event code</param>
+        /// <param name="eventDescription">Event description</param>
+        public static void LogInformation(string source, string eventCode, string eventDescription)
+        {
+            Service.Resolve<IEventLogService>().LogInformation(source, eventCode, eventDescription, 0);
+        }
     }
 }
