@@ -925,7 +925,7 @@ public partial class TestingPages_TestDesignFrameworkV8_components : CMSPage
         ltlErrorMessageTabHtml.Text = GetExampleTabsCode(linkId, Enumlanguage.html, true, codeMessages.ToString());
         codeMessages.Clear();
 
-        codeMessages.Append(HTMLHelper.HTMLEncode(@"<cms:AlertLabel runat=""server"" ID=""alWarningMessage"" AlertType=""Warning"" Text=""These settings are global, they can be overridden by individual website settings."" />"));
+        codeMessages.Append(HTMLHelper.HTMLEncode(@"<cms:AlertLabel runat=""server"" ID=""alErrorMessage"" AlertType=""Error"" Text=""These settings are global, they can be overridden by individual website settings."" />"));
 
         ltlErrorMessageTabAspnet.Text = GetExampleTabsCode(linkId, Enumlanguage.aspnet, false, codeMessages.ToString());
         codeMessages.Clear();

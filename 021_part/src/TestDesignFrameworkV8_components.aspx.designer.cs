@@ -126,7 +126,7 @@ public partial class TestingPages_TestDesignFrameworkV8_components
     protected global::CMS.Base.Web.UI.LocalizedHeading lhListPaginationAccessibility;
     protected global::CMS.Base.Web.UI.LocalizedHeading Toolbar;
     protected global::CMS.Base.Web.UI.LocalizedHeading lhToolbarPattern;
-    protected global::System.Web.UI.HtmlControls.HtmlIframe frameToolbar;
+    protected global::System.Web.UI.HtmlControls.HtmlGenericControl frameToolbar;
     protected global::System.Web.UI.WebControls.Literal ltlToolbarTabHeading;
     protected global::System.Web.UI.WebControls.Literal ltlToolbarTabAspnet;
     protected global::System.Web.UI.WebControls.Literal ltlToolbarTabHtml;

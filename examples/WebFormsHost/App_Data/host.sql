@@ -31,3 +31,8 @@ INSERT INTO CMS_Tag (TagID, TagName, TagGroupID) VALUES (101, 'web forms', 1), (
 
 INSERT INTO OM_Contact (ContactID, ContactGUID, ContactEmail, ContactFirstName, ContactLastName) VALUES
     (101, '6f1c2a10-5b7e-4c55-9a51-2d3b7e0c4a01', 'ann@example.test', 'Ann', 'Lee') ON CONFLICT DO NOTHING;
+
+INSERT INTO COM_OrderStatus (StatusID, StatusName, StatusDisplayName, StatusColor, StatusSiteID) VALUES
+    (1, 'New', 'New', '#5a7ad8', 1), (2, 'Paid', 'Paid', '#4cb648', 1) ON CONFLICT DO NOTHING;
+INSERT INTO COM_Order (OrderID, OrderSiteID, OrderStatusID, OrderTotalPrice, OrderIsPaid) VALUES
+    (1001, 1, 1, 25.5, false), (1002, 1, 2, 99, true) ON CONFLICT DO NOTHING;

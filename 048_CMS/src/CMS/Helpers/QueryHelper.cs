@@ -47,5 +47,16 @@ namespace CMS.Helpers
                 return System.BitConverter.ToString(sha.ComputeHash(System.Text.Encoding.UTF8.GetBytes(url))).Replace("-", "").ToLowerInvariant();
             }
         }
+
+
+        /// <summary>
+        /// Returns the query parameter, or the default value if it is missing.
+        /// </summary>
+        /// <param name="name">Parameter name</param>
+        /// <param name="defaultValue">Default value</param>
+        public static string GetText(string name, string defaultValue)
+        {
+            return GetString(name) ?? defaultValue;
+        }
     }
 }

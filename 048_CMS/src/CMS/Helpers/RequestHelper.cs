@@ -30,5 +30,15 @@ namespace CMS.Helpers
             response.StatusCode = 404;
             response.End();
         }
+
+
+        /// <summary>
+        /// Returns true if the current request is a postback of its page.
+        /// </summary>
+        public static bool IsPostBack()
+        {
+            var page = HttpContext.Current?.Handler as Page;
+            return (page != null) && page.IsPostBack;
+        }
     }
 }

@@ -139,5 +139,38 @@ namespace CMS.Helpers
             ScriptManager.RegisterClientScriptInclude(control, typeof(string), "Lightbox", URLHelper.ResolveUrl("~/CMSScripts/lightbox.js", true, false));
             RegisterStartupScript(control, typeof(string), "LightboxGroup", GetScript("var lightboxGroup = " + GetString(group ?? "") + ";"));
         }
+
+
+        /// <summary>
+        /// Registers the script of the modal dialogs: modalDialog(url, name, width, height) opens the URL in a window.
+        /// </summary>
+        /// <param name="page">Page</param>
+        public static void RegisterDialogScript(Page page)
+        {
+            RegisterClientScriptBlock(page, typeof(string), "DialogScript", GetScript("function modalDialog(url, name, width, height) { window.open(url, name, 'width=' + width + ',height=' + height); return false; }"), false);
+        }
+
+
+        /// <summary>
+        /// Registers the Bootstrap tooltips of the elements the selector selects.
+        /// </summary>
+        /// <param name="page">Page</param>
+        /// <param name="selector">CSS selector of the elements</param>
+        public static void RegisterBootstrapTooltip(Page page, string selector)
+        {
+            RegisterStartupScript(page, typeof(string), "BootstrapTooltip_" + selector, "$cmsj(" + GetString(selector) + ").tooltip();", true);
+        }
+
+
+        /// <summary>
+        /// Returns the tooltip text, encoded for a title attribute unless it is HTML.
+        /// </summary>
+        /// <param name="tooltip">Tooltip text</param>
+        /// <param name="encode">If true, the text is HTML encoded</param>
+        /// <param name="allowHtml">If true, the text may hold HTML</param>
+        public static string FormatTooltipString(string tooltip, bool encode, bool allowHtml)
+        {
+            return (encode || !allowHtml) ? HttpUtility.HtmlEncode(tooltip) : tooltip;
+        }
     }
 }

@@ -62,6 +62,16 @@ namespace CMS.UIControls
 
 
         /// <summary>
+        /// Returns the URL of the theme image.
+        /// </summary>
+        /// <param name="imagePath">Path of the image within the images folder</param>
+        public string GetImageUrl(string imagePath)
+        {
+            return CMS.Base.Web.UI.UIHelper.GetImageUrl(this, imagePath);
+        }
+
+
+        /// <summary>
         /// Returns the localized string.
         /// </summary>
         /// <param name="stringName">Key of the string</param>

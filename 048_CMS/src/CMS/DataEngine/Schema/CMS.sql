@@ -249,10 +249,21 @@ CREATE TABLE IF NOT EXISTS COM_PaymentOption (
 CREATE TABLE IF NOT EXISTS COM_Order (
     OrderID serial PRIMARY KEY,
     OrderSiteID integer NOT NULL,
+    OrderStatusID integer NULL,
     OrderTotalPrice double precision NOT NULL,
     OrderIsPaid boolean NULL,
     OrderPaymentResultXml text NULL
 );
+
+CREATE TABLE IF NOT EXISTS COM_OrderStatus (
+    StatusID serial PRIMARY KEY,
+    StatusName varchar(200) NOT NULL,
+    StatusDisplayName varchar(200) NOT NULL,
+    StatusColor varchar(7) NULL,
+    StatusSiteID integer NULL
+);
+
+ALTER TABLE COM_Order ADD COLUMN IF NOT EXISTS OrderStatusID integer NULL;
 
 CREATE TABLE IF NOT EXISTS COM_DiscountCoupon (
     DiscountCouponID serial PRIMARY KEY,
