@@ -280,6 +280,47 @@ CREATE TABLE IF NOT EXISTS COM_SKU (
     SKUPrice double precision NOT NULL
 );
 
+ALTER TABLE OM_Contact ADD COLUMN IF NOT EXISTS ContactPersonaID integer NULL;
+ALTER TABLE OM_Contact ADD COLUMN IF NOT EXISTS ContactBounces integer NULL;
+ALTER TABLE OM_Contact ADD COLUMN IF NOT EXISTS ContactMergedWithContactID integer NULL;
+
+CREATE TABLE IF NOT EXISTS Newsletter_Newsletter (
+    NewsletterID serial PRIMARY KEY,
+    NewsletterDisplayName varchar(250) NOT NULL
+);
+
+CREATE TABLE IF NOT EXISTS Newsletter_NewsletterIssue (
+    IssueID serial PRIMARY KEY,
+    IssueNewsletterID integer NOT NULL,
+    IssueSubject varchar(450) NULL,
+    IssueText text NULL
+);
+
+CREATE TABLE IF NOT EXISTS Newsletter_Subscriber (
+    SubscriberID serial PRIMARY KEY,
+    SubscriberEmail varchar(254) NULL,
+    SubscriberFirstName varchar(200) NULL,
+    SubscriberLastName varchar(200) NULL,
+    SubscriberFullName varchar(440) NULL,
+    SubscriberType varchar(100) NULL,
+    SubscriberRelatedID integer NULL
+);
+
+CREATE TABLE IF NOT EXISTS Newsletter_SubscriberNewsletter (
+    SubscriberNewsletterID serial PRIMARY KEY,
+    SubscriberID integer NOT NULL,
+    NewsletterID integer NOT NULL
+);
+
+CREATE TABLE IF NOT EXISTS Newsletter_EmailQueue (
+    EmailID serial PRIMARY KEY,
+    EmailNewsletterIssueID integer NOT NULL,
+    EmailSubscriberID integer NOT NULL,
+    EmailAddress varchar(254) NOT NULL
+);
+
+ALTER TABLE CMS_User ADD COLUMN IF NOT EXISTS UserPrivilegeLevel integer NULL;
+
 CREATE TABLE IF NOT EXISTS CMS_Permission (
     PermissionID serial PRIMARY KEY,
     PermissionName varchar(100) NOT NULL,
