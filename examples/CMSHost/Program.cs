@@ -1,5 +1,7 @@
 using System;
+using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 
 using CMS.Base;
@@ -15,6 +17,12 @@ namespace CMSHost
     {
         private static void Main()
         {
+            // The host's part: load the application's assemblies, so that the modules they register are found.
+            foreach (string file in Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "*.dll"))
+            {
+                Assembly.Load(AssemblyName.GetAssemblyName(file));
+            }
+
             CMSApplication.PreInit();
             CMSApplication.Init();
 
