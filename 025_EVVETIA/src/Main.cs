@@ -4,6 +4,7 @@ using System.Data;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 
 using InstallationHelper;
@@ -40,6 +41,11 @@ namespace EVVETIA
         #region "Variables"
 
         /// <summary>
+        /// Folder of the program (the program files folder, which holds the instance list and the service manager).
+        /// </summary>
+        private static readonly string ProgramFolder = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
+
+        /// <summary>
         /// File of the instance list.
         /// </summary>
         private readonly string mListFile;
@@ -63,7 +69,7 @@ namespace EVVETIA
         /// Opens the list of instances registered in the program folder.
         /// </summary>
         public Main()
-            : this(CMSFilesHelper.GetInstancesListPath(Application.StartupPath))
+            : this(CMSFilesHelper.GetInstancesListPath(ProgramFolder))
         {
         }
 
@@ -325,7 +331,7 @@ namespace EVVETIA
                 return;
             }
 
-            RunExternal(Path.Combine(Application.StartupPath, SERVICE_MANAGER_EXE), "/webpath=\"" + item.Path + "\"", "main.servicemanagernotfound");
+            RunExternal(Path.Combine(ProgramFolder, SERVICE_MANAGER_EXE), "/webpath=\"" + item.Path + "\"", "main.servicemanagernotfound");
         }
 
         #endregion
@@ -447,7 +453,7 @@ namespace EVVETIA
 
         private void tlinstall_Click(object sender, EventArgs e)
         {
-            RunExternal(Path.Combine(Application.StartupPath, INSTALLER_EXE), String.Empty, "main.installernotfound");
+            RunExternal(Path.Combine(ProgramFolder, INSTALLER_EXE), String.Empty, "main.installernotfound");
         }
 
 

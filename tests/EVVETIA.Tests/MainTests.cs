@@ -82,6 +82,31 @@ namespace EVVETIA.Tests
 
 
         [Test]
+        public void Services_StartsTheServiceManagerForTheInstance()
+        {
+            string path = CreateInstance("site1", "12.0");
+            Main main = OpenMain(Item("site1", path));
+            Get<DataGridView>(main, "grdList").Rows[0].Selected = true;
+            AnswerMessageBoxes(DialogResult.OK);
+
+            main.ManageServices();
+
+            Assert.That(Messages, Is.Empty);
+            // The service manager opens its window: find it by its command line, then close it
+            Func<int[]> started = () => Directory.GetDirectories("/proc").Select(d => Path.GetFileName(d)).Where(n => n.All(char.IsDigit)).Where(n =>
+            {
+                try { return File.ReadAllText("/proc/" + n + "/cmdline").Contains("/webpath=" + path); }
+                catch (IOException) { return false; }
+            }).Select(int.Parse).ToArray();
+            PumpUntil(() => started().Length > 0);
+            foreach (int pid in started())
+            {
+                System.Diagnostics.Process.GetProcessById(pid).Kill();
+            }
+        }
+
+
+        [Test]
         public void Services_RefusesAnInstanceWhosePathIsGone()
         {
             Main main = OpenMain(Item("gone", Path.Combine(TempFolder, "gone")));

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 
 using InstallationHelper;
 
@@ -74,6 +75,36 @@ namespace EVVETIA.Tests
             List<Guid> offered = list.AvailableUpgradeHotfix(instances);
             Assert.That(offered.Select(g => list.SelectItem(g).DocumentID), Is.EquivalentTo(new[] { 105, 201 }));
             Assert.That(list.AvailableUpgradeHotfix(new List<WebProjectItem> { Item("on12", TempFolder, "12.0", 5) }), Is.Empty);
+        }
+
+
+        [Test]
+        public void Check_ShowsTheOfferedItemsAndTheInstancesOfTheSelectedOne()
+        {
+            Main main = OpenMain(Item("on12", TempFolder, "12.0", 3), Item("on11", TempFolder, "11.0", 0));
+            using (StartService())
+            using (var form = new FormCheck(Get<WebProjectList>(main, "ProjectList"), null, FormCheckModeEnum.Check))
+            {
+                form.Show();
+                HotfixTreeView tree = Get<HotfixTreeView>(form, "HFTree");
+                PumpUntil(() => !Get<Timer>(form, "timerLoad").Enabled && (tree.Nodes.Count > 0));
+
+                Assert.That(tree.Nodes.Cast<TreeNode>().Select(n => n.Text), Is.EqualTo(new[] { ResHelper.GetString("evvetia.upgradestree"), ResHelper.GetString("evvetia.hotfixestree") }));
+                TreeNode hotfix = tree.Nodes[1].Nodes[0].Nodes[0];
+                Assert.That(hotfix.Text, Is.EqualTo("12.0.5"));
+                Assert.That(tree.Nodes[0].Nodes[0].Text, Is.EqualTo("11.0 -> 12.0"));
+
+                tree.SelectedNode = hotfix;
+                Assert.That(Get<CheckProjList>(form, "ucProjList").GetItemsCount(), Is.EqualTo(1));
+                Assert.That(EVVETIAForm_HUList().SelectItem(tree.GetSelectedGUID()).Description, Is.EqualTo("fixes"));
+                form.Close();
+            }
+        }
+
+
+        private static HotfixUpgradeList EVVETIAForm_HUList()
+        {
+            return (HotfixUpgradeList)typeof(EVVETIAForm).GetField("HUList", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).GetValue(null);
         }
 
 
