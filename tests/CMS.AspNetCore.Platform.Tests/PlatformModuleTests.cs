@@ -42,6 +42,7 @@ namespace CMS.AspNetCore.Platform.Tests
 
             Service.ServiceProvider = app.Services;
             SystemContext.IsWebSite = true;
+            // The platform assembly is loaded before the start, as in the host, so the start finds its module.
             Assert.IsNotNull(typeof(ActionResultMiddleware).Assembly);
             CMSApplication.PreInit();
             CMSApplication.Init();
