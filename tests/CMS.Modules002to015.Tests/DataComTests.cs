@@ -122,6 +122,7 @@ namespace CMS.Modules002to015.Tests
             Assert.AreEqual("W", events[0]["EventType"], "valid user, stopped by the licence");
             StringAssert.Contains("FeatureNotAvailable", (string)events[0]["EventDescription"]);
             Assert.AreEqual("E", events[1]["EventType"], "invalid user");
+            StringAssert.Contains("step 'Update from data' in the workflow 'Leads'", (string)events[1]["EventDescription"]);
         }
 
 

@@ -102,7 +102,7 @@ namespace CMS.Modules017to035.Tests
 
             var ex = Assert.Throws<Exception>(() => LinkedInProvider.SearchCompany("acme", 0, 10));
 
-            StringAssert.StartsWith("[LinkedInProvider.PrepareService]: socialnetworking.linkedin.allsettingsmissing", ex.Message);
+            StringAssert.StartsWith("[LinkedInProvider.PrepareService]: The LinkedIn settings are missing. Fill them in under ", ex.Message);
         }
     }
 }

@@ -1,5 +1,8 @@
+using System.Globalization;
 using System.IO;
+using System.Threading;
 
+using CMS.Base;
 using CMS.Helpers;
 using CMS.Localization;
 
@@ -28,12 +31,35 @@ namespace CMS.Modules017to035.Tests
 
 
         [Test]
-        public void RemoveStringTask_DropsTheStringFromMemory()
+        public void ResourceString_FallsBackToTheDefaultCulture_AndIsReadAgainAfterTheRemoveStringTask()
         {
-            ResourceStringInfoProvider.mStrings["general.ok"] = "OK";
+            string resources = Path.Combine(Path.GetTempPath(), "CMS.Modules017to035.Tests.app", "CMSResources");
+            Directory.CreateDirectory(resources);
+            File.WriteAllText(Path.Combine(resources, "en-US.resx"), "<root><data name=\"Test.Greeting\"><value>Hello {0}</value></data><data name=\"Test.Bye\"><value>Bye</value></data></root>");
+            File.WriteAllText(Path.Combine(resources, "de-DE.resx"), "<root><data name=\"test.greeting\"><value>Hallo {0}</value></data></root>");
+            SystemContext.WebApplicationPhysicalPath = Path.GetDirectoryName(resources);
+            try
+            {
+                Assert.AreEqual("Hallo {0}", ResHelper.GetString("Test.Greeting", "de-DE"));
+                Thread.CurrentThread.CurrentUICulture = new CultureInfo("de-DE");
+                Assert.AreEqual("Hallo Ann", ResHelper.GetStringFormat("Test.Greeting", "Ann"), "the current UI culture");
+                Assert.AreEqual("Bye", ResHelper.GetString("test.bye", "de-DE"), "the default culture where the culture has none");
+                Assert.AreEqual("test.bye", ResHelper.GetString("test.bye", "de-DE", false));
+                Assert.AreEqual("Test.None", ResHelper.GetString("Test.None", "de-DE"), "the key where none is stored");
 
-            Assert.IsTrue(WebFarmHelper.ProcessTask(LocalizationTaskType.RemoveString, null, new[] { "General.OK" }));
-            Assert.IsNull(ResourceStringInfoProvider.mStrings["general.ok"]);
+                // The string kept in memory holds until the remove-string task drops it
+                File.WriteAllText(Path.Combine(resources, "de-DE.resx"), "<root><data name=\"test.greeting\"><value>Servus {0}</value></data></root>");
+                Assert.AreEqual("Hallo {0}", ResHelper.GetString("Test.Greeting", "de-DE"));
+                Assert.IsTrue(WebFarmHelper.ProcessTask(LocalizationTaskType.RemoveString, null, new[] { "TEST.GREETING" }));
+                Assert.AreEqual("Servus {0}", ResHelper.GetString("Test.Greeting", "de-DE"));
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentUICulture = CultureInfo.InvariantCulture;
+                SystemContext.WebApplicationPhysicalPath = null;
+                ResourceStringInfoProvider.RemoveFromHashTable("Test.Greeting");
+                ResourceStringInfoProvider.RemoveFromHashTable("Test.Bye");
+            }
         }
     }
 }

@@ -107,7 +107,7 @@ namespace CMS.WebForms.Tests
 
             grid.RaiseLoad();
 
-            StringAssert.Contains("class=\"InfoLabel\">staging.currentserver</span>", Render(grid));
+            StringAssert.Contains("class=\"InfoLabel\">Current server: Staging1</span>", Render(grid));
         }
 
 

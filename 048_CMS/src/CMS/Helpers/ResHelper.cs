@@ -1,3 +1,5 @@
+using CMS.Localization;
+
 namespace CMS.Helpers
 {
     /// <summary>
@@ -6,36 +8,36 @@ namespace CMS.Helpers
     public static class ResHelper
     {
         /// <summary>
-        /// Returns the API string. No localized API strings are stored, so the default text is returned.
+        /// Returns the API string of the current culture (or of the default culture); the default text where none is stored.
         /// </summary>
         /// <param name="stringName">String name</param>
         /// <param name="defaultValue">Default text</param>
         public static string GetAPIString(string stringName, string defaultValue)
         {
-            return defaultValue;
+            return ResourceStringInfoProvider.GetString(stringName, null, true) ?? defaultValue;
         }
 
 
         /// <summary>
-        /// Returns the localized string; the default culture is used where the culture has none.
+        /// Returns the localized string; the string name where none is stored.
         /// </summary>
         /// <param name="stringName">String name</param>
         /// <param name="culture">Culture code; null for the current culture</param>
         /// <param name="useDefaultCulture">If true, the default culture is used where the culture has no string</param>
         public static string GetString(string stringName, string culture, bool useDefaultCulture)
         {
-            return GetString(stringName, culture);
+            return ResourceStringInfoProvider.GetString(stringName, culture, useDefaultCulture) ?? stringName;
         }
 
 
         /// <summary>
-        /// Returns the localized string. No localized strings are stored, so the string name is returned.
+        /// Returns the localized string; the default culture is used where the culture has none, and the string name where none is stored.
         /// </summary>
         /// <param name="stringName">String name</param>
         /// <param name="culture">Culture code; null for the current culture</param>
         public static string GetString(string stringName, string culture = null)
         {
-            return stringName;
+            return GetString(stringName, culture, true);
         }
 
 

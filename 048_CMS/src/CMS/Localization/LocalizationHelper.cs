@@ -14,7 +14,7 @@ namespace CMS.Localization
         /// <param name="useDefaultCulture">If true, the default culture is used</param>
         public static string GetString(string stringName, bool useDefaultCulture)
         {
-            return ResHelper.GetString(stringName);
+            return ResHelper.GetString(stringName, null, useDefaultCulture);
         }
     }
 }
