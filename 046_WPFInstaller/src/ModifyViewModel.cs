@@ -1,3 +1,7 @@
+using System.Windows.Input;
+
+using WPFFramework;
+
 namespace WPFInstaller
 {
     /// <summary>
@@ -9,6 +13,18 @@ namespace WPFInstaller
         /// Selects the instance.
         /// </summary>
         public InstanceSelectorViewModel InstanceSelector { get; } = new InstanceSelectorViewModel();
+
+
+        /// <summary>
+        /// Goes on to the components of the instance.
+        /// </summary>
+        public ICommand Next { get; } = new NextCommand(StepEnum.ModifyComponents);
+
+
+        /// <summary>
+        /// Returns to Home.
+        /// </summary>
+        public ICommand Cancel { get; } = new BackCommand(StepEnum.Home);
 
 
         public ModifyViewModel(InstallerBaseViewModel parentViewModel)

@@ -1,3 +1,8 @@
+using System.Collections.Generic;
+using System.Windows.Input;
+
+using InstallationHelper;
+
 using WPFFramework;
 
 namespace WPFInstaller
@@ -43,9 +48,44 @@ namespace WPFInstaller
         public bool UninstallStarted { get; set; }
 
 
+        /// <summary>
+        /// Starts the removal of the chosen parts (command parameter: this view model).
+        /// </summary>
+        public ICommand Uninstall { get; } = new UninstallCommand();
+
+
+        /// <summary>
+        /// Returns to Home.
+        /// </summary>
+        public ICommand Cancel { get; } = new BackCommand(StepEnum.Home);
+
+
         public UninstallViewModel(InstallerBaseViewModel parentViewModel)
             : base(parentViewModel)
         {
+        }
+
+
+        /// <summary>
+        /// Removes each listed instance whole (files, IIS application and pool, record) when UninstallInstances is set,
+        /// and the program files when UninstallProgramFiles is set; the progress viewer reports the end.
+        /// </summary>
+        private class UninstallCommand : BaseCommand<UninstallViewModel>
+        {
+            public override void Execute(object parameter)
+            {
+                if (parameter is UninstallViewModel viewModel)
+                {
+                    var instances = viewModel.UninstallInstances ? viewModel.InstanceSelector.Instances : new List<WebProjectItem>();
+                    foreach (var instance in instances)
+                    {
+                        instance.RemoveInfo.RemoveFiles = instance.RemoveInfo.RemoveAppPool = instance.RemoveInfo.RemoveRecord = true;
+                    }
+
+                    viewModel.UninstallStarted = true;
+                    viewModel.Installer.PerformUninstallAsync(instances, viewModel.UninstallProgramFiles);
+                }
+            }
         }
     }
 }

@@ -1,3 +1,7 @@
+using System.Windows.Input;
+
+using WPFFramework;
+
 namespace WPFInstaller
 {
     /// <summary>
@@ -5,6 +9,15 @@ namespace WPFInstaller
     /// </summary>
     public class WelcomeViewModel : InstallerBaseViewModel
     {
+        /// <summary>
+        /// Goes on to the licence agreement.
+        /// </summary>
+        public ICommand Next
+        {
+            get;
+        } = new NextCommand(StepEnum.LicenseAgreement);
+
+
         public WelcomeViewModel(InstallerBaseViewModel parentViewModel)
             : base(parentViewModel)
         {
