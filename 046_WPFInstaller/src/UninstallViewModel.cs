@@ -72,6 +72,15 @@ namespace WPFInstaller
         /// </summary>
         private class UninstallCommand : BaseCommand<UninstallViewModel>
         {
+            /// <summary>
+            /// Enabled until the removal has started.
+            /// </summary>
+            public override bool CanExecute(object parameter)
+            {
+                return (parameter is UninstallViewModel viewModel) && !viewModel.UninstallStarted;
+            }
+
+
             public override void Execute(object parameter)
             {
                 if (parameter is UninstallViewModel viewModel)

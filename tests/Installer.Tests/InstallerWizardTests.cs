@@ -94,7 +94,6 @@ namespace Installer.Tests
             custom.WebSiteSelector.Value = "Default Web Site";
             string target = Path.Combine(TestMachine.Root, "sites", "Wizard");
             custom.TargetFolderSelector.Value = target;
-            custom.InstallDatabase = false;
 
             WaitForEnd(window.StepInstallation.ProgressLogViewer, custom.Installation, window);
 
@@ -112,6 +111,7 @@ namespace Installer.Tests
 
             WaitForEnd(window.StepUninstall.ProgressLogViewer, window.StepUninstall.Uninstall, window.StepUninstall);
 
+            Assert.That(window.StepUninstall.Uninstall.CanExecute(window.StepUninstall), Is.False, "Uninstall again while it runs.");
             Assert.That(Directory.Exists(webProject), Is.False);
             Assert.That(File.ReadAllText(TestMachine.IISConfig), Does.Not.Contain(webProject));
             Assert.That(window.CanClose, Is.True);
