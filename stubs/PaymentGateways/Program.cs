@@ -1,14 +1,12 @@
-// Stand-in for the PayPal and Authorize.Net payment gateways (outside services), listening on 127.0.0.1 only.
-// PayPal: GET /paypal with the payment's parameters pays (denied over the buyer's balance), posts the payment notification
-// to notify_url and redirects the buyer to return; POST /paypal with cmd=_notify-validate answers VERIFIED for a
-// notification it sent, INVALID otherwise.
-// Authorize.Net: POST /authorizenet charges the card: approved for a card number that passes the Luhn check and a card
-// that has not expired, declined otherwise; the answer's fields are delimited and encapsulated as the request asks.
+// Stand-in for the PayPal and Authorize.Net payment gateways (outside billing services), listening on 127.0.0.1 only.
+// It answers unpaid: nothing is charged and no payment completes.
+// PayPal: GET /paypal with the payment's parameters posts a notification of the denied payment to notify_url and redirects
+// the buyer to return; POST /paypal with cmd=_notify-validate answers INVALID.
+// Authorize.Net: POST /authorizenet answers that the card was declined, its fields delimited and encapsulated as the
+// request asks.
 using System;
-using System.Collections.Concurrent;
 using System.Collections.Specialized;
 using System.Configuration;
-using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -19,7 +17,6 @@ namespace PaymentGateways
 {
     public static class Program
     {
-        private static readonly ConcurrentDictionary<string, string> mSentNotifications = new ConcurrentDictionary<string, string>();
         private static int mLastTransaction = 1000;
 
 
@@ -33,7 +30,7 @@ namespace PaymentGateways
             while (true)
             {
                 var context = listener.GetContext();
-                // Each request on its own thread: a payment's notification is confirmed while the payment is still answered.
+                // Each request on its own thread: the check of a notification is answered while the payment that sent it waits.
                 System.Threading.ThreadPool.QueueUserWorkItem(state =>
                 {
                     try
@@ -59,14 +56,13 @@ namespace PaymentGateways
 
             if (path == "/authorizenet")
             {
-                Write(context.Response, ChargeCard(form));
+                string encapsulation = form["x_encap_char"] ?? "";
+                var fields = new[] { "2", "1", "2", "This transaction has been declined.", "", "P", "0" };
+                Write(context.Response, string.Join(form["x_delim_char"] ?? ",", fields.Select(field => encapsulation + field + encapsulation)));
             }
             else if ((path == "/paypal") && (form["cmd"] == "_notify-validate"))
             {
-                string txnId = form["txn_id"] ?? "";
-                string sent;
-                bool verified = mSentNotifications.TryGetValue(txnId, out sent) && (sent == Notification(form));
-                Write(context.Response, verified ? "VERIFIED" : "INVALID");
+                Write(context.Response, "INVALID");
             }
             else if ((path == "/paypal") && (form["cmd"] == "_xclick"))
             {
@@ -81,9 +77,6 @@ namespace PaymentGateways
 
         private static void PayPalPay(NameValueCollection form, HttpListenerResponse response)
         {
-            decimal amount = decimal.Parse(form["amount"], CultureInfo.InvariantCulture);
-            decimal balance = decimal.Parse(ConfigurationManager.AppSettings["PayPalBuyerBalance"], CultureInfo.InvariantCulture);
-
             var notification = new NameValueCollection
             {
                 { "txn_id", "PP" + System.Threading.Interlocked.Increment(ref mLastTransaction) },
@@ -92,9 +85,8 @@ namespace PaymentGateways
                 { "receiver_email", form["business"] },
                 { "mc_gross", form["amount"] },
                 { "mc_currency", form["currency_code"] },
-                { "payment_status", (amount <= balance) ? "Completed" : "Denied" }
+                { "payment_status", "Denied" }
             };
-            mSentNotifications[notification["txn_id"]] = Notification(notification);
 
             if (!string.IsNullOrEmpty(form["notify_url"]))
             {
@@ -112,63 +104,6 @@ namespace PaymentGateways
             {
                 Write(response, notification["payment_status"]);
             }
-        }
-
-
-        private static string Notification(NameValueCollection values)
-        {
-            return string.Join("&", new[] { "txn_id", "invoice", "custom", "receiver_email", "mc_gross", "mc_currency", "payment_status" }.Select(key => key + "=" + values[key]));
-        }
-
-
-        private static string ChargeCard(NameValueCollection form)
-        {
-            string delimiter = form["x_delim_char"] ?? ",";
-            string encapsulation = form["x_encap_char"] ?? "";
-            string cardNumber = form["x_card_num"] ?? "";
-
-            DateTime expiration;
-            bool notExpired = DateTime.TryParseExact(form["x_exp_date"] ?? "", "MM/yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out expiration)
-                && (expiration.AddMonths(1) > DateTime.Now);
-
-            string[] fields;
-            if (form["x_login"] == null || form["x_tran_key"] == null)
-            {
-                fields = new[] { "3", "1", "13", "The merchant login ID or password is invalid or the account is inactive.", "", "P", "0" };
-            }
-            else if (IsLuhnValid(cardNumber) && notExpired)
-            {
-                int transaction = System.Threading.Interlocked.Increment(ref mLastTransaction);
-                fields = new[] { "1", "1", "1", "This transaction has been approved.", "AUTH" + transaction, "Y", "TX" + transaction };
-            }
-            else
-            {
-                fields = new[] { "2", "1", "2", "This transaction has been declined.", "", "P", "0" };
-            }
-
-            return string.Join(delimiter, fields.Select(field => encapsulation + field + encapsulation));
-        }
-
-
-        private static bool IsLuhnValid(string number)
-        {
-            if ((number.Length < 12) || !number.All(char.IsDigit))
-            {
-                return false;
-            }
-
-            int sum = 0;
-            for (int i = 0; i < number.Length; i++)
-            {
-                int digit = number[number.Length - 1 - i] - '0';
-                if (i % 2 == 1)
-                {
-                    digit = (digit * 2 > 9) ? digit * 2 - 9 : digit * 2;
-                }
-                sum += digit;
-            }
-
-            return sum % 10 == 0;
         }
 
 
