@@ -248,7 +248,7 @@ namespace Kentico.Membership
         private RoleInfo GetRole(string roleName)
         {
             return new ObjectQuery<RoleInfo>(RoleInfo.TYPEINFO).WhereEquals("RoleName", roleName)
-                                                               .Where("SiteID IS NULL OR SiteID IN (SELECT SiteID FROM CMS_Site WHERE SiteName = '" + SqlHelper.EscapeQuotes(mSiteName) + "')")
+                                                               .Where(new WhereCondition { Parameters = { { "@SiteName", mSiteName } } }.Where("SiteID IS NULL OR SiteID IN (SELECT SiteID FROM CMS_Site WHERE SiteName = @SiteName)"))
                                                                .OrderBy("SiteID DESC")
                                                                .TopN(1)
                                                                .FirstObject;

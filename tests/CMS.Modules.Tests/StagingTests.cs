@@ -38,7 +38,7 @@ namespace CMS.Modules.Tests
             mTarget.Start();
 
             mServer = new ServerInfo { ServerName = "target", ServerURL = url, ServerSiteID = siteId, ServerEnabled = true, ServerUsername = "admin", ServerPassword = "secret" };
-            ServerInfoProvider.SetServerInfo(mServer);
+            ServerInfoProvider.ProviderObject.SetInfo(mServer);
 
             mModule = ModuleManager.Modules.Single(module => module.ModuleMetadata.Name == "CMS.Synchronization");
         }
@@ -77,7 +77,7 @@ namespace CMS.Modules.Tests
         public void RefusedTask_IsLoggedAndKept()
         {
             mServer.ServerPassword = "wrong";
-            ServerInfoProvider.SetServerInfo(mServer);
+            ServerInfoProvider.ProviderObject.SetInfo(mServer);
             var task = LogTask("user-1");
 
             string result = StagingHelper.RunSynchronization(task.TaskID, mServer.ServerID);
@@ -85,7 +85,7 @@ namespace CMS.Modules.Tests
             StringAssert.Contains("Authentication of the user 'admin' failed.", result);
             Assert.IsEmpty(mTarget.ReceivedTasks);
             Assert.AreEqual(result, SynchronizationInfoProvider.GetSynchronizationInfo(task.TaskID, mServer.ServerID).SynchronizationErrorMessage);
-            Assert.AreEqual(1L, ConnectionHelper.ExecuteScalar("SELECT COUNT(*) FROM Staging_SyncLog WHERE SyncLogTaskID = " + task.TaskID, null));
+            Assert.AreEqual(1L, ConnectionHelper.ExecuteScalar("SELECT COUNT(*) FROM Staging_SyncLog WHERE SyncLogTaskID = @TaskID", new QueryDataParameters { { "@TaskID", task.TaskID } }));
         }
 
 

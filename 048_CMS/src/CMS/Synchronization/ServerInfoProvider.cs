@@ -36,17 +36,6 @@ namespace CMS.Synchronization
 
 
         /// <summary>
-        /// Inserts or updates the server.
-        /// </summary>
-        /// <param name="server">Server</param>
-        public static void SetServerInfo(ServerInfo server)
-        {
-            ProviderObject.SetInfo(server);
-            Clear(false);
-        }
-
-
-        /// <summary>
         /// Returns the enabled servers of the site.
         /// </summary>
         /// <param name="siteId">Site ID</param>
