@@ -1,6 +1,11 @@
 using Microsoft.Web.Administration;
 using System.Linq;
+using System.Reflection;
 using System.ServiceProcess;
+
+using InstallationHelper.Helpers;
+
+using WinAppFoundation;
 
 using WinInstallerHelper;
 
@@ -8,6 +13,15 @@ namespace InstallationHelper
 {
     public static class SystemHelper
     {
+        /// <summary>
+        /// Returns the name of the running program for its window titles: the title followed by the program's main version.
+        /// </summary>
+        /// <param name="title">Title of the program</param>
+        public static string GetWinAppName(string title)
+        {
+            return WinAppHelper.GetWinAppName(title, new DLLVersion(Assembly.GetEntryAssembly()?.Location));
+        }
+
         /// <summary>
         /// Gets the program associated with the file extension on a Windows computer.
         /// </summary>

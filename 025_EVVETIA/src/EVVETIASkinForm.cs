@@ -25,7 +25,7 @@ namespace EVVETIA
         public EVVETIASkinForm()
         {
             SuspendLayout();
-            header = new HeaderControl();
+            header = new DialogHeaderControl();
             header.Dock = DockStyle.Top;
             header.Location = new Point(0, 0);
             header.Margin = new Padding(0);
@@ -37,5 +37,29 @@ namespace EVVETIA
         }
 
         #endregion
+
+
+        /// <summary>
+        /// Header whose title is the text the dialogs set, not the service manager's name.
+        /// </summary>
+        private class DialogHeaderControl : HeaderControl
+        {
+            public override string Text
+            {
+                get
+                {
+                    return lblTitle.Text;
+                }
+                set
+                {
+                    lblTitle.Text = value;
+                }
+            }
+
+
+            protected override void LocalizeControls()
+            {
+            }
+        }
     }
 }

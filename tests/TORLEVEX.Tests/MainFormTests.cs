@@ -57,6 +57,7 @@ namespace TORLEVEX.Tests
                     Assert.That(Column(grid, "DisplayName"), Is.EqualTo(new[] { "Health monitoring (Demo site)", "Scheduler (Demo site)" }));
                     Assert.That(Column(grid, "Installed"), Is.EqualTo(new[] { "Not installed", "Not installed" }));
                     Assert.That(TestInstance.AllControls(form).OfType<LabelTextControl>().Single().InstanceValue, Is.EqualTo("Demo site"));
+                    Assert.That(TestInstance.AllControls(form).OfType<Label>().Single(l => l.Name == "lblTitle").Text, Does.StartWith("Service Manager"));
 
                     // The user selects the service
                     grid.ClearSelection();

@@ -5,7 +5,7 @@ namespace TORLEVEX.Properties
     using System.Resources;
 
     /// <summary>
-    /// Strongly-typed resource class for the images of the Service Manager's toolbar.
+    /// Strongly-typed resource class for the images of the Service Manager's toolbar and header.
     /// </summary>
     internal class Resources
     {
@@ -40,5 +40,9 @@ namespace TORLEVEX.Properties
         internal static Bitmap add => (Bitmap)ResourceManager.GetObject("add", Culture);
 
         internal static Bitmap uninstall => (Bitmap)ResourceManager.GetObject("uninstall", Culture);
+
+        internal static Bitmap header_left => (Bitmap)ResourceManager.GetObject("header_left", Culture);
+
+        internal static Bitmap header_right => (Bitmap)ResourceManager.GetObject("header_right", Culture);
     }
 }

@@ -1,11 +1,19 @@
-using System.Windows.Forms;
+using System.Windows.Forms.VisualStyles;
+using CMS.SettingsProvider;
+
+using InstallationHelper;
+
+using TORLEVEX;
+
+using Properties = TORLEVEX.Properties;
 
 namespace WinFormsFramework
 {
     /// <summary>
-    /// Branded header drawn across the top of the window, showing its Text as the title.
+    /// Branded header drawn across the top of the window, with its title text taken from the
+    /// localized resources.
     /// </summary>
-    public class HeaderControl : UserControl
+    public class HeaderControl : AbstractUserControl
     {
         #region "Variables"
 
@@ -25,19 +33,13 @@ namespace WinFormsFramework
             InitializeComponent();
         }
 
-        /// <summary>
-        /// Title shown in the header.
-        /// </summary>
-        public override string Text
+        protected override void LocalizeControls()
         {
-            get
-            {
-                return this.lblTitle.Text;
-            }
-            set
-            {
-                this.lblTitle.Text = value;
-            }
+            base.LocalizeControls();
+
+            // Overwrites the designer placeholder title with the localized application name each
+            // time the controls are localized.
+            this.lblTitle.Text = SystemHelper.GetWinAppName(ResHelper.GetString("Name"));
         }
         #endregion
         
