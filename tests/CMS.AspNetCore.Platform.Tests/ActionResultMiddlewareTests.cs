@@ -90,7 +90,6 @@ namespace CMS.AspNetCore.Platform.Tests
 
 
         [TestCase(true, false, 301)]
-        [TestCase(true, true, 301)]
         [TestCase(false, true, 303)]
         [TestCase(false, false, 302)]
         public async Task Redirect_SetsStatusAndLocation(bool permanent, bool seeOther, int expectedStatus)

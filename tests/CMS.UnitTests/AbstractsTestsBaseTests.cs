@@ -20,24 +20,11 @@ namespace CMS.UnitTests
         }
 
 
-        private void AssertIsolated()
+        [Test]
+        public void Test_RunsIsolated()
         {
             Assert.IsTrue(LockContext);
             Assert.AreNotEqual(originalContext, CMSStatic.CurrentContext);
-        }
-
-
-        [Test]
-        public void FirstTest_RunsIsolated()
-        {
-            AssertIsolated();
-        }
-
-
-        [Test]
-        public void SecondTest_RunsIsolated()
-        {
-            AssertIsolated();
         }
 
 

@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -17,9 +18,13 @@ namespace EVVETIA.Tests
     public class UninstallTests : EvvetiaTestBase
     {
         [Test]
-        public void Uninstall_RemovesFilesIisApplicationPoolAndRecord()
+        public void Uninstall_EndsItsProgramsAndRemovesFilesIisApplicationPoolAndRecord()
         {
             string path = CreateInstance("site1", "12.0");
+            string program = Path.Combine(path, "bin", "sleep");
+            File.Copy("/bin/sleep", program);
+            Process.Start("chmod", "+x " + program).WaitForExit();
+            Process running = Process.Start(new ProcessStartInfo(program, "60") { UseShellExecute = false });
             string iisFolder = Path.Combine(TempFolder, "iis");
             Directory.CreateDirectory(iisFolder);
             File.WriteAllText(Path.Combine(iisFolder, "applicationHost.config"),
@@ -52,6 +57,7 @@ namespace EVVETIA.Tests
                 list.DeleteItems(form.RemovedProjects.Select(p => p.GUID).ToList());
             }
 
+            Assert.That(running.WaitForExit(10000), Is.True);
             Assert.That(Directory.Exists(path), Is.False);
             using (var iis = new ServerManager())
             {

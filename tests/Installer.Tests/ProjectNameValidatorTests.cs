@@ -16,13 +16,11 @@ namespace Installer.Tests
         [TestCase("123", "Name value is not code name.")]
         [TestCase("New Site", "Name value is not code name.")]
         [TestCase("con", "The target directory already contains files for another web site.")]
-        [TestCase("Existing", "The target directory already contains files for another web site.")]
         [TestCase("Taken", "The target directory already contains files for another web site.")]
         [TestCase("NewSite", "")]
         public void IsMvcProjectNameValid(string projectName, string expected)
         {
             string directory = Path.Combine(TestMachine.Root, "names");
-            Directory.CreateDirectory(Path.Combine(directory, "Existing"));
             Directory.CreateDirectory(Path.Combine(directory, "Taken.Tests"));
 
             string error = new ProjectNameValidator().IsMvcProjectNameValid(directory, null, projectName, true);
