@@ -4,7 +4,7 @@ namespace WPFFramework
 	using System.Windows.Input;
 
 	/// <summary>
-	/// View model of a question dialog with a positive (default "dialog.yes") and a negative (default "dialog.no") button.
+	/// View model of a question dialog with a positive (default "dialog.yes") and a negative button.
 	/// </summary>
 	public class DialogViewModel : BaseViewModel
 	{
@@ -45,12 +45,6 @@ namespace WPFFramework
 				NotifyChange("PositiveButtonText");
 			}
 		}
-
-
-		/// <summary>
-		/// Text of the negative button.
-		/// </summary>
-		public string NegativeButtonText { get; } = AbstractWPFResHelper.GetString("dialog.no");
 
 
 		/// <summary>

@@ -50,24 +50,6 @@ namespace CMS.Modules.Tests
 
 
         [Test]
-        public void Translation_RecordsTheObjectFileNameFields()
-        {
-            var info = new SampleInfo();
-            info.SetValue("SampleID", 4);
-            info.SetValue("SampleName", "first");
-            info.SetValue("SampleSiteID", 2);
-
-            var helper = new ContinuousIntegrationTranslationHelper();
-            helper.RegisterRecord(info);
-
-            var record = helper.GetRecord("test.sample", 4);
-            Assert.AreEqual("first", record["CodeName"]);
-            Assert.AreEqual("first", record["SampleName"]);
-            Assert.AreEqual("2", record["SampleSiteID"]);
-        }
-
-
-        [Test]
         public void RestoreJob_CreatesTheClassTableAndUpsertsTheClass()
         {
             ModulesTestSetup.ClearTables("CMS_Class");
@@ -97,22 +79,6 @@ namespace CMS.Modules.Tests
                 new System.Xml.Linq.XElement("ClassTableName", tableName),
                 new System.Xml.Linq.XElement("ClassFormDefinition", formDefinition));
             element.Save(Path.Combine(mRepository, DataClassInfo.OBJECT_TYPE, className + ".xml"));
-        }
-
-
-        /// <summary>Object type whose file names are built from its name and site.</summary>
-        private class SampleInfo : AbstractInfo<SampleInfo>
-        {
-            private static readonly ObjectTypeInfo TYPEINFO = new ObjectTypeInfo(null, "test.sample", "Test.Sample", "SampleID", null, null, "SampleName", null, null, "SampleSiteID", null, null)
-            {
-                ContinuousIntegrationSettings = { ObjectFileNameFields = { "SampleName", "SampleSiteID" } }
-            };
-
-
-            public SampleInfo()
-                : base(TYPEINFO)
-            {
-            }
         }
     }
 }

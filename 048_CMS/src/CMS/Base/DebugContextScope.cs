@@ -17,22 +17,6 @@ namespace CMS.Base
         #endregion
 
 
-        #region "Properties"
-
-        /// <summary>
-        /// Name of the current debug context on this thread.
-        /// </summary>
-        public static string CurrentName
-        {
-            get
-            {
-                return mCurrentName;
-            }
-        }
-
-        #endregion
-
-
         #region "Constructors"
 
         /// <summary>

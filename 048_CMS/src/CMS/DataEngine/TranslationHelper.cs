@@ -52,38 +52,6 @@ namespace CMS.DataEngine
 
 
         /// <summary>
-        /// Registers the object in the translation table and returns its record.
-        /// </summary>
-        /// <param name="info">Object</param>
-        public DataRow RegisterRecord(BaseInfo info)
-        {
-            var typeInfo = info.TypeInfo;
-            var row = TranslationTable.NewRow();
-
-            row["ObjectType"] = typeInfo.ObjectType;
-            row["ID"] = info.ObjectID;
-            row["CodeName"] = GetValue(info, typeInfo.CodeNameColumn);
-            row["GUID"] = GetValue(info, typeInfo.GUIDColumn);
-
-            if (UseAdditionalFields)
-            {
-                foreach (var field in GetAdditionalFieldNames(typeInfo))
-                {
-                    if (!TranslationTable.Columns.Contains(field))
-                    {
-                        TranslationTable.Columns.Add(field);
-                    }
-                    row[field] = GetValue(info, field);
-                }
-            }
-
-            TranslationTable.Rows.Add(row);
-
-            return row;
-        }
-
-
-        /// <summary>
         /// Returns the record of the object, null if it is not registered.
         /// </summary>
         /// <param name="objectType">Object type</param>
@@ -149,12 +117,6 @@ namespace CMS.DataEngine
             var ds = ConnectionHelper.ExecuteQuery("SELECT " + BaseInfo.Identifier(typeInfo.IDColumn) + " FROM " + BaseInfo.Identifier(typeInfo.TableName) + " WHERE " + where, where.Parameters);
 
             return (ds.Tables[0].Rows.Count > 0) ? Convert.ToInt32(ds.Tables[0].Rows[0][0]) : 0;
-        }
-
-
-        private static object GetValue(BaseInfo info, string columnName)
-        {
-            return (columnName == null) ? DBNull.Value : Convert.ToString(info.GetValue(columnName)) ?? (object)DBNull.Value;
         }
 
         #endregion

@@ -4,18 +4,14 @@ using CMS.Membership;
 namespace CMS.Activities.Loggers
 {
     /// <summary>
-    /// Fills the activity of a user.s registration.
+    /// Fills the activity of a user's registration as the login's activity is filled.
     /// </summary>
-    public class RegistrationActivityInitializer : IActivityInitializer
+    public class RegistrationActivityInitializer : UserLoginActivityInitializer
     {
-        private readonly UserInfo mUser;
-        private readonly int mContactId;
-
-
         /// <summary>
         /// Activity type of a registration.
         /// </summary>
-        public string ActivityType
+        public override string ActivityType
         {
             get
             {
@@ -31,21 +27,8 @@ namespace CMS.Activities.Loggers
         /// <param name="currentDocument">Page where the user registered (can be null)</param>
         /// <param name="contactId">Contact of the user</param>
         public RegistrationActivityInitializer(UserInfo user, ITreeNode currentDocument, int contactId)
+            : base(user, currentDocument, contactId)
         {
-            mUser = user;
-            mContactId = contactId;
-        }
-
-
-        /// <summary>
-        /// Sets the contact, the title (user name) and the user ID of the activity.
-        /// </summary>
-        /// <param name="activity">Activity</param>
-        public void Initialize(ActivityInfo activity)
-        {
-            activity.ActivityContactID = mContactId;
-            activity.ActivityTitle = mUser.UserName;
-            activity.ActivityItemID = mUser.UserID;
         }
     }
 }

@@ -15,7 +15,7 @@ namespace CMS.Activities.Loggers
         /// <summary>
         /// Activity type of a login.
         /// </summary>
-        public string ActivityType
+        public virtual string ActivityType
         {
             get
             {

@@ -15,11 +15,5 @@ namespace CMS.Base.Web.UI
         /// CSS class of the icon.
         /// </summary>
         public string IconCssClass { get; set; }
-
-
-        /// <summary>
-        /// Text for screen readers.
-        /// </summary>
-        public string ScreenReaderDescription { get; set; }
     }
 }

@@ -25,22 +25,6 @@ namespace CMS.Ecommerce.Web.UI
 
 
         /// <summary>
-        /// Shopping cart control of the checkout.
-        /// </summary>
-        public ShoppingCart ShoppingCartControl
-        {
-            get
-            {
-                return mShoppingCartControl;
-            }
-            set
-            {
-                mShoppingCartControl = value;
-            }
-        }
-
-
-        /// <summary>
         /// ID of the paid order.
         /// </summary>
         public int OrderId
