@@ -116,10 +116,14 @@ namespace ComputerVisionService
             var data = new MemoryStream();
             request.InputStream.CopyTo(data);
 
-            Bitmap image;
+            Dictionary<string, object> description;
             try
             {
-                image = new Bitmap(new MemoryStream(data.ToArray()));
+                // Mono makes a bitmap of any data and fails as it is first read
+                using (var image = new Bitmap(new MemoryStream(data.ToArray())))
+                {
+                    description = Describe(image);
+                }
             }
             catch (ArgumentException)
             {
@@ -127,10 +131,7 @@ namespace ComputerVisionService
                 return;
             }
 
-            using (image)
-            {
-                Write(context.Response, 200, new JavaScriptSerializer().Serialize(Describe(image)));
-            }
+            Write(context.Response, 200, new JavaScriptSerializer().Serialize(description));
         }
 
 

@@ -20,6 +20,8 @@ namespace CMS.Modules002to015.Tests
         /// <summary>Site of the test requests (domain test.local).</summary>
         public const string SITE_NAME = "TestSite";
 
+        /// <summary>Request of the thread, as System.Web's current context.</summary>
+        [ThreadStatic]
         private static IHttpContext mContext;
 
 

@@ -1,3 +1,5 @@
+using System.Threading;
+
 using CMS;
 using CMS.Base;
 using CMS.Base.Internal;
@@ -13,6 +15,12 @@ namespace CMS.Base
     internal class SiteService : ISiteService
     {
         /// <summary>
+        /// Site of the request whose work runs in the current asynchronous flow.
+        /// </summary>
+        private static readonly AsyncLocal<ISiteInfo> mRequestSite = new AsyncLocal<ISiteInfo>();
+
+
+        /// <summary>
         /// True while a request of the live site is served.
         /// </summary>
         public bool IsLiveSite
@@ -26,14 +34,20 @@ namespace CMS.Base
 
         /// <summary>
         /// Site whose domain name is the host of the current request, null if there is no request or no such site.
+        /// The continuation of an awaited call, which runs without the request, keeps the site of its request.
         /// </summary>
         public ISiteInfo CurrentSite
         {
             get
             {
-                var url = IsLiveSite ? Service.Resolve<IHttpContextRetriever>().GetContext().Request.Url : null;
+                if (!IsLiveSite)
+                {
+                    return mRequestSite.Value;
+                }
 
-                return (url == null) ? null : SiteProvider.SiteInfoProvider.GetSiteInfoByDomain(url.Host);
+                var url = Service.Resolve<IHttpContextRetriever>().GetContext().Request.Url;
+
+                return mRequestSite.Value = (url == null) ? null : SiteProvider.SiteInfoProvider.GetSiteInfoByDomain(url.Host);
             }
         }
     }
