@@ -104,5 +104,21 @@ namespace CMS.Modules017to035.Tests
 
             StringAssert.StartsWith("[LinkedInProvider.PrepareService]: The LinkedIn settings are missing. Fill them in under ", ex.Message);
         }
+
+
+        [Test]
+        public void CompanySearch_WithoutSettings_TellsAVisitorOrAnUnknownUserWhereToSetThem_AsThePublicUser()
+        {
+            foreach (var identity in new[] { new GenericIdentity(""), new GenericIdentity("nobody") })
+            {
+                Request("http://localhost/x.aspx");
+                HttpContext.Current.User = new GenericPrincipal(identity, new string[0]);
+
+                Assert.IsTrue(MembershipContext.AuthenticatedUser.IsPublic());
+                var ex = Assert.Throws<Exception>(() => LinkedInProvider.SearchCompany("acme", 0, 10));
+                StringAssert.StartsWith("[LinkedInProvider.PrepareService]: The LinkedIn settings are missing. Fill them in under ", ex.Message);
+                StringAssert.DoesNotContain("<a href", ex.Message);
+            }
+        }
     }
 }

@@ -10,7 +10,14 @@ namespace CMS.Membership
     public static class MembershipContext
     {
         /// <summary>
-        /// User authenticated in the current request, null for an anonymous request or outside a request.
+        /// User name of the public (anonymous) user.
+        /// </summary>
+        private const string PUBLIC_USER_NAME = "public";
+
+
+        /// <summary>
+        /// User authenticated in the current request; the public user for an anonymous request, a user not in the user table
+        /// or outside a request.
         /// </summary>
         public static UserInfo AuthenticatedUser
         {
@@ -19,13 +26,16 @@ namespace CMS.Membership
                 var context = Service<IHttpContextRetriever>.IsAvailable ? Service.Resolve<IHttpContextRetriever>().GetContext() : null;
                 var identity = context?.User?.Identity;
 
-                if ((identity == null) || !identity.IsAuthenticated)
-                {
-                    return null;
-                }
+                var user = ((identity != null) && identity.IsAuthenticated) ? GetUser(identity.Name) : null;
 
-                return new ObjectQuery<UserInfo>(UserInfo.TYPEINFO).WhereEquals("UserName", identity.Name).TopN(1).FirstObject;
+                return user ?? GetUser(PUBLIC_USER_NAME) ?? new UserInfo { UserName = PUBLIC_USER_NAME };
             }
+        }
+
+
+        private static UserInfo GetUser(string userName)
+        {
+            return new ObjectQuery<UserInfo>(UserInfo.TYPEINFO).WhereEquals("UserName", userName).TopN(1).FirstObject;
         }
     }
 }

@@ -82,7 +82,7 @@ namespace CMS.UIControls
 
 
         /// <summary>
-        /// Authenticated user of the request, null for none.
+        /// Authenticated user of the request, the public user for none.
         /// </summary>
         public UserInfo CurrentUser
         {
