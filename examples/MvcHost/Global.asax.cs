@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Web;
 using System.Web.Http;
 using System.Web.Mvc;
@@ -13,7 +14,7 @@ namespace MvcHost
 {
     /// <summary>
     /// The web application: starts the CMS application (with its Web API module), the compiled view engine, the Web API
-    /// controllers of the API controller manager and the MVC routes.
+    /// controllers of the API controller manager, the MVC routes and the form values that Mono leaves unvalidated.
     /// </summary>
     public class MvcApplication : HttpApplication
     {
@@ -29,6 +30,9 @@ namespace MvcHost
             ApiControllerManager.Current.RegisterController(typeof(SignedInUserController));
             GlobalConfiguration.Configure(config => config.Routes.MapHttpRoute("DefaultApi", "api/{controller}"));
             RouteTable.Routes.MapRoute("Default", "{controller}/{action}", new { action = "Index" });
+
+            int formFactory = ValueProviderFactories.Factories.IndexOf(ValueProviderFactories.Factories.OfType<System.Web.Mvc.FormValueProviderFactory>().Single());
+            ValueProviderFactories.Factories[formFactory] = new FormValueProviderFactory();
         }
     }
 }

@@ -1,3 +1,5 @@
+using System.Web.Mvc;
+
 using Kentico.Forms.Web.Mvc;
 
 namespace Kentico.Components.Web.Mvc.FormComponents
@@ -8,8 +10,9 @@ namespace Kentico.Components.Web.Mvc.FormComponents
     public class RichTextComponent : FormComponent
     {
         /// <summary>
-        /// Gets or sets the HTML value.
+        /// Gets or sets the HTML value, bound from a post without request validation.
         /// </summary>
+        [AllowHtml]
         public string Value
         {
             get;
