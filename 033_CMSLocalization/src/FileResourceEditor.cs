@@ -241,9 +241,16 @@ namespace CMS.Localization
             {
                 DataSet resources = mCultureResourcesDS[culture] as DataSet;
 
-                if ((resources != null) && (resources.Tables.Count > 0) && (resources.Tables[0].Rows.Count > 0) &&
+                if ((resources != null) && (resources.Tables.Count > 0) &&
                     resources.Tables[0].Columns.Contains(COL_DATA) && resources.Tables[0].Columns.Contains(COL_VALUE))
                 {
+                    if (resources.Tables[0].Rows.Count == 0)
+                    {
+                        // Mono's writer writes nothing before its first resource, so a file without strings is written here
+                        System.IO.File.WriteAllText(filename, "<?xml version=\"1.0\" encoding=\"utf-8\"?>\r\n<root />");
+                        return;
+                    }
+
                     ResXResourceWriter rsxw = new ResXResourceWriter(filename);
 
                     foreach (DataRow row in resources.Tables[0].Rows)

@@ -31,6 +31,19 @@ namespace CMS.Modules017to035.Tests
 
 
         [Test]
+        public void ResourceFile_WhoseLastKeyIsDeleted_IsSavedWithout()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "CMS.Modules017to035.Tests.sk-sk.resx");
+            File.WriteAllText(path, "<?xml version=\"1.0\" encoding=\"utf-8\"?><root><data name=\"general.yes\"><value>Ano</value></data></root>");
+
+            new FileResourceEditor(path, "sk-SK").DeleteResourceString("General.Yes", "sk-SK");
+
+            StringAssert.DoesNotContain("general.yes", File.ReadAllText(path));
+            Assert.IsNull(new FileResourceEditor(path, "sk-SK").GetResourceString("General.Yes", "sk-SK"));
+        }
+
+
+        [Test]
         public void ResourceString_FallsBackToTheDefaultCulture_AndIsReadAgainAfterTheRemoveStringTask()
         {
             string resources = Path.Combine(Path.GetTempPath(), "CMS.Modules017to035.Tests.app", "CMSResources");
