@@ -141,8 +141,12 @@ namespace CMS.SocialMedia
                         int index = url.AbsoluteUri.IndexOfCSafe("?");
                         string redirectUri = url.AbsoluteUri.Substring(0, index);
                         
+                        // The authorization server is at the address that the API reads use (the GooglePlusApiUrl app
+                        // setting or environment variable), else at Google's
+                        string server = SettingsHelper.AppSettings["GooglePlusApiUrl"] ?? Environment.GetEnvironmentVariable("GooglePlusApiUrl") ?? "https://accounts.google.com/";
+
                         StringBuilder returnUrl = new StringBuilder();
-                        returnUrl.Append("https://accounts.google.com/o/oauth2/auth?scope=");
+                        returnUrl.Append(new Uri(new Uri(server), "o/oauth2/auth").AbsoluteUri + "?scope=");
                         returnUrl.Append(scope);
                         returnUrl.Append("&redirect_uri=");
                         returnUrl.Append(redirectUri);

@@ -15,7 +15,7 @@ using System.Web;
 using System.Web.Script.Serialization;
 using System.Xml.Linq;
 
-namespace Kentico.Google.Apis.StandIn
+namespace GoogleApis.StandIn
 {
     public class GooglePlusApiServer : IDisposable
     {

@@ -8,7 +8,7 @@ using System.Web.SessionState;
 using CMS.DataEngine;
 using CMS.SocialMedia;
 
-using Kentico.Google.Apis.StandIn;
+using GoogleApis.StandIn;
 
 using NUnit.Framework;
 
@@ -62,11 +62,11 @@ namespace CMS.Modules017to035.Tests
         {
             Request("http://localhost/token.aspx?site=1");
             GooglePlusProvider.Authorize("ID", "SECRET");
-            Assert.AreEqual("https://accounts.google.com/o/oauth2/auth?scope=https://www.googleapis.com/auth/plus.me&redirect_uri=http://localhost/token.aspx&response_type=code&access_type=offline&approval_prompt=force&client_id=ID&state=site%3d1",
+            Assert.AreEqual(API_URL + "o/oauth2/auth?scope=https://www.googleapis.com/auth/plus.me&redirect_uri=http://localhost/token.aspx&response_type=code&access_type=offline&approval_prompt=force&client_id=ID&state=site%3d1",
                             HttpContext.Current.Response.RedirectLocation);
 
             // The user approves at Google, which returns to the token page with a code
-            var approval = (HttpWebRequest)WebRequest.Create(API_URL + "o/oauth2/auth?redirect_uri=" + Uri.EscapeDataString("http://localhost/token.aspx"));
+            var approval = (HttpWebRequest)WebRequest.Create(HttpContext.Current.Response.RedirectLocation);
             approval.AllowAutoRedirect = false;
             using (var response = approval.GetResponse())
             {
