@@ -1,5 +1,7 @@
-// Stand-in for the staging service of a target server: starts StagingTargetServer until Enter is pressed.
+// Stand-in for the staging service of a target server: starts StagingTargetServer until Enter is pressed, or until it is
+// stopped where its input is closed (started in the background).
 using System;
+using System.Threading;
 
 namespace StagingTarget
 {
@@ -20,7 +22,10 @@ namespace StagingTarget
             {
                 server.Start();
                 Console.WriteLine("Staging target listening on " + args[0] + "; press Enter to stop.");
-                Console.ReadLine();
+                if (Console.ReadLine() == null)
+                {
+                    Thread.Sleep(Timeout.Infinite);
+                }
             }
 
             return 0;
