@@ -5,6 +5,8 @@ using CMS.DataEngine;
 using CMS.Ecommerce;
 using CMS.Helpers;
 
+[assembly: RegisterLiveTileModelProvider("CMS.Ecommerce", "ProductCoupons", typeof(CMS.Ecommerce.Web.UI.ProductCouponsLiveTileModelProvider))]
+
 namespace CMS.Ecommerce.Web.UI
 {
     /// <summary>

@@ -3,14 +3,13 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 
 using CMS.ApplicationDashboard.Web.UI;
-using CMS.Ecommerce.Web.UI;
 using CMS.Helpers;
 using CMS.SiteProvider;
 
 namespace WebFormsHost
 {
     /// <summary>
-    /// Dashboard with the "Product coupons" live tile of the current site.
+    /// Dashboard with the "Product coupons" live tile of the current site, from the provider registered for the e-commerce module's application.
     /// </summary>
     public class Dashboard : Page
     {
@@ -19,7 +18,7 @@ namespace WebFormsHost
 
         protected void Page_Load(object sender, EventArgs e)
         {
-            var model = new ProductCouponsLiveTileModelProvider().GetModel(new LiveTileContext { SiteInfo = SiteContext.CurrentSite });
+            var model = LiveTileModelProviderContainer.GetProvider("CMS.Ecommerce", "ProductCoupons").GetModel(new LiveTileContext { SiteInfo = SiteContext.CurrentSite });
             ltlCoupons.Text = HTMLHelper.HTMLEncode(model.Value + " " + model.Description);
         }
     }

@@ -18,8 +18,10 @@ namespace CMS.WebForms.Tests
             WebFormsTestSetup.Execute("DELETE FROM COM_DiscountCoupon WHERE DiscountCouponSiteID IN (9101, 9102); INSERT INTO COM_DiscountCoupon (DiscountCouponCode, DiscountCouponSiteID, DiscountCouponValidFrom, DiscountCouponValidTo) VALUES " +
                 "('NOW', 9101, NULL, NULL), ('OLD', 9101, NULL, '2000-01-01'), ('LATER', 9101, '2999-01-01', NULL), ('OPEN', 9102, '2000-01-01', '2999-01-01'), ('OTHER', 9102, NULL, NULL)");
 
-            var one = new ProductCouponsLiveTileModelProvider().GetModel(new LiveTileContext { SiteInfo = new SiteInfo { SiteID = 9101 } });
-            var two = new ProductCouponsLiveTileModelProvider().GetModel(new LiveTileContext { SiteInfo = new SiteInfo { SiteID = 9102 } });
+            // The tile's provider as the dashboard reaches it: registered for the e-commerce module's application
+            var provider = LiveTileModelProviderContainer.GetProvider("CMS.Ecommerce", "ProductCoupons");
+            var one = provider.GetModel(new LiveTileContext { SiteInfo = new SiteInfo { SiteID = 9101 } });
+            var two = provider.GetModel(new LiveTileContext { SiteInfo = new SiteInfo { SiteID = 9102 } });
 
             Assert.That(one.Value, Is.EqualTo(1));
             Assert.That(one.Description, Is.EqualTo("com.discount.availablecoupon"));

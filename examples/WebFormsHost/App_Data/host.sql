@@ -36,3 +36,5 @@ INSERT INTO COM_OrderStatus (StatusID, StatusName, StatusDisplayName, StatusColo
     (1, 'New', 'New', '#5a7ad8', 1), (2, 'Paid', 'Paid', '#4cb648', 1) ON CONFLICT DO NOTHING;
 INSERT INTO COM_Order (OrderID, OrderSiteID, OrderStatusID, OrderTotalPrice, OrderIsPaid) VALUES
     (1001, 1, 1, 25.5, false), (1002, 1, 2, 99, true) ON CONFLICT DO NOTHING;
+
+INSERT INTO COM_SKU (SKUID, SKUName, SKUSiteID, SKUPrice) VALUES (1, 'Mug', 1, 5) ON CONFLICT DO NOTHING;

@@ -8,7 +8,7 @@ namespace CMS.ApplicationDashboard.Web.UI
     /// <summary>
     /// Base of the live tiles that show a count: the count is cached as its cache settings say.
     /// </summary>
-    public abstract class AbstractCountLiveTileModelProvider
+    public abstract class AbstractCountLiveTileModelProvider : ILiveTileModelProvider
     {
         private static readonly ConcurrentDictionary<string, Tuple<DateTime, int>> mCounts = new ConcurrentDictionary<string, Tuple<DateTime, int>>();
 
