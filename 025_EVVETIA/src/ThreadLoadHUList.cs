@@ -71,6 +71,20 @@ namespace EVVETIA
             this.lowestSupportedVersion = lowestVersion;
             this.highestSupportedVersion = highestVersion;
 
+            if (RunnigThreads > 0)
+            {
+                Log.LogEvent("THREADHUList:Leaving RunAsync() method - thread is already running", EventTypeEnum.AdvancedInformation);
+                return;
+            }
+
+            if (RunnigThreads < 0)
+            {
+                RunnigThreads = 0;
+            }
+
+            // Counted before the thread starts, so that the caller's load timer can't see no running thread before the loading begins
+            RunnigThreads++;
+
             // Create thread
             Thread runThread = new Thread(new ThreadStart(this.Run));
             runThread.Start();
@@ -83,21 +97,9 @@ namespace EVVETIA
         private void Run()
         {
             Log.LogEvent("THREADHUList:Entering Run() method", EventTypeEnum.AdvancedInformation);
-            if (RunnigThreads > 0)
-            {
-                Log.LogEvent("THREADHUList:Leaving Run() method - thread is already running", EventTypeEnum.AdvancedInformation);
-                return;
-            }
-
-            if (RunnigThreads < 0)
-            {
-                RunnigThreads = 0;
-            }
-
             try
             {
 
-                RunnigThreads++;
                 ServiceFailed = false;
                 LoadedFromFile = false;
                 ErrMessage = null;

@@ -26,7 +26,7 @@ namespace ASP.Tests
         [OneTimeSetUp]
         public void StartApplication()
         {
-            ConnectionHelper.ConnectionString = Environment.GetEnvironmentVariable("CMS_TEST_CONNECTION_STRING") ?? "Host=127.0.0.1;Port=5432;Database=cms_modules_tests;Username=cms;Password=cms";
+            ConnectionHelper.ConnectionString = Environment.GetEnvironmentVariable("CMS_ASP_TEST_CONNECTION_STRING") ?? "Host=127.0.0.1;Port=5432;Database=cms_asp_tests;Username=cms;Password=cms";
             ConnectionHelper.ExecuteNonQuery(File.ReadAllText(Path.Combine(TestContext.CurrentContext.TestDirectory, "CMS.sql")), null);
             var userName = new QueryDataParameters { { "@UserName", editor.Identity.Name } };
             if (ConnectionHelper.ExecuteScalar("SELECT COUNT(*) FROM CMS_User WHERE UserName = @UserName", userName).ToString() == "0")

@@ -22,7 +22,7 @@ namespace CMS.WebForms.Tests
         [OneTimeSetUp]
         public void StartApplication()
         {
-            ConnectionHelper.ConnectionString = Environment.GetEnvironmentVariable("CMS_TEST_CONNECTION_STRING") ?? "Host=127.0.0.1;Port=5432;Database=cms_modules_tests;Username=cms;Password=cms";
+            ConnectionHelper.ConnectionString = Environment.GetEnvironmentVariable("CMS_WEBFORMS_TEST_CONNECTION_STRING") ?? "Host=127.0.0.1;Port=5432;Database=cms_webforms_tests;Username=cms;Password=cms";
             ConnectionHelper.ExecuteNonQuery(File.ReadAllText(Path.Combine(TestContext.CurrentContext.TestDirectory, "CMS.sql")), null);
             ConnectionHelper.ExecuteNonQuery("DELETE FROM CMS_Site WHERE SiteID = 9101; INSERT INTO CMS_Site (SiteID, SiteName, SiteDomainName) VALUES (9101, 'WebFormsTests', 'webforms.test')", null);
 

@@ -40,7 +40,7 @@ namespace EVVETIA.Tests
         private static void Load(HotfixUpgradeList list, string offlineFile)
         {
             new ThreadLoadHUList().RunAsync(list, offlineFile, 11, 12);
-            WaitForJob(() => ThreadLoadHUList.RunnigThreads > 0);
+            PumpUntil(() => ThreadLoadHUList.RunnigThreads <= 0);
         }
 
 
@@ -85,9 +85,12 @@ namespace EVVETIA.Tests
             using (StartService())
             using (var form = new FormCheck(Get<WebProjectList>(main, "ProjectList"), null, FormCheckModeEnum.Check))
             {
+                AnswerMessageBoxes(DialogResult.OK);
                 form.Show();
                 HotfixTreeView tree = Get<HotfixTreeView>(form, "HFTree");
-                PumpUntil(() => !Get<Timer>(form, "timerLoad").Enabled && (tree.Nodes.Count > 0));
+                // The form hides its loading picture once it has shown what the load brought
+                PumpUntil(() => !Get<PictureBox>(form, "pictureBox1").Visible);
+                Assert.That(Messages, Is.Empty);
 
                 Assert.That(tree.Nodes.Cast<TreeNode>().Select(n => n.Text), Is.EqualTo(new[] { ResHelper.GetString("evvetia.upgradestree"), ResHelper.GetString("evvetia.hotfixestree") }));
                 TreeNode hotfix = tree.Nodes[1].Nodes[0].Nodes[0];

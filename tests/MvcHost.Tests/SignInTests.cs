@@ -34,7 +34,7 @@ namespace MvcHost.Tests
         [OneTimeSetUp]
         public void StartApplication()
         {
-            ConnectionHelper.ConnectionString = Environment.GetEnvironmentVariable("CMS_TEST_CONNECTION_STRING") ?? "Host=127.0.0.1;Port=5432;Database=cms_modules_tests;Username=cms;Password=cms";
+            ConnectionHelper.ConnectionString = Environment.GetEnvironmentVariable("CMS_MVCHOST_TEST_CONNECTION_STRING") ?? "Host=127.0.0.1;Port=5432;Database=cms_mvchost_tests;Username=cms;Password=cms";
             ConnectionHelper.ExecuteNonQuery(File.ReadAllText(Path.Combine(TestContext.CurrentContext.TestDirectory, "CMS.sql")), null);
             CMSApplication.Init();
 
