@@ -20,7 +20,8 @@ namespace MvcHost
             Func<NameValueCollection> formGetter, queryStringGetter;
             ValidationUtility.GetUnvalidatedCollections(HttpContext.Current, out formGetter, out queryStringGetter);
 
-            return new NameValueCollectionValueProvider(controllerContext.HttpContext.Request.Form, formGetter(), CultureInfo.CurrentCulture);
+            // As MVC's form value provider, with the keys of jQuery's posts normalized
+            return new NameValueCollectionValueProvider(controllerContext.HttpContext.Request.Form, formGetter(), CultureInfo.CurrentCulture, true);
         }
     }
 }
