@@ -469,6 +469,11 @@ namespace WPFInstaller
             {
                 Engine.Quit(exitCode);
             }
+            else
+            {
+                // Without an engine the code is the process's exit code, which the host hands on
+                Environment.ExitCode = exitCode;
+            }
 
 
             if (Application.Current != null)

@@ -350,11 +350,11 @@ namespace WebInstaller
             if (!selectedOnly || node.Checked)
             {
                 string name = ((InstNode)node).ComponentName;
-                if (name != null && name != String.Empty)
+                if (name != null && name != String.Empty && name != MODULES_NODE && name != EXAMPLES_NODE && !(";" + str).Contains(";" + name + ";"))
                 {
                     // Each code is followed by ';', so a checked core with a checked db gives
                     // "core;db;". A code shared by a group and its child, such as templ_BlankSite,
-                    // appears once per node.
+                    // is listed once; the node marks are no components.
                     str += ((InstNode)node).ComponentName + ";";
                 }
             }

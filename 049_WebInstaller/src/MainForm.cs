@@ -83,8 +83,8 @@ namespace WebInstaller
             StepModify stepModify = new StepModify();
 
             Hashtable locationSteps = new Hashtable();
-            locationSteps[TargetLocationEnum.LocalIIS] = new StepStudio();
-            locationSteps[TargetLocationEnum.VisualStudio] = locationSteps[TargetLocationEnum.LocalIIS];
+            locationSteps[TargetLocationEnum.LocalIIS] = new StepIIS();
+            locationSteps[TargetLocationEnum.VisualStudio] = new StepStudio();
             locationSteps[TargetLocationEnum.Remote] = new StepRemote();
             AbstractStep folderStep = (AbstractStep)locationSteps[Installer.Target] ?? (AbstractStep)locationSteps[TargetLocationEnum.LocalIIS];
 

@@ -11,9 +11,9 @@ namespace Hotfix.Tests
     public class CmdLineTests
     {
         /// <summary>
-        /// Starts the program from a copy beside the package, as a user would, and returns what it prints.
+        /// Starts the program from a copy beside the package, as a user would, checks its exit code and returns what it prints.
         /// </summary>
-        private static string Run(HotfixRun run, params string[] args)
+        private static string Run(HotfixRun run, int exitCode, params string[] args)
         {
             foreach (string file in Directory.GetFiles(TestContext.CurrentContext.TestDirectory).Where(f => f.EndsWith(".dll") || Path.GetFileName(f).StartsWith("Hotfix.exe")))
             {
@@ -26,7 +26,7 @@ namespace Hotfix.Tests
             {
                 string output = process.StandardOutput.ReadToEnd();
                 process.WaitForExit();
-                Assert.That(process.ExitCode, Is.EqualTo(0), output);
+                Assert.That(process.ExitCode, Is.EqualTo(exitCode), output);
                 return output;
             }
         }
@@ -37,7 +37,7 @@ namespace Hotfix.Tests
         {
             using (var run = new HotfixRun())
             {
-                string output = Run(run, run.Site, "/?");
+                string output = Run(run, 0, run.Site, "/?");
 
                 Assert.That(output, Does.StartWith("Hotfix.exe <path>"));
                 Assert.That(File.ReadAllText(Path.Combine(run.Web, "Default.aspx")), Is.EqualTo("original page"));
@@ -46,14 +46,14 @@ namespace Hotfix.Tests
 
 
         [Test]
-        public void Run_OnFolderWithoutInstance_PrintsTheValidationMessage()
+        public void Run_OnFolderWithoutInstance_PrintsTheValidationMessageAndFails()
         {
             using (var run = new HotfixRun())
             {
                 string folder = HotfixRun.Write(Path.Combine(run.Root, "other", "readme.txt"), "x");
 
-                Assert.That(Run(run, Path.GetDirectoryName(folder)), Does.StartWith("The folder holds no installed CMS web project."));
-                Assert.That(Run(run, Path.Combine(run.Root, "missing")), Does.StartWith("The folder does not exist."));
+                Assert.That(Run(run, 1, Path.GetDirectoryName(folder)), Does.StartWith("The folder holds no installed CMS web project."));
+                Assert.That(Run(run, 1, Path.Combine(run.Root, "missing")), Does.StartWith("The folder does not exist."));
             }
         }
 
@@ -63,7 +63,7 @@ namespace Hotfix.Tests
         {
             using (var run = new HotfixRun())
             {
-                string output = Run(run, run.Site);
+                string output = Run(run, 0, run.Site);
 
                 // Files: unchanged ones replaced, new ones added, changed ones kept with the package's copy as *.new, obsolete ones deleted
                 Assert.That(File.ReadAllText(Path.Combine(run.Web, "Default.aspx")), Is.EqualTo("new page"));
@@ -83,6 +83,32 @@ namespace Hotfix.Tests
                 // web.config transformed, salt added; the application is back online
                 string webConfig = File.ReadAllText(Path.Combine(run.Web, "web.config"));
                 Assert.That(webConfig, Does.Contain("key=\"CMSUpgraded\" value=\"9.0\"").And.Contain("debug=\"true\"").And.Contain("CMSHashStringSalt"));
+                Assert.That(Directory.GetFiles(run.Web, "app_offline.htm*", SearchOption.TopDirectoryOnly), Is.Empty);
+            }
+        }
+
+
+        [TestCase(true)]
+        [TestCase(false)]
+        public void Run_OnWebSiteProject_ConvertsThePackageAndRunsToTheEnd(bool upgrade)
+        {
+            using (var run = new HotfixRun())
+            {
+                // A web site project has no Old_App_Code; a hotfix package of 8.2 has no upgrade list
+                Directory.Delete(Path.Combine(run.Web, "Old_App_Code"));
+                if (!upgrade)
+                {
+                    File.Delete(Path.Combine(run.Package, "upgrade.xml"));
+                    File.Move(Path.Combine(run.Package, "SQL", "upgrade_9_0.sql"), Path.Combine(run.Package, "SQL", "hotfix_82_5.sql"));
+                }
+
+                string output = Run(run, 0, run.Site);
+
+                Assert.That(output, Does.Contain("Conversion finished."));
+                Assert.That(File.ReadAllText(Path.Combine(run.Web, "Default.aspx")), Is.EqualTo("new page"));
+                Assert.That(File.Exists(Path.Combine(run.Web, "Default.aspx.new")), Is.False);
+                Assert.That(File.ReadAllText(Path.Combine(run.Web, "Custom.aspx.new")), Is.EqualTo("new custom page"));
+                Assert.That(File.Exists(Path.Combine(run.Web, "Obsolete.aspx")), Is.EqualTo(!upgrade));
                 Assert.That(Directory.GetFiles(run.Web, "app_offline.htm*", SearchOption.TopDirectoryOnly), Is.Empty);
             }
         }

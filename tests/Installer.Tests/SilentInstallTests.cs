@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -5,6 +6,8 @@ using System.Threading;
 using InstallationHelper;
 
 using NUnit.Framework;
+
+using WPFInstaller;
 
 namespace Installer.Tests
 {
@@ -28,6 +31,7 @@ namespace Installer.Tests
 
             string webProject = Path.Combine(TestMachine.Root, "sites", "Site1", "CMS");
             Assert.That(output, Does.Contain("Application installed successfully."));
+            Assert.That(Environment.ExitCode, Is.EqualTo(0));
             Assert.That(File.Exists(Path.Combine(webProject, "Default.aspx")), Is.True);
             string iisConfig = File.ReadAllText(TestMachine.IISConfig);
             Assert.That(iisConfig, Does.Contain("<application path=\"/Site1\" applicationPool=\"Kentico_Site1\">"));
@@ -36,6 +40,7 @@ namespace Installer.Tests
             WebProjectItem instance = new WebProjectList(listPath).Items.Single(i => i.Name == "Site1");
             Assert.That(instance.Path, Is.EqualTo(webProject));
             Assert.That(instance.URL, Is.EqualTo("http://localhost/Site1"));
+            Assert.That(instance.Version.MainVersion, Is.EqualTo("12.0"));
 
             // The uninstallation of the instance, as the wizard's uninstall step starts it
             instance.RemoveInfo.RemoveFiles = instance.RemoveInfo.RemoveAppPool = instance.RemoveInfo.RemoveRecord = true;
@@ -66,6 +71,7 @@ namespace Installer.Tests
 
             Assert.That(output, Does.Contain(message));
             Assert.That(output, Does.Not.Contain("installed successfully"));
+            Assert.That(Environment.ExitCode, Is.EqualTo(BootStrapper.ERROR_CODE));
         }
 
 

@@ -26,10 +26,10 @@ namespace Hotfix
         #region "Public methods"
         
         /// <summary>
-        /// Parses the command line.
+        /// Parses the command line. Returns the exit code: 0, or 1 when the package could not be applied.
         /// </summary>
         /// <param name="args">Command arguments</param>
-        public void Run(string[] args, string pathToExe)
+        public int Run(string[] args, string pathToExe)
         {
             if (Parse(args))
             {
@@ -38,9 +38,11 @@ namespace Hotfix
                 this.install = new HotfixInstaller(Path.GetDirectoryName(pathToExe) + "\\Files", new InstallationPathProvider());
                 if (this.virtualDir != null)
                 {
-                    ApplyHotfix();
+                    return ApplyHotfix() ? 0 : 1;
                 }
             }
+
+            return 0;
         }
 
         #endregion
@@ -90,21 +92,25 @@ namespace Hotfix
         /// <summary>
         /// Applies the package to the web project in the virtual directory: validates the target, takes the application offline,
         /// applies the package items the target can take and brings the application online. The log goes to the console.
+        /// Returns false when the target is refused, the run is cancelled or an error is logged.
         /// </summary>
-        private void ApplyHotfix()
+        private bool ApplyHotfix()
         {
             ValidationResult result = HotfixHelper.ValidateTargetPath(this.virtualDir, "Hotfix", null);
             if (result != null)
             {
                 Console.WriteLine(result.Message);
-                return;
+                return false;
             }
+
+            bool failed = false;
 
             var log = new BaseMessageLog(null);
             log.LogMessages.CollectionChanged += (sender, e) =>
             {
                 foreach (LogItem item in e.NewItems)
                 {
+                    failed |= (item.Type == EventTypeEnum.Error);
                     if (item.Type != EventTypeEnum.Silent)
                     {
                         Console.WriteLine(item.Message);
@@ -129,14 +135,17 @@ namespace Hotfix
 
             HotFixItemsEnum items = HotfixHelper.GetAvailableItems(this.install.SourcePath) & HotfixHelper.GetInstallableItems(this.virtualDir);
 
+            var work = new DoWorkEventArgs(null);
             this.install.StopApplication();
-            this.install.ApplyUpgrade(items, worker, new DoWorkEventArgs(null));
+            this.install.ApplyUpgrade(items, worker, work);
             this.install.StartApplication();
 
             foreach (string file in this.install.ModifiedFiles)
             {
                 Console.WriteLine(file);
             }
+
+            return !failed && !work.Cancel && this.install.Success;
         }
 
 

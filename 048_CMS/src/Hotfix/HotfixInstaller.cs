@@ -649,11 +649,13 @@ namespace Hotfix
             if (isWeb)
             {
                 // Convert CMS files from web site to web application
-                if (!WebProjectInfo.IsWebApplication && !UpgradeMode)
+                if (!WebProjectInfo.IsWebApplication)
                 {
                     var converter = new WebProjectConverter(MessageLog);
                     var projectFolder = Path.Combine(SourcePath, "CMS_PROJ");
                     var folderCopyException = HotfixFilesHelper.CopyFolders(Path.Combine(SourcePath, CMS_FOLDER), projectFolder);
+                    // CopyFolders leaves the checksums out; the CMS files' checksums serve their converted copy
+                    HashGenCMS.LoadFromFile(HotfixFilesHelper.GetPathToCheckSums(Path.Combine(SourcePath, CMS_FOLDER)));
                     if (folderCopyException != null)
                     {
                         MessageLog.LogError(folderCopyException.Message, folderCopyException);

@@ -8,13 +8,13 @@ namespace Hotfix
     internal static class Program
     {
         /// <summary>
-        /// Runs the command line with the path of the executable.
+        /// Runs the command line with the path of the executable and returns its exit code.
         /// </summary>
         /// <param name="args">Command line arguments</param>
         [STAThread]
-        private static void Main(string[] args)
+        private static int Main(string[] args)
         {
-            new CmdLine().Run(args, typeof(Program).Assembly.Location);
+            return new CmdLine().Run(args, typeof(Program).Assembly.Location);
         }
     }
 }
