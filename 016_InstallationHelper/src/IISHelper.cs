@@ -1020,25 +1020,19 @@ namespace InstallationHelper
         /// </summary>
         public static W3ServiceStatus CheckW3ServiceRunning()
         {
-            ServiceController[] services = ServiceController.GetServices();
-            if ((services != null) && (services.Length > 0))
+            // find w3service through the service control command, if it's not running, user need to start that service.
+            CMS.WinServiceEngine.WinServiceInfo service = CMS.WinServiceEngine.ServiceManager.GetService("W3SVC");
+            if (service != null)
             {
-                foreach (ServiceController service in services)
+                if (service.Status == ServiceControllerStatus.Running)
                 {
-                    // find w3service, if it's not running, user need to start that service.
-                    if (service.ServiceName == "W3SVC")
-                    {
-                        if (service.Status == ServiceControllerStatus.Running)
-                        {
-                            return W3ServiceStatus.Running;
-                        }
-                        else
-                        {
-                            // Any state other than Running, including start or stop pending, is
-                            // reported as NotRunning.
-                            return W3ServiceStatus.NotRunning;
-                        }
-                    }
+                    return W3ServiceStatus.Running;
+                }
+                else
+                {
+                    // Any state other than Running, including start or stop pending, is
+                    // reported as NotRunning.
+                    return W3ServiceStatus.NotRunning;
                 }
             }
 

@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.ComponentModel;
+using System.Configuration;
+using System.Data.SqlClient;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -308,6 +310,11 @@ namespace EVVETIA
                 match.RemoveInfo.RemoveAppPool = radRemoveAll.Checked || chkAppPool.Checked;
                 match.RemoveInfo.RemoveFiles = radRemoveAll.Checked || chkFilesystem.Checked;
                 match.RemoveInfo.RemoveRecord = radRemoveAll.Checked || chkRemoveItem.Checked;
+
+                if (match.RemoveInfo.RemoveDB)
+                {
+                    SetDatabases(match);
+                }
             }
 
             barProgress.Maximum = ProjectsToRemove.Count;
@@ -317,6 +324,26 @@ namespace EVVETIA
             grpAction.Visible = false;
 
             UninstallWorker.RunWorkerAsync();
+        }
+
+
+        /// <summary>
+        /// Sets the databases to remove from the connection strings of the instance's web.config: CMSConnectionString,
+        /// and another CMS connection string of a separated database.
+        /// </summary>
+        /// <param name="project">Project to remove</param>
+        private static void SetDatabases(WebProjectItem project)
+        {
+            var map = new ExeConfigurationFileMap { ExeConfigFilename = CMSFilesHelper.GetPathToWebConfig(new WebProjectInfo(project.Path).WebProjectPath) };
+            var connections = ConfigurationManager.OpenMappedExeConfiguration(map, ConfigurationUserLevel.None).ConnectionStrings.ConnectionStrings.Cast<ConnectionStringSettings>()
+                                                  .Where(s => s.Name.StartsWith("CMS", StringComparison.OrdinalIgnoreCase)).ToList();
+            var main = connections.FirstOrDefault(s => s.Name.Equals("CMSConnectionString", StringComparison.OrdinalIgnoreCase));
+            var separated = connections.FirstOrDefault(s => s != main);
+
+            project.RemoveInfo.ConnectionString = main?.ConnectionString;
+            project.RemoveInfo.DBName = (main != null) ? new SqlConnectionStringBuilder(main.ConnectionString).InitialCatalog : null;
+            project.RemoveInfo.OMConnectionString = separated?.ConnectionString;
+            project.RemoveInfo.OMDBName = (separated != null) ? new SqlConnectionStringBuilder(separated.ConnectionString).InitialCatalog : null;
         }
 
         #endregion

@@ -565,6 +565,7 @@ namespace Installer
                 try
                 {
                     LogEvent(ResHelper.GetString("uninstall.removingdb", dbName));
+                    LogEvent(string.Format("WebProjectRemover.DeleteDB:Connecting to server '{0}' to remove database '{1}'.", new SqlConnectionStringBuilder(connectionString).DataSource, dbName), EventTypeEnum.Details);
 
                     var escapedDbName = dbName.Replace("]", "]]");
 

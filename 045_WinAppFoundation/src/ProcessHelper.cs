@@ -6,6 +6,8 @@ using System.IO;
 using System.Linq;
 using System.ServiceProcess;
 
+using CMS.WinServiceEngine;
+
 namespace WinAppFoundation
 {
     /// <summary>
@@ -69,12 +71,11 @@ namespace WinAppFoundation
 
             foreach (string serviceName in services?.Values ?? Enumerable.Empty<string>())
             {
-                using (ServiceController service = ServiceController.GetServices().FirstOrDefault(s => String.Equals(s.ServiceName, serviceName, StringComparison.OrdinalIgnoreCase)))
+                // Queried through the service control command, as the rest of the program does
+                WinServiceInfo service = ServiceManager.GetService(serviceName);
+                if ((service != null) && (service.Status == ServiceControllerStatus.Running))
                 {
-                    if ((service != null) && (service.Status == ServiceControllerStatus.Running))
-                    {
-                        entries.Add(new ProcessEntry { ProcessName = service.DisplayName, IsService = true, ServiceName = service.ServiceName });
-                    }
+                    entries.Add(new ProcessEntry { ProcessName = service.ServiceName, IsService = true, ServiceName = service.ServiceName });
                 }
             }
 
@@ -94,14 +95,8 @@ namespace WinAppFoundation
             {
                 if (entry.IsService)
                 {
-                    using (ServiceController service = new ServiceController(entry.ServiceName))
-                    {
-                        service.Stop();
-                        if (waitForExit)
-                        {
-                            service.WaitForStatus(ServiceControllerStatus.Stopped);
-                        }
-                    }
+                    // The stop command returns once the service has stopped
+                    ServiceManager.StopService(entry.ServiceName);
                 }
                 else
                 {
@@ -118,7 +113,7 @@ namespace WinAppFoundation
                 MessageLog?.LogEvent("Stopped '" + entry.ProcessName + "'.", EventTypeEnum.Details);
                 return true;
             }
-            catch (Exception ex) when (ex is ArgumentException || ex is InvalidOperationException || ex is Win32Exception)
+            catch (Exception ex)
             {
                 MessageLog?.LogError("Could not stop '" + entry.ProcessName + "'.", ex, EventTypeEnum.Warning);
                 return false;
@@ -152,10 +147,7 @@ namespace WinAppFoundation
         {
             if (entry.IsService)
             {
-                using (ServiceController service = new ServiceController(entry.ServiceName))
-                {
-                    service.Start();
-                }
+                ServiceManager.StartService(entry.ServiceName);
             }
             else
             {
@@ -165,13 +157,13 @@ namespace WinAppFoundation
 
 
         /// <summary>
-        /// Removes the Windows service (sc.exe delete).
+        /// Removes the Windows service (sc delete).
         /// </summary>
         /// <param name="serviceName">Name of the service</param>
         /// <returns>True if the service was removed</returns>
         public bool UninstallService(string serviceName)
         {
-            using (Process process = Process.Start(new ProcessStartInfo("sc.exe", "delete \"" + serviceName + "\"") { UseShellExecute = false, CreateNoWindow = true }))
+            using (Process process = Process.Start(new ProcessStartInfo("sc", "delete \"" + serviceName + "\"") { UseShellExecute = false, CreateNoWindow = true }))
             {
                 process.WaitForExit();
                 MessageLog?.LogEvent("Service '" + serviceName + "' removal ended with code " + process.ExitCode + ".", EventTypeEnum.Details);
