@@ -139,7 +139,7 @@ namespace WebInstaller
             }
             catch (Exception ex)
             {
-                // A step that cannot run (e.g. the web server service cannot be queried) is reported
+                // A step that cannot run is reported
                 // and stays shown
                 MessageBox.Show(this, ex.Message, step.StepLabel, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }

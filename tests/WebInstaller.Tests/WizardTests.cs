@@ -50,7 +50,7 @@ namespace WebInstaller.Tests
                     }
                     else if (open.GetType().Name == "MessageBoxForm")
                     {
-                        // The finish step cannot query the web server service here
+                        // The finish step reports the state of the web server service
                         open.Close();
                     }
                 }
