@@ -95,6 +95,12 @@ namespace InstallationHelper
 
 
         /// <summary>
+        /// Program files folder of the path provider, kept when the profile is cleared.
+        /// </summary>
+        private string ProviderProgramFilesPath { get; }
+
+
+        /// <summary>
         /// All sections, in the order of the profile file.
         /// </summary>
         private IEnumerable<AbstractSetupInfo> Sections
@@ -141,7 +147,7 @@ namespace InstallationHelper
         public InstallationProfile(IInstallationPathProvider pathProvider)
             : this()
         {
-            SetupInfo.ProgramFilesPath = pathProvider.GetInstallationPath();
+            SetupInfo.ProgramFilesPath = ProviderProgramFilesPath = pathProvider.GetInstallationPath();
         }
 
         #endregion
@@ -225,13 +231,20 @@ namespace InstallationHelper
 
 
         /// <summary>
-        /// Resets every section to its defaults.
+        /// Resets every section to its defaults; the program files folder of the path provider and whether the program files are installed stay.
         /// </summary>
         public void Clear()
         {
+            bool programFilesInstalled = SetupInfo.ProgramFilesInstalled;
             foreach (AbstractSetupInfo section in Sections)
             {
                 section.LoadAttributes(null);
+            }
+
+            SetupInfo.ProgramFilesInstalled = programFilesInstalled;
+            if (ProviderProgramFilesPath != null)
+            {
+                SetupInfo.ProgramFilesPath = ProviderProgramFilesPath;
             }
         }
 

@@ -275,9 +275,9 @@ namespace Installer
                 config.SaveConfig(webConfigPath);
             }
 
-            // IIS application
+            // IIS application (a modified instance keeps its own)
             string url = null;
-            if (Profile.SetupInfo.RegisterToIIS && !IISInfo.UseIISExpress)
+            if (Profile.SetupInfo.RegisterToIIS && !IISInfo.UseIISExpress && !Profile.SetupInfo.ModifyInstallation)
             {
                 url = RegisterToIIS(webProjectPath);
                 if (url == null)
@@ -304,7 +304,11 @@ namespace Installer
                 }
             }
 
-            RegisterInstance(webProjectPath, url);
+            if (!Profile.SetupInfo.ModifyInstallation)
+            {
+                RegisterInstance(webProjectPath, url);
+            }
+
             Progress?.SetProgress(100);
 
             return Finish(status);

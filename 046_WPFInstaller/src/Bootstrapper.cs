@@ -189,7 +189,7 @@ namespace WPFInstaller
         {
             // These handlers are attached before Detect, so results reported during detection
             // reach the installer.
-            WiXInstaller.ProgramFilesDetected += (sender, e) => Installer.ProgramFilesUpToDate = e.Installed;
+            WiXInstaller.ProgramFilesDetected += (sender, e) => Installer.ProgramFilesUpToDate = Profile.SetupInfo.ProgramFilesInstalled = e.Installed;
             WiXInstaller.DifferentBundleVersionDetected += (sender, e) => Installer.IsBundleOfDifferentVersionAlreadyInstalled = true;
 
             WiXInstaller.Detect();

@@ -1,4 +1,7 @@
+using System.IO;
 using System.Windows.Input;
+
+using InstallationHelper;
 
 using WPFFramework;
 
@@ -9,6 +12,9 @@ namespace WPFInstaller
     /// </summary>
     public class ModifyViewModel : InstallerBaseViewModel
     {
+        private WebProjectItem mSelectedInstance;
+
+
         /// <summary>
         /// Selects the instance.
         /// </summary>
@@ -16,9 +22,26 @@ namespace WPFInstaller
 
 
         /// <summary>
+        /// Instance chosen to modify.
+        /// </summary>
+        public WebProjectItem SelectedInstance
+        {
+            get
+            {
+                return mSelectedInstance;
+            }
+            set
+            {
+                mSelectedInstance = value;
+                NotifyChange(nameof(SelectedInstance));
+            }
+        }
+
+
+        /// <summary>
         /// Goes on to the components of the instance.
         /// </summary>
-        public ICommand Next { get; } = new NextCommand(StepEnum.ModifyComponents);
+        public ICommand Next { get; } = new ModifyInstanceCommand();
 
 
         /// <summary>
@@ -38,7 +61,41 @@ namespace WPFInstaller
         /// </summary>
         public void ResetSelection()
         {
+            SelectedInstance = null;
             InstanceSelector.Reload();
+        }
+
+
+        /// <summary>
+        /// Makes the chosen instance the target of the profile, to be modified, and goes on to its components.
+        /// </summary>
+        private class ModifyInstanceCommand : NextCommand
+        {
+            public ModifyInstanceCommand()
+                : base(StepEnum.ModifyComponents)
+            {
+            }
+
+
+            /// <summary>
+            /// Enabled when an instance is chosen.
+            /// </summary>
+            public override bool CanExecute(object parameter)
+            {
+                return (parameter is InstallerWindowViewModel vm) && (vm.StepModify.SelectedInstance != null);
+            }
+
+
+            public override void Execute(object parameter)
+            {
+                if (CanExecute(parameter))
+                {
+                    var viewModel = ((InstallerWindowViewModel)parameter).StepModify;
+                    viewModel.Profile.IISInfo.TargetInstallationDirectory = Path.GetDirectoryName(viewModel.SelectedInstance.Path);
+                    viewModel.Profile.SetupInfo.ModifyInstallation = true;
+                    base.Execute(parameter);
+                }
+            }
         }
     }
 }

@@ -21,7 +21,22 @@ namespace WPFInstaller
         public InstanceSelectorViewModel InstanceSelector { get; } = new InstanceSelectorViewModel();
 
 
-        public ProgressLogViewerViewModel ProgressLogViewer => mProgressLogViewer ?? (mProgressLogViewer = new ProgressLogViewerViewModel(this, ParentViewModel as ITaskbarProgressState));
+        /// <summary>
+        /// Progress and log of the removal; its cancel button asks the window to cancel.
+        /// </summary>
+        public ProgressLogViewerViewModel ProgressLogViewer
+        {
+            get
+            {
+                if (mProgressLogViewer == null)
+                {
+                    mProgressLogViewer = new ProgressLogViewerViewModel(this, ParentViewModel as ITaskbarProgressState);
+                    mProgressLogViewer.ProgressViewer.CancelCommand = new CancelCommand();
+                    mProgressLogViewer.ProgressViewer.CancelParameter = ParentViewModel;
+                }
+                return mProgressLogViewer;
+            }
+        }
 
 
         /// <summary>

@@ -9,6 +9,8 @@ using Microsoft.Win32;
 
 using NUnit.Framework;
 
+using WinAppFoundation;
+
 using WPFFramework;
 
 using WPFInstaller;
@@ -17,7 +19,8 @@ namespace Installer.Tests
 {
     /// <summary>
     /// The wizard of the installer window, driven through the commands its step views bind (WPF itself can't run here):
-    /// Welcome, licence, Home, custom installation and its run, then Home and the uninstallation of the new instance.
+    /// Welcome, licence, Home, custom installation and its run, then Home and the modification of the new instance, then Home and
+    /// its uninstallation; each time with the profile the bootstrapper makes.
     /// </summary>
     [TestFixture]
     public class InstallerWizardTests
@@ -80,16 +83,13 @@ namespace Installer.Tests
 
 
         [Test]
-        public void CustomInstallationFromWelcome_InstallsInstance_AndUninstallStepRemovesIt()
+        public void CustomInstallationFromWelcome_InstallsInstance_ModifyStepModifiesIt_AndUninstallStepRemovesIt()
         {
             var profile = new InstallationProfile(new InstallationPathProvider());
             var window = OpenHome(profile);
             Press(window.StepHome.CustomInstallation, window);
             Assert.That(window.CurrentStep, Is.EqualTo(StepEnum.Custom));
 
-            // Leaving Home cleared the profile to its defaults: the program files lie where they do on this machine (on Windows,
-            // the default folder under Program Files)
-            profile.SetupInfo.ProgramFilesPath = TestMachine.ProgramFiles;
             var custom = window.StepCustomInstallation;
             custom.WebSiteSelector.Value = "Default Web Site";
             string target = Path.Combine(TestMachine.Root, "sites", "Wizard");
@@ -102,6 +102,41 @@ namespace Installer.Tests
             string webProject = Path.Combine(target, "CMS");
             Assert.That(File.Exists(Path.Combine(webProject, "Default.aspx")), Is.True);
             Assert.That(File.ReadAllText(TestMachine.IISConfig), Does.Contain("physicalPath=\"" + webProject + "\""));
+            string listPath = CMSFilesHelper.GetInstancesListPath(TestMachine.ProgramFiles);
+            Assert.That(new WebProjectList(listPath).Items.Count(i => i.Path == webProject), Is.EqualTo(1));
+
+            // The installer started again, with the program files that the engine detected: from Home to the modification of the
+            // new instance
+            profile = new InstallationProfile(new InstallationPathProvider());
+            profile.SetupInfo.ProgramFilesInstalled = true;
+            profile.ComponentProvider.InstallationCatalog = Path.Combine(TestMachine.Root, "InstallationCatalog.xml");
+            File.WriteAllText(profile.ComponentProvider.InstallationCatalog, "<Catalog><Modules><Module CodeName=\"Forums\" Selected=\"true\" /></Modules></Catalog>");
+            window = OpenHome(profile);
+
+            // Leaving Home clears the profile but keeps the detected program files
+            Press(window.StepHome.CustomInstallation, window);
+            Press(window.StepCustomInstallation.Cancel, window);
+            Assert.That(window.StepHome.ModificationAvailable, Is.True);
+            Press(window.StepHome.Modify, window);
+            Assert.That(window.CurrentStep, Is.EqualTo(StepEnum.Modify));
+            Assert.That(window.StepModify.Next.CanExecute(window), Is.False, "Next before an instance is chosen.");
+            window.StepModify.SelectedInstance = window.StepModify.InstanceSelector.Instances.Single(i => i.Path == webProject);
+            Press(window.StepModify.Next, window);
+            Assert.That(window.CurrentStep, Is.EqualTo(StepEnum.ModifyComponents));
+
+            // ModifyComponents binds the components of the custom installation's components tab
+            window.StepCustomInstallation.InstallServicesForScheduler = true;
+            WaitForEnd(window.StepInstallation.ProgressLogViewer, window.StepModifyComponents.Installation, window);
+
+            var log = window.StepInstallation.ProgressLogViewer.MessageLog.LogMessages;
+            Assert.That(window.StepInstallation.InstallationSuccessful, Is.True, string.Join("\n", log.Select(m => m.Message)));
+            Assert.That(log.Where(m => m.Type == EventTypeEnum.Error), Is.Empty);
+            Assert.That(profile.SetupInfo.ModifyInstallation && profile.SetupInfo.IncludeWinServices, Is.True);
+            Assert.That(profile.IISInfo.WebProjectDirectory, Is.EqualTo(webProject));
+            Assert.That(File.ReadAllText(profile.ComponentProvider.InstallationCatalog), Does.Contain("Selected=\"false\""), "The catalog was not updated from the profile.");
+            Assert.That(window.StepInstallation.ShowAdminURL, Is.False, "The site runs after a modification.");
+            Assert.That(File.ReadAllText(TestMachine.IISConfig).Split(new[] { "physicalPath=\"" + webProject + "\"" }, System.StringSplitOptions.None), Has.Length.EqualTo(2));
+            Assert.That(new WebProjectList(listPath).Items.Count(i => i.Path == webProject), Is.EqualTo(1));
 
             // The installer started again: from Home to the uninstallation of the new instance
             window = OpenHome(new InstallationProfile(new InstallationPathProvider()));
@@ -114,7 +149,13 @@ namespace Installer.Tests
             Assert.That(window.StepUninstall.Uninstall.CanExecute(window.StepUninstall), Is.False, "Uninstall again while it runs.");
             Assert.That(Directory.Exists(webProject), Is.False);
             Assert.That(File.ReadAllText(TestMachine.IISConfig), Does.Not.Contain(webProject));
+            Assert.That(new WebProjectList(listPath).Items.Any(i => i.Path == webProject), Is.False);
             Assert.That(window.CanClose, Is.True);
+
+            // The cancel button of the removal's progress asks the window to cancel
+            var progress = window.StepUninstall.ProgressLogViewer.ProgressViewer;
+            Press(progress.CancelCommand, progress.CancelParameter);
+            Assert.That(window.Dialog, Is.Not.Null);
         }
     }
 }
