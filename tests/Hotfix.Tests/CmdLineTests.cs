@@ -96,6 +96,8 @@ namespace Hotfix.Tests
             {
                 // A web site project has no Old_App_Code; a hotfix package of 8.2 has no upgrade list
                 Directory.Delete(Path.Combine(run.Web, "Old_App_Code"));
+                HotfixRun.Write(Path.Combine(run.Web, "App_Code", "Global.asax.cs"), "original global");
+                HotfixRun.Write(Path.Combine(run.Web, "App_Code", "Helper.cs"), "original helper");
                 if (!upgrade)
                 {
                     File.Delete(Path.Combine(run.Package, "upgrade.xml"));
@@ -108,6 +110,10 @@ namespace Hotfix.Tests
                 Assert.That(File.ReadAllText(Path.Combine(run.Web, "Default.aspx")), Is.EqualTo("new page"));
                 Assert.That(File.Exists(Path.Combine(run.Web, "Default.aspx.new")), Is.False);
                 Assert.That(File.ReadAllText(Path.Combine(run.Web, "Custom.aspx.new")), Is.EqualTo("new custom page"));
+                // Files the conversion moves into App_Code keep their checksums
+                Assert.That(File.ReadAllText(Path.Combine(run.Web, "App_Code", "Global.asax.cs")), Is.EqualTo("new global"));
+                Assert.That(File.ReadAllText(Path.Combine(run.Web, "App_Code", "Helper.cs")), Is.EqualTo("new helper"));
+                Assert.That(Directory.GetFiles(run.Web, "*.cs.new", SearchOption.AllDirectories), Is.Empty);
                 Assert.That(File.Exists(Path.Combine(run.Web, "Obsolete.aspx")), Is.EqualTo(!upgrade));
                 Assert.That(Directory.GetFiles(run.Web, "app_offline.htm*", SearchOption.TopDirectoryOnly), Is.Empty);
             }

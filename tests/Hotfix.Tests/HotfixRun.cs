@@ -45,9 +45,12 @@ namespace Hotfix.Tests
             Write(Path.Combine(Package, "CMS", "CMS", "Default.aspx"), "new page");
             Write(Path.Combine(Package, "CMS", "CMS", "Custom.aspx"), "new custom page");
             Write(Path.Combine(Package, "CMS", "CMS", "Added.aspx"), "added page");
+            Write(Path.Combine(Package, "CMS", "CMS", "Global.asax.cs"), "new global");
+            Write(Path.Combine(Package, "CMS", "CMS", "Old_App_Code", "Helper.cs"), "new helper");
             Write(Path.Combine(Package, "CMS", "CMS", "Net46_CMSApp.csproj"), Project("Added.aspx"));
             Write(Path.Combine(Package, "CMS", "CMS", "App_Data", "Install", "hotfix.txt"), "0");
-            Write(Path.Combine(Package, "CMS", "checksum.txt"), Md5("original page") + "  CMS\\Default.aspx\n" + Md5("as shipped") + "  CMS\\Custom.aspx\n" + Md5("obsolete") + "  CMS\\Obsolete.aspx\n");
+            Write(Path.Combine(Package, "CMS", "checksum.txt"), Md5("original page") + "  CMS\\Default.aspx\n" + Md5("as shipped") + "  CMS\\Custom.aspx\n" + Md5("obsolete") + "  CMS\\Obsolete.aspx\n"
+                + Md5("original global") + "  CMS\\Global.asax.cs\n" + Md5("original helper") + "  CMS\\Old_App_Code\\Helper.cs\n");
             WriteDll(Path.Combine(Package, "DLLs", "Net46", "CMS.DataEngine.dll"), "9.0.0.0");
             Write(Path.Combine(Package, "SQL", "upgrade_9_0.sql"), "SELECT 1\nGO\n");
             Write(Path.Combine(Package, "SQL", "Hotfix.xml"), "<SQLSettings><Scripts /></SQLSettings>");

@@ -656,6 +656,10 @@ namespace Hotfix
                     var folderCopyException = HotfixFilesHelper.CopyFolders(Path.Combine(SourcePath, CMS_FOLDER), projectFolder);
                     // CopyFolders leaves the checksums out; the CMS files' checksums serve their converted copy
                     HashGenCMS.LoadFromFile(HotfixFilesHelper.GetPathToCheckSums(Path.Combine(SourcePath, CMS_FOLDER)));
+                    // and the files the conversion moves keep theirs under the paths it gives them
+                    HashGenCMS.MovePath(@"CMS\Global.asax.cs", @"CMS\App_Code\Global.asax.cs");
+                    HashGenCMS.MovePath(@"CMS\Old_App_Code", @"CMS\App_Code");
+                    HashGenCMS.MovePath(@"CMS\Old_App_WebReferences", @"CMS\App_WebReferences");
                     if (folderCopyException != null)
                     {
                         MessageLog.LogError(folderCopyException.Message, folderCopyException);

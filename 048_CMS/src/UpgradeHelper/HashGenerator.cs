@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Security.Cryptography;
 
 namespace UpgradeHelper
@@ -75,6 +76,21 @@ namespace UpgradeHelper
 
             string expected;
             return mHashes.TryGetValue(relativePath, out expected) && String.Equals(expected, hash, StringComparison.OrdinalIgnoreCase);
+        }
+
+
+        /// <summary>
+        /// Gives the checksums of a file, or of the files under a folder, also under the path that file or folder is moved to.
+        /// </summary>
+        /// <param name="from">Path the checksums are loaded under</param>
+        /// <param name="to">Path the file or folder is moved to</param>
+        public void MovePath(string from, string to)
+        {
+            from = NormalizePath(from);
+            foreach (var hash in mHashes.Where(h => h.Key.Equals(from, StringComparison.OrdinalIgnoreCase) || h.Key.StartsWith(from + "\\", StringComparison.OrdinalIgnoreCase)).ToList())
+            {
+                mHashes[NormalizePath(to) + hash.Key.Substring(from.Length)] = hash.Value;
+            }
         }
 
 
