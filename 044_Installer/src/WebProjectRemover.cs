@@ -599,6 +599,7 @@ namespace Installer
                                 {
                                     var cmdDrop = new SqlCommand("DROP DATABASE [" + escapedDbName + "] ", cn);
                                     cmdDrop.ExecuteNonQuery();
+                                    LogEvent(ResHelper.GetString("uninstall.dbdeleted", dbName));
                                 }
                                 catch (Exception ex)
                                 {
@@ -647,10 +648,6 @@ namespace Installer
                             }
                         }
                     }
-
-                    // This is logged whenever no exception escapes, even if the drop itself failed
-                    // and was only logged above.
-                    LogEvent(ResHelper.GetString("uninstall.dbdeleted", dbName));
                 }
                 catch (Exception ex)
                 {

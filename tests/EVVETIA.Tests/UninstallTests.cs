@@ -114,6 +114,7 @@ namespace EVVETIA.Tests
             Assert.That(log, Does.Contain("Connecting to server '" + dataSource + "' to remove database 'site1db'."));
             Assert.That(log, Does.Contain("Connecting to server '" + dataSource + "' to remove database 'site1om'."));
             Assert.That(server.Pending(), Is.True, "The remover connects to the server");
+            Assert.That(log, Does.Contain("Failed to connect to database").And.Not.Contain("Database has been dropped."));
             server.Stop();
         }
     }
