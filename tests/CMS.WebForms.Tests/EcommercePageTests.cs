@@ -1,4 +1,9 @@
+using System;
+using System.Linq;
+using System.Reflection;
+
 using CMS.ApplicationDashboard.Web.UI;
+using CMS.DataEngine;
 using CMS.Ecommerce;
 using CMS.Ecommerce.Web.UI;
 using CMS.SiteProvider;
@@ -27,6 +32,26 @@ namespace CMS.WebForms.Tests
             Assert.That(one.Description, Is.EqualTo("com.discount.availablecoupon"));
             Assert.That(two.Value, Is.EqualTo(2));
             Assert.That(two.Description, Is.EqualTo("com.discount.availablecoupons"));
+        }
+
+
+        [Test]
+        public void CouponsPage_ListsTheGlobalCouponsOnlyWhereItsSettingAllowsThem()
+        {
+            WebFormsTestSetup.Execute("DELETE FROM COM_DiscountCoupon WHERE DiscountCouponSiteID IS NULL OR DiscountCouponSiteID = 9101; INSERT INTO COM_DiscountCoupon (DiscountCouponCode, DiscountCouponSiteID) VALUES ('SITE', 9101), ('GLOBAL', NULL)");
+
+            // The settings key the coupons page names, and the query the host's page runs with it
+            var page = new CMSDiscountCouponsPage();
+            page.GetType().GetMethod("OnInit", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { EventArgs.Empty });
+            string key = (string)page.GetType().GetProperty("GlobalObjectsKeyName", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(page);
+            foreach (bool allowed in new[] { false, true })
+            {
+                ConnectionHelper.ExecuteNonQuery("DELETE FROM CMS_SettingsKey WHERE KeyName = @Key; INSERT INTO CMS_SettingsKey (KeyName, KeyValue, SiteID) VALUES (@Key, @Value, 9101)", new QueryDataParameters { { "@Key", key }, { "@Value", allowed.ToString() } });
+                bool global = SettingsKeyInfoProvider.GetBoolValue("WebFormsTests." + key);
+                var codes = DiscountCouponInfoProvider.ProviderObject.GetObjectQuery().OnSite(WebFormsTestSetup.SITE_ID, global).ToList().Select(c => c.DiscountCouponCode);
+
+                Assert.That(codes, allowed ? Is.EquivalentTo(new[] { "SITE", "GLOBAL" }) : Is.EquivalentTo(new[] { "SITE" }));
+            }
         }
 
 

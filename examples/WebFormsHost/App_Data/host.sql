@@ -24,7 +24,7 @@ INSERT INTO Personas_Persona (PersonaID, PersonaName, PersonaDisplayName, Person
     ON CONFLICT DO NOTHING;
 
 INSERT INTO COM_DiscountCoupon (DiscountCouponID, DiscountCouponCode, DiscountCouponSiteID, DiscountCouponValidFrom, DiscountCouponValidTo) VALUES
-    (1, 'SPRING', 1, NULL, NULL), (2, 'EXPIRED', 1, NULL, '2000-01-01'), (3, 'FUTURE', 1, '2999-01-01', NULL)
+    (1, 'SPRING', 1, NULL, NULL), (2, 'EXPIRED', 1, NULL, '2000-01-01'), (3, 'FUTURE', 1, '2999-01-01', NULL), (4, 'GLOBAL', NULL, NULL, NULL)
     ON CONFLICT DO NOTHING;
 
 INSERT INTO CMS_Tag (TagID, TagName, TagGroupID) VALUES (101, 'web forms', 1), (102, 'webhost', 1), (103, 'payment', 1) ON CONFLICT DO NOTHING;

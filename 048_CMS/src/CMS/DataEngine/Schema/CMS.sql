@@ -268,10 +268,11 @@ ALTER TABLE COM_Order ADD COLUMN IF NOT EXISTS OrderStatusID integer NULL;
 CREATE TABLE IF NOT EXISTS COM_DiscountCoupon (
     DiscountCouponID serial PRIMARY KEY,
     DiscountCouponCode varchar(200) NOT NULL,
-    DiscountCouponSiteID integer NOT NULL,
+    DiscountCouponSiteID integer NULL,
     DiscountCouponValidFrom timestamp NULL,
     DiscountCouponValidTo timestamp NULL
 );
+ALTER TABLE COM_DiscountCoupon ALTER COLUMN DiscountCouponSiteID DROP NOT NULL;
 
 CREATE TABLE IF NOT EXISTS COM_SKU (
     SKUID serial PRIMARY KEY,
