@@ -33,6 +33,8 @@ namespace Installer
         public ResHelper()
             : base(typeof(Resources.Localization), true)
         {
+            // WebProjectConverter names the keys in other cases than the resources hold them (Installer.ConversionFinished)
+            Resources.Localization.ResourceManager.IgnoreCase = true;
         }
 
 
