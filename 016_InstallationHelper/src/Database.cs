@@ -190,29 +190,8 @@ namespace InstallationHelper
         /// </summary>
         public static string GetDBNameFromConnString(string connString)
         {
-            if (!string.IsNullOrEmpty(connString))
-            {
-                // Only the "database=" key is matched; a connection string using "Initial
-                // Catalog=" returns null.
-                int ind = connString.IndexOf("database=", StringComparison.InvariantCultureIgnoreCase);
-                if (ind >= 0)
-                {
-                    int end = connString.IndexOf(';', ind);
-                    if (end < 0)
-                    {
-                        end = connString.Length;
-                    }
-                    // End is always past ind here, so this check never rejects; the 9 below is the
-                    // length of "database=".
-                    if (end > 0)
-                    {
-                        // For "Server=x;Database=CMS;..." ind is 9 and end is 21, giving
-                        // Substring(18, 3) = "CMS". Surrounding spaces are kept.
-                        return connString.Substring(ind + 9, end - ind - 9);
-                    }
-                }
-            }
-            return null;
+            // The installers write the name as "Initial Catalog"; the builder reads it under that key and its synonym "Database"
+            return string.IsNullOrEmpty(connString) ? null : new SqlConnectionStringBuilder(connString).InitialCatalog;
         }
 
 

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.ComponentModel;
-using System.Configuration;
-using System.Data.SqlClient;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -334,16 +332,19 @@ namespace EVVETIA
         /// <param name="project">Project to remove</param>
         private static void SetDatabases(WebProjectItem project)
         {
-            var map = new ExeConfigurationFileMap { ExeConfigFilename = CMSFilesHelper.GetPathToWebConfig(new WebProjectInfo(project.Path).WebProjectPath) };
-            var connections = ConfigurationManager.OpenMappedExeConfiguration(map, ConfigurationUserLevel.None).ConnectionStrings.ConnectionStrings.Cast<ConnectionStringSettings>()
-                                                  .Where(s => s.Name.StartsWith("CMS", StringComparison.OrdinalIgnoreCase)).ToList();
-            var main = connections.FirstOrDefault(s => s.Name.Equals("CMSConnectionString", StringComparison.OrdinalIgnoreCase));
-            var separated = connections.FirstOrDefault(s => s != main);
+            string path = new WebProjectInfo(project.Path).WebProjectPath;
+            if (CMSFilesHelper.GetConnectionString(path, out string connectionString, out string dbName) <= CMSFilesHelper.GetConnStringEnum.FailedToLoadWebConfig)
+            {
+                return;
+            }
 
-            project.RemoveInfo.ConnectionString = main?.ConnectionString;
-            project.RemoveInfo.DBName = (main != null) ? new SqlConnectionStringBuilder(main.ConnectionString).InitialCatalog : null;
-            project.RemoveInfo.OMConnectionString = separated?.ConnectionString;
-            project.RemoveInfo.OMDBName = (separated != null) ? new SqlConnectionStringBuilder(separated.ConnectionString).InitialCatalog : null;
+            var config = new WebConfigManager(CMSFilesHelper.GetPathToWebConfig(path));
+            string separated = config.GetConnectionStringNames().FirstOrDefault(n => n.StartsWith("CMS", StringComparison.OrdinalIgnoreCase) && (n != "CMSConnectionString"));
+
+            project.RemoveInfo.ConnectionString = connectionString;
+            project.RemoveInfo.DBName = dbName;
+            project.RemoveInfo.OMConnectionString = (separated != null) ? config.GetConnectionString(separated) : null;
+            project.RemoveInfo.OMDBName = Database.GetDBNameFromConnString(project.RemoveInfo.OMConnectionString);
         }
 
         #endregion

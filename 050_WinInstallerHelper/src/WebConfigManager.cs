@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Xml;
 
 namespace WinInstallerHelper
@@ -174,6 +176,14 @@ namespace WinInstallerHelper
             {
                 return null;
             }
+        }
+
+        /// <summary>
+        /// Get names of the connection strings in web.config
+        /// </summary>
+        public IEnumerable<string> GetConnectionStringNames()
+        {
+            return xmlDoc.SelectNodes("//ns:connectionStrings/ns:add/@name", xmlNs).Cast<XmlNode>().Select(n => n.Value);
         }
 
         /// <summary>

@@ -69,10 +69,10 @@ namespace InstallationHelper.Tests
         }
 
         [Test]
-        public void GetDBNameFromConnString_ReadsDatabaseKeyOnly()
+        public void GetDBNameFromConnString_ReadsDatabaseAndInitialCatalog()
         {
             Assert.That(Database.GetDBNameFromConnString("Server=x;database=Shop"), Is.EqualTo("Shop"));
-            Assert.That(Database.GetDBNameFromConnString("Server=x;Initial Catalog=Shop"), Is.Null);
+            Assert.That(Database.GetDBNameFromConnString("Server=x;Initial Catalog=Shop"), Is.EqualTo("Shop"));
         }
     }
 }
