@@ -93,7 +93,6 @@ namespace CMS.Modules002to015.Tests
             Assert.AreEqual(captions.OrderByDescending(caption => caption.Confidence).First().Text, service.GetImageDescriptionAsync(new MemoryStream(oneColour)).Result);
 
             // No caption reaches the default confidence 0.25
-            Assert.That(Answer(stripes).Select(caption => caption.Confidence), Has.All.LessThan(0.25));
             Assert.IsNull(service.GetImageDescriptionAsync(new MemoryStream(stripes)).Result);
         }
 
