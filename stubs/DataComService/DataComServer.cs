@@ -1,8 +1,8 @@
 // Stand-in for the company and contact data web API (REST, JSON). Listens on 127.0.0.1 at the base address the CMS setting
 // CMSDataComApiUrl names and answers from the files of a data folder: contacts.json, companies.json and users.json
-// (user name, password, points). Resources: searchContact.json and searchCompany.json (filters: equal values, any of the
-// values joined with '|'; offset and pageSize), contacts/{ids}.json (purchaseFlag buys the contacts not owned yet for one
-// point each), companies/{id}.json and user.json. Requests with a user name check the password; errors are answered as
+// (user name, password). Resources: searchContact.json and searchCompany.json (filters: equal values, any of the
+// values joined with '|'; offset and pageSize), contacts/{ids}.json (a purchase is billing: with purchaseFlag, contacts not
+// owned yet are answered unpaid, PURCHASE_LOW_POINTS), companies/{id}.json and user.json (no points). Requests with a user name check the password; errors are answered as
 // the API does: status 403 with [{"errorCode":"LOGIN_FAIL"|"PURCHASE_LOW_POINTS","errorMsg":"...","httpStatusCode":403}].
 using System;
 using System.Collections.Generic;
@@ -130,7 +130,7 @@ namespace DataComService
             }
             else if (resource.StartsWith("contacts/", StringComparison.Ordinal))
             {
-                GetContacts(context.Response, Ids(resource), query["purchaseFlag"] == "true", user);
+                GetContacts(context.Response, Ids(resource), query["purchaseFlag"] == "true");
             }
             else if (resource.StartsWith("companies/", StringComparison.Ordinal))
             {
@@ -139,7 +139,7 @@ namespace DataComService
             }
             else if ((resource == "user.json") && (user != null))
             {
-                WriteJson(context.Response, new Dictionary<string, object> { { "points", user["points"] } });
+                WriteJson(context.Response, new Dictionary<string, object> { { "points", 0 } });
             }
             else
             {
@@ -149,40 +149,18 @@ namespace DataComService
 
 
         /// <summary>
-        /// Returns the contacts; with the purchase flag, buys those the user doesn't own yet for one point each.
+        /// Returns the contacts; a purchase of contacts not owned yet is billing and is answered unpaid.
         /// </summary>
-        private void GetContacts(HttpListenerResponse response, List<long> ids, bool purchase, Dictionary<string, object> user)
+        private void GetContacts(HttpListenerResponse response, List<long> ids, bool purchase)
         {
             var contacts = mContacts.Where(c => ids.Contains(Convert.ToInt64(c["contactId"]))).ToList();
-            var result = new Dictionary<string, object> { { "totalHits", contacts.Count } };
-
-            if (purchase)
+            if (purchase && contacts.Any(c => !(bool)c["owned"]))
             {
-                if (user == null)
-                {
-                    WriteError(response, "LOGIN_FAIL", "Buying contacts needs a user.");
-                    return;
-                }
-
-                var toBuy = contacts.Where(c => !(bool)c["owned"]).ToList();
-                int points = Convert.ToInt32(user["points"]);
-                if (points < toBuy.Count)
-                {
-                    WriteError(response, "PURCHASE_LOW_POINTS", "Not enough points to buy the contacts.");
-                    return;
-                }
-
-                foreach (var contact in toBuy)
-                {
-                    contact["owned"] = true;
-                    contact["ownedType"] = "Purchased";
-                }
-                user["points"] = points - toBuy.Count;
-                result["pointBalance"] = user["points"];
+                WriteError(response, "PURCHASE_LOW_POINTS", "Not enough points to buy the contacts.");
+                return;
             }
 
-            result["contacts"] = contacts;
-            WriteJson(response, result);
+            WriteJson(response, new Dictionary<string, object> { { "totalHits", contacts.Count }, { "contacts", contacts } });
         }
 
 
