@@ -10,7 +10,6 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Text;
-using System.Threading;
 using System.Web.Script.Serialization;
 
 namespace ComputerVisionService
@@ -18,7 +17,7 @@ namespace ComputerVisionService
     /// <summary>
     /// Computer vision stand-in: description of the posted image.
     /// </summary>
-    public class ComputerVisionServer : IDisposable
+    public class ComputerVisionServer : StandIns.ListenerServer
     {
         private static readonly Dictionary<string, Color> mColors = new Dictionary<string, Color>
         {
@@ -27,7 +26,6 @@ namespace ComputerVisionService
             { "yellow", Color.FromArgb(240, 220, 40) }, { "orange", Color.FromArgb(240, 140, 20) }, { "brown", Color.FromArgb(120, 70, 30) }
         };
 
-        private readonly HttpListener mListener = new HttpListener();
         private readonly string mKey;
 
 
@@ -37,62 +35,19 @@ namespace ComputerVisionService
         /// <param name="url">URL to listen on, e.g. http://127.0.0.1:8094/</param>
         /// <param name="key">Key the service accepts</param>
         public ComputerVisionServer(string url, string key)
+            : base(url)
         {
-            mListener.Prefixes.Add(url);
             mKey = key;
         }
 
 
-        /// <summary>
-        /// Starts answering the requests.
-        /// </summary>
-        public void Start()
+        protected override string Failure(Exception ex)
         {
-            mListener.Start();
-            new Thread(Listen) { IsBackground = true }.Start();
+            return Error("InternalServerError", ex.Message);
         }
 
 
-        /// <summary>
-        /// Stops the service.
-        /// </summary>
-        public void Dispose()
-        {
-            mListener.Close();
-        }
-
-
-        private void Listen()
-        {
-            while (mListener.IsListening)
-            {
-                HttpListenerContext context;
-                try
-                {
-                    context = mListener.GetContext();
-                }
-                catch (HttpListenerException)
-                {
-                    return;
-                }
-                catch (ObjectDisposedException)
-                {
-                    return;
-                }
-
-                try
-                {
-                    Answer(context);
-                }
-                catch (Exception ex)
-                {
-                    Write(context.Response, 500, Error("InternalServerError", ex.Message));
-                }
-            }
-        }
-
-
-        private void Answer(HttpListenerContext context)
+        protected override void Answer(HttpListenerContext context)
         {
             var request = context.Request;
             if (request.Headers["Ocp-Apim-Subscription-Key"] != mKey)
@@ -184,17 +139,6 @@ namespace ComputerVisionService
         private static string Error(string code, string message)
         {
             return new JavaScriptSerializer().Serialize(new Dictionary<string, object> { { "error", new Dictionary<string, object> { { "code", code }, { "message", message } } } });
-        }
-
-
-        private static void Write(HttpListenerResponse response, int status, string body)
-        {
-            var bytes = Encoding.UTF8.GetBytes(body);
-            response.StatusCode = status;
-            response.ContentType = "application/json";
-            response.ContentLength64 = bytes.Length;
-            response.OutputStream.Write(bytes, 0, bytes.Length);
-            response.Close();
         }
     }
 }

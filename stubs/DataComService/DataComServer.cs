@@ -10,7 +10,6 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Text;
-using System.Threading;
 using System.Web.Script.Serialization;
 
 namespace DataComService
@@ -18,16 +17,14 @@ namespace DataComService
     /// <summary>
     /// Company data API stand-in.
     /// </summary>
-    public class DataComServer : IDisposable
+    public class DataComServer : StandIns.ListenerServer
     {
         private static readonly string[] mPagingAndAccess = { "token", "offset", "pageSize", "purchaseFlag", "username", "password", "endUserId", "endOrgId", "includeGraveyard" };
 
-        private readonly HttpListener mListener = new HttpListener();
         private readonly JavaScriptSerializer mSerializer = new JavaScriptSerializer();
         private readonly List<Dictionary<string, object>> mContacts;
         private readonly List<Dictionary<string, object>> mCompanies;
         private readonly List<Dictionary<string, object>> mUsers;
-        private readonly object mLock = new object();
 
 
         /// <summary>
@@ -36,30 +33,11 @@ namespace DataComService
         /// <param name="url">Base address to listen on, e.g. http://127.0.0.1:8095/rest/</param>
         /// <param name="dataFolder">Folder with contacts.json, companies.json and users.json</param>
         public DataComServer(string url, string dataFolder)
+            : base(url)
         {
-            mListener.Prefixes.Add(url);
             mContacts = Load(dataFolder, "contacts.json");
             mCompanies = Load(dataFolder, "companies.json");
             mUsers = Load(dataFolder, "users.json");
-        }
-
-
-        /// <summary>
-        /// Starts answering the requests.
-        /// </summary>
-        public void Start()
-        {
-            mListener.Start();
-            new Thread(Listen) { IsBackground = true }.Start();
-        }
-
-
-        /// <summary>
-        /// Stops the service.
-        /// </summary>
-        public void Dispose()
-        {
-            mListener.Close();
         }
 
 
@@ -69,40 +47,7 @@ namespace DataComService
         }
 
 
-        private void Listen()
-        {
-            while (mListener.IsListening)
-            {
-                HttpListenerContext context;
-                try
-                {
-                    context = mListener.GetContext();
-                }
-                catch (HttpListenerException)
-                {
-                    return;
-                }
-                catch (ObjectDisposedException)
-                {
-                    return;
-                }
-
-                try
-                {
-                    lock (mLock)
-                    {
-                        Answer(context);
-                    }
-                }
-                catch (Exception ex)
-                {
-                    Write(context.Response, 500, ex.Message);
-                }
-            }
-        }
-
-
-        private void Answer(HttpListenerContext context)
+        protected override void Answer(HttpListenerContext context)
         {
             var query = context.Request.QueryString;
             string resource = context.Request.Url.AbsolutePath.Substring(context.Request.Url.AbsolutePath.IndexOf("/rest/", StringComparison.Ordinal) + 6);
@@ -214,17 +159,6 @@ namespace DataComService
         private void WriteError(HttpListenerResponse response, string errorCode, string message)
         {
             Write(response, 403, mSerializer.Serialize(new[] { new Dictionary<string, object> { { "errorCode", errorCode }, { "errorMsg", message }, { "httpStatusCode", 403 } } }));
-        }
-
-
-        private static void Write(HttpListenerResponse response, int status, string body)
-        {
-            var bytes = Encoding.UTF8.GetBytes(body);
-            response.StatusCode = status;
-            response.ContentType = "application/json";
-            response.ContentLength64 = bytes.Length;
-            response.OutputStream.Write(bytes, 0, bytes.Length);
-            response.Close();
         }
     }
 }

@@ -9,17 +9,14 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Text;
-using System.Threading.Tasks;
 using System.Web;
 using System.Web.Script.Serialization;
 using System.Xml.Linq;
 
 namespace GoogleApis.StandIn
 {
-    public class GooglePlusApiServer : IDisposable
+    public class GooglePlusApiServer : StandIns.ListenerServer
     {
-        private readonly HttpListener mListener = new HttpListener();
         private readonly XElement mData;
         private readonly ConcurrentDictionary<string, bool> mCodes = new ConcurrentDictionary<string, bool>();
         private readonly ConcurrentDictionary<string, bool> mRefreshTokens = new ConcurrentDictionary<string, bool>();
@@ -29,45 +26,18 @@ namespace GoogleApis.StandIn
         /// <param name="prefix">Address to listen on, e.g. http://127.0.0.1:18094/</param>
         /// <param name="dataFile">Data file</param>
         public GooglePlusApiServer(string prefix, string dataFile)
+            : base(prefix)
         {
             mData = XDocument.Load(dataFile).Root;
             foreach (var token in mData.Elements("refreshToken"))
             {
                 mRefreshTokens[token.Value] = true;
             }
-            mListener.Prefixes.Add(prefix);
-            mListener.Start();
-            Task.Run(Serve);
+            Start();
         }
 
 
-        private async Task Serve()
-        {
-            while (mListener.IsListening)
-            {
-                HttpListenerContext context;
-                try
-                {
-                    context = await mListener.GetContextAsync();
-                }
-                catch (Exception)
-                {
-                    return;
-                }
-
-                try
-                {
-                    Answer(context);
-                }
-                finally
-                {
-                    context.Response.Close();
-                }
-            }
-        }
-
-
-        private void Answer(HttpListenerContext context)
+        protected override void Answer(HttpListenerContext context)
         {
             var request = context.Request;
             string path = request.Url.AbsolutePath.TrimEnd('/');
@@ -152,16 +122,7 @@ namespace GoogleApis.StandIn
 
         private static void Json(HttpListenerContext context, int status, object value)
         {
-            var bytes = Encoding.UTF8.GetBytes(new JavaScriptSerializer().Serialize(value));
-            context.Response.StatusCode = status;
-            context.Response.ContentType = "application/json";
-            context.Response.OutputStream.Write(bytes, 0, bytes.Length);
-        }
-
-
-        public void Dispose()
-        {
-            mListener.Close();
+            Write(context.Response, status, new JavaScriptSerializer().Serialize(value));
         }
     }
 }

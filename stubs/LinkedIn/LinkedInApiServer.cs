@@ -6,17 +6,14 @@ using System.Collections.Concurrent;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Text;
 using System.Text.RegularExpressions;
-using System.Threading.Tasks;
 using System.Web;
 using System.Xml.Linq;
 
 namespace LinkedIn.StandIn
 {
-    public class LinkedInApiServer : IDisposable
+    public class LinkedInApiServer : StandIns.ListenerServer
     {
-        private readonly HttpListener mListener = new HttpListener();
         private readonly XElement[] mCompanies;
         private readonly ConcurrentDictionary<string, string> mCallbacks = new ConcurrentDictionary<string, string>();
         private readonly ConcurrentDictionary<string, bool> mAccessTokens = new ConcurrentDictionary<string, bool>();
@@ -25,41 +22,14 @@ namespace LinkedIn.StandIn
         /// <param name="prefix">Address to listen on, e.g. http://127.0.0.1:18093/</param>
         /// <param name="companiesFile">Companies file</param>
         public LinkedInApiServer(string prefix, string companiesFile)
+            : base(prefix)
         {
             mCompanies = XDocument.Load(companiesFile).Root.Elements("company").ToArray();
-            mListener.Prefixes.Add(prefix);
-            mListener.Start();
-            Task.Run(Serve);
+            Start();
         }
 
 
-        private async Task Serve()
-        {
-            while (mListener.IsListening)
-            {
-                HttpListenerContext context;
-                try
-                {
-                    context = await mListener.GetContextAsync();
-                }
-                catch (Exception)
-                {
-                    return;
-                }
-
-                try
-                {
-                    Answer(context);
-                }
-                finally
-                {
-                    context.Response.Close();
-                }
-            }
-        }
-
-
-        private void Answer(HttpListenerContext context)
+        protected override void Answer(HttpListenerContext context)
         {
             var request = context.Request;
             var oauth = Regex.Matches(request.Headers["Authorization"] ?? "", "(\\w+)=\"([^\"]*)\"").Cast<Match>().ToDictionary(m => m.Groups[1].Value, m => Uri.UnescapeDataString(m.Groups[2].Value));
@@ -69,7 +39,7 @@ namespace LinkedIn.StandIn
             {
                 string token = NewToken();
                 mCallbacks[token] = oauth.ContainsKey("oauth_callback") ? oauth["oauth_callback"] : "";
-                Write(context, "text/plain", "oauth_token=" + token + "&oauth_token_secret=" + NewToken() + "&oauth_callback_confirmed=true");
+                Write(context.Response, 200, "oauth_token=" + token + "&oauth_token_secret=" + NewToken() + "&oauth_callback_confirmed=true", "text/plain");
             }
             else if (path.EndsWith("/uas/oauth/authorize"))
             {
@@ -92,7 +62,7 @@ namespace LinkedIn.StandIn
                 }
                 string token = NewToken();
                 mAccessTokens[token] = true;
-                Write(context, "text/plain", "oauth_token=" + token + "&oauth_token_secret=" + NewToken());
+                Write(context.Response, 200, "oauth_token=" + token + "&oauth_token_secret=" + NewToken(), "text/plain");
             }
             else if (path.Contains("/v1/company-search"))
             {
@@ -107,7 +77,7 @@ namespace LinkedIn.StandIn
                 var found = mCompanies.Where(company => ((string)company.Element("name")).IndexOf(keywords, StringComparison.OrdinalIgnoreCase) >= 0).ToList();
                 var page = found.Skip(start).Take(count).ToList();
                 var reply = new XElement("company-search", new XElement("companies", new XAttribute("total", found.Count), new XAttribute("count", page.Count), new XAttribute("start", start), page));
-                Write(context, "text/xml", reply.ToString());
+                Write(context.Response, 200, reply.ToString(), "text/xml");
             }
             else
             {
@@ -124,22 +94,7 @@ namespace LinkedIn.StandIn
 
         private static void Error(HttpListenerContext context, int status, string message)
         {
-            context.Response.StatusCode = status;
-            Write(context, "text/xml", new XElement("error", new XElement("status", status), new XElement("message", message)).ToString());
-        }
-
-
-        private static void Write(HttpListenerContext context, string contentType, string text)
-        {
-            var bytes = Encoding.UTF8.GetBytes(text);
-            context.Response.ContentType = contentType;
-            context.Response.OutputStream.Write(bytes, 0, bytes.Length);
-        }
-
-
-        public void Dispose()
-        {
-            mListener.Close();
+            Write(context.Response, status, new XElement("error", new XElement("status", status), new XElement("message", message)).ToString(), "text/xml");
         }
     }
 }

@@ -8,7 +8,6 @@ using System.IO;
 using System.Net;
 using System.Security.Cryptography;
 using System.Text;
-using System.Threading;
 using System.Web;
 
 namespace StagingTarget
@@ -16,9 +15,8 @@ namespace StagingTarget
     /// <summary>
     /// Staging target stand-in: records the received tasks.
     /// </summary>
-    public class StagingTargetServer : IDisposable
+    public class StagingTargetServer : StandIns.ListenerServer
     {
-        private readonly HttpListener mListener = new HttpListener();
         private readonly string mUserName;
         private readonly string mPasswordHash;
         private readonly string mLogFile;
@@ -38,53 +36,23 @@ namespace StagingTarget
         /// <param name="password">Password the target accepts</param>
         /// <param name="logFile">File the accepted tasks are appended to (can be null)</param>
         public StagingTargetServer(string url, string userName, string password, string logFile = null)
+            : base(url)
         {
             mUserName = userName;
             mPasswordHash = Convert.ToBase64String(new SHA1CryptoServiceProvider().ComputeHash(Encoding.Unicode.GetBytes(password)));
             mLogFile = logFile;
-            mListener.Prefixes.Add(url);
         }
 
 
-        /// <summary>
-        /// Starts listening.
-        /// </summary>
-        public void Start()
+        protected override void Answer(HttpListenerContext context)
         {
-            mListener.Start();
-            new Thread(Listen) { IsBackground = true }.Start();
-        }
-
-
-        private void Listen()
-        {
-            while (mListener.IsListening)
+            string body;
+            using (var reader = new StreamReader(context.Request.InputStream, Encoding.UTF8))
             {
-                HttpListenerContext context;
-                try
-                {
-                    context = mListener.GetContext();
-                }
-                catch (HttpListenerException)
-                {
-                    return;
-                }
-                catch (ObjectDisposedException)
-                {
-                    return;
-                }
-
-                string body;
-                using (var reader = new StreamReader(context.Request.InputStream, Encoding.UTF8))
-                {
-                    body = reader.ReadToEnd();
-                }
-
-                byte[] answer = Encoding.UTF8.GetBytes(Receive(HttpUtility.ParseQueryString(body)));
-                context.Response.ContentType = "text/plain; charset=utf-8";
-                context.Response.OutputStream.Write(answer, 0, answer.Length);
-                context.Response.Close();
+                body = reader.ReadToEnd();
             }
+
+            Write(context.Response, 200, Receive(HttpUtility.ParseQueryString(body)), "text/plain; charset=utf-8");
         }
 
 
@@ -109,15 +77,6 @@ namespace StagingTarget
             }
 
             return "";
-        }
-
-
-        /// <summary>
-        /// Stops listening.
-        /// </summary>
-        public void Dispose()
-        {
-            mListener.Close();
         }
     }
 }

@@ -9,7 +9,6 @@ using System.Linq;
 using System.Net;
 using System.Text;
 using System.Text.RegularExpressions;
-using System.Threading;
 using System.Web.Script.Serialization;
 
 namespace TextAnalyticsService
@@ -17,7 +16,7 @@ namespace TextAnalyticsService
     /// <summary>
     /// Text analytics stand-in: sentiment of the posted documents.
     /// </summary>
-    public class TextAnalyticsServer : IDisposable
+    public class TextAnalyticsServer : StandIns.ListenerServer
     {
         private const int MAX_DOCUMENT_LENGTH = 5120;
 
@@ -25,7 +24,6 @@ namespace TextAnalyticsService
         private static readonly HashSet<string> mPositiveWords = new HashSet<string>(StringComparer.OrdinalIgnoreCase) { "good", "great", "excellent", "love", "like", "happy", "nice", "best", "wonderful", "fine", "glad", "perfect", "gut", "bien", "bom", "bueno", "godt", "goed" };
         private static readonly HashSet<string> mNegativeWords = new HashSet<string>(StringComparer.OrdinalIgnoreCase) { "bad", "terrible", "awful", "hate", "poor", "sad", "worst", "broken", "angry", "wrong", "slow", "schlecht", "mal", "ruim", "malo", "dårlig", "slecht" };
 
-        private readonly HttpListener mListener = new HttpListener();
         private readonly string mKey;
 
 
@@ -35,62 +33,13 @@ namespace TextAnalyticsService
         /// <param name="url">URL to listen on, e.g. http://127.0.0.1:8093/</param>
         /// <param name="key">Key the service accepts</param>
         public TextAnalyticsServer(string url, string key)
+            : base(url)
         {
-            mListener.Prefixes.Add(url);
             mKey = key;
         }
 
 
-        /// <summary>
-        /// Starts answering the requests.
-        /// </summary>
-        public void Start()
-        {
-            mListener.Start();
-            new Thread(Listen) { IsBackground = true }.Start();
-        }
-
-
-        /// <summary>
-        /// Stops the service.
-        /// </summary>
-        public void Dispose()
-        {
-            mListener.Close();
-        }
-
-
-        private void Listen()
-        {
-            while (mListener.IsListening)
-            {
-                HttpListenerContext context;
-                try
-                {
-                    context = mListener.GetContext();
-                }
-                catch (HttpListenerException)
-                {
-                    return;
-                }
-                catch (ObjectDisposedException)
-                {
-                    return;
-                }
-
-                try
-                {
-                    Answer(context);
-                }
-                catch (Exception ex)
-                {
-                    Write(context.Response, 500, ex.Message);
-                }
-            }
-        }
-
-
-        private void Answer(HttpListenerContext context)
+        protected override void Answer(HttpListenerContext context)
         {
             var request = context.Request;
             if (request.Headers["Ocp-Apim-Subscription-Key"] != mKey)
@@ -179,17 +128,6 @@ namespace TextAnalyticsService
         private static Dictionary<string, object> Scores(double positive, double neutral, double negative)
         {
             return new Dictionary<string, object> { { "positive", Math.Round(positive, 2) }, { "neutral", Math.Round(neutral, 2) }, { "negative", Math.Round(negative, 2) } };
-        }
-
-
-        private static void Write(HttpListenerResponse response, int status, string body)
-        {
-            var bytes = Encoding.UTF8.GetBytes(body);
-            response.StatusCode = status;
-            response.ContentType = "application/json";
-            response.ContentLength64 = bytes.Length;
-            response.OutputStream.Write(bytes, 0, bytes.Length);
-            response.Close();
         }
     }
 }
