@@ -1,8 +1,8 @@
 // Stand-in for the company and contact data web API (REST, JSON). Listens on 127.0.0.1 at the base address the CMS setting
 // CMSDataComApiUrl names and answers from the files of a data folder: contacts.json, companies.json and users.json
-// (user name, password, points). Resources: searchContact.json and searchCompany.json (filters: equal values, any of the
-// values joined with '|'; offset and pageSize), contacts/{ids}.json (purchaseFlag buys the contacts not owned yet for one
-// point each), companies/{id}.json and user.json. Requests with a user name check the password; errors are answered as
+// (user name, password). Resources: searchContact.json and searchCompany.json (filters: equal values, any of the
+// values joined with '|'; offset and pageSize), contacts/{ids}.json (a purchase is billing: with purchaseFlag, contacts not
+// owned yet are answered unpaid, PURCHASE_LOW_POINTS), companies/{id}.json and user.json (no points). Requests with a user name check the password; errors are answered as
 // the API does: status 403 with [{"errorCode":"LOGIN_FAIL"|"PURCHASE_LOW_POINTS","errorMsg":"...","httpStatusCode":403}].
 using System;
 using System.Collections.Generic;
@@ -10,7 +10,6 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Text;
-using System.Threading;
 using System.Web.Script.Serialization;
 
 namespace DataComService
@@ -18,16 +17,14 @@ namespace DataComService
     /// <summary>
     /// Company data API stand-in.
     /// </summary>
-    public class DataComServer : IDisposable
+    public class DataComServer : StandIns.ListenerServer
     {
         private static readonly string[] mPagingAndAccess = { "token", "offset", "pageSize", "purchaseFlag", "username", "password", "endUserId", "endOrgId", "includeGraveyard" };
 
-        private readonly HttpListener mListener = new HttpListener();
         private readonly JavaScriptSerializer mSerializer = new JavaScriptSerializer();
         private readonly List<Dictionary<string, object>> mContacts;
         private readonly List<Dictionary<string, object>> mCompanies;
         private readonly List<Dictionary<string, object>> mUsers;
-        private readonly object mLock = new object();
 
 
         /// <summary>
@@ -36,30 +33,11 @@ namespace DataComService
         /// <param name="url">Base address to listen on, e.g. http://127.0.0.1:8095/rest/</param>
         /// <param name="dataFolder">Folder with contacts.json, companies.json and users.json</param>
         public DataComServer(string url, string dataFolder)
+            : base(url)
         {
-            mListener.Prefixes.Add(url);
             mContacts = Load(dataFolder, "contacts.json");
             mCompanies = Load(dataFolder, "companies.json");
             mUsers = Load(dataFolder, "users.json");
-        }
-
-
-        /// <summary>
-        /// Starts answering the requests.
-        /// </summary>
-        public void Start()
-        {
-            mListener.Start();
-            new Thread(Listen) { IsBackground = true }.Start();
-        }
-
-
-        /// <summary>
-        /// Stops the service.
-        /// </summary>
-        public void Dispose()
-        {
-            mListener.Close();
         }
 
 
@@ -69,40 +47,7 @@ namespace DataComService
         }
 
 
-        private void Listen()
-        {
-            while (mListener.IsListening)
-            {
-                HttpListenerContext context;
-                try
-                {
-                    context = mListener.GetContext();
-                }
-                catch (HttpListenerException)
-                {
-                    return;
-                }
-                catch (ObjectDisposedException)
-                {
-                    return;
-                }
-
-                try
-                {
-                    lock (mLock)
-                    {
-                        Answer(context);
-                    }
-                }
-                catch (Exception ex)
-                {
-                    Write(context.Response, 500, ex.Message);
-                }
-            }
-        }
-
-
-        private void Answer(HttpListenerContext context)
+        protected override void Answer(HttpListenerContext context)
         {
             var query = context.Request.QueryString;
             string resource = context.Request.Url.AbsolutePath.Substring(context.Request.Url.AbsolutePath.IndexOf("/rest/", StringComparison.Ordinal) + 6);
@@ -130,7 +75,7 @@ namespace DataComService
             }
             else if (resource.StartsWith("contacts/", StringComparison.Ordinal))
             {
-                GetContacts(context.Response, Ids(resource), query["purchaseFlag"] == "true", user);
+                GetContacts(context.Response, Ids(resource), query["purchaseFlag"] == "true");
             }
             else if (resource.StartsWith("companies/", StringComparison.Ordinal))
             {
@@ -139,7 +84,7 @@ namespace DataComService
             }
             else if ((resource == "user.json") && (user != null))
             {
-                WriteJson(context.Response, new Dictionary<string, object> { { "points", user["points"] } });
+                WriteJson(context.Response, new Dictionary<string, object> { { "points", 0 } });
             }
             else
             {
@@ -149,40 +94,18 @@ namespace DataComService
 
 
         /// <summary>
-        /// Returns the contacts; with the purchase flag, buys those the user doesn't own yet for one point each.
+        /// Returns the contacts; a purchase of contacts not owned yet is billing and is answered unpaid.
         /// </summary>
-        private void GetContacts(HttpListenerResponse response, List<long> ids, bool purchase, Dictionary<string, object> user)
+        private void GetContacts(HttpListenerResponse response, List<long> ids, bool purchase)
         {
             var contacts = mContacts.Where(c => ids.Contains(Convert.ToInt64(c["contactId"]))).ToList();
-            var result = new Dictionary<string, object> { { "totalHits", contacts.Count } };
-
-            if (purchase)
+            if (purchase && contacts.Any(c => !(bool)c["owned"]))
             {
-                if (user == null)
-                {
-                    WriteError(response, "LOGIN_FAIL", "Buying contacts needs a user.");
-                    return;
-                }
-
-                var toBuy = contacts.Where(c => !(bool)c["owned"]).ToList();
-                int points = Convert.ToInt32(user["points"]);
-                if (points < toBuy.Count)
-                {
-                    WriteError(response, "PURCHASE_LOW_POINTS", "Not enough points to buy the contacts.");
-                    return;
-                }
-
-                foreach (var contact in toBuy)
-                {
-                    contact["owned"] = true;
-                    contact["ownedType"] = "Purchased";
-                }
-                user["points"] = points - toBuy.Count;
-                result["pointBalance"] = user["points"];
+                WriteError(response, "PURCHASE_LOW_POINTS", "Not enough points to buy the contacts.");
+                return;
             }
 
-            result["contacts"] = contacts;
-            WriteJson(response, result);
+            WriteJson(response, new Dictionary<string, object> { { "totalHits", contacts.Count }, { "contacts", contacts } });
         }
 
 
@@ -236,17 +159,6 @@ namespace DataComService
         private void WriteError(HttpListenerResponse response, string errorCode, string message)
         {
             Write(response, 403, mSerializer.Serialize(new[] { new Dictionary<string, object> { { "errorCode", errorCode }, { "errorMsg", message }, { "httpStatusCode", 403 } } }));
-        }
-
-
-        private static void Write(HttpListenerResponse response, int status, string body)
-        {
-            var bytes = Encoding.UTF8.GetBytes(body);
-            response.StatusCode = status;
-            response.ContentType = "application/json";
-            response.ContentLength64 = bytes.Length;
-            response.OutputStream.Write(bytes, 0, bytes.Length);
-            response.Close();
         }
     }
 }
