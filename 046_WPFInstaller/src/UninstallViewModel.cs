@@ -24,19 +24,10 @@ namespace WPFInstaller
         /// <summary>
         /// Progress and log of the removal; its cancel button asks the window to cancel.
         /// </summary>
-        public ProgressLogViewerViewModel ProgressLogViewer
+        public ProgressLogViewerViewModel ProgressLogViewer => mProgressLogViewer ?? (mProgressLogViewer = new ProgressLogViewerViewModel(this, ParentViewModel as ITaskbarProgressState)
         {
-            get
-            {
-                if (mProgressLogViewer == null)
-                {
-                    mProgressLogViewer = new ProgressLogViewerViewModel(this, ParentViewModel as ITaskbarProgressState);
-                    mProgressLogViewer.ProgressViewer.CancelCommand = new CancelCommand();
-                    mProgressLogViewer.ProgressViewer.CancelParameter = ParentViewModel;
-                }
-                return mProgressLogViewer;
-            }
-        }
+            ProgressViewer = { CancelCommand = new CancelCommand(), CancelParameter = ParentViewModel }
+        });
 
 
         /// <summary>
