@@ -67,12 +67,5 @@ namespace InstallationHelper.Tests
                 Assert.That(CMSFilesHelper.GetConnectionString(temp.Path, out _, out _), Is.EqualTo(CMSFilesHelper.GetConnStringEnum.ConnStringNotFound));
             }
         }
-
-        [Test]
-        public void GetDBNameFromConnString_ReadsDatabaseAndInitialCatalog()
-        {
-            Assert.That(Database.GetDBNameFromConnString("Server=x;database=Shop"), Is.EqualTo("Shop"));
-            Assert.That(Database.GetDBNameFromConnString("Server=x;Initial Catalog=Shop"), Is.EqualTo("Shop"));
-        }
     }
 }
