@@ -4,6 +4,12 @@ using System.ComponentModel;
 using System.IO;
 using System.Linq;
 
+using CMS.Base;
+using CMS.Helpers;
+using CMS.WinServiceEngine;
+
+using SystemHelper = CMS.Helpers.SystemHelper;
+
 using InstallationHelper;
 
 using Microsoft.Web.Administration;
@@ -15,7 +21,7 @@ using WPFFramework;
 namespace Installer
 {
     /// <summary>
-    /// Installs and uninstalls instances by the installation profile: program files (through the handler of OnInstallToProgramFiles), web project files, connection string, IIS application, event log sources and the list of instances.
+    /// Installs and uninstalls instances by the installation profile: program files (through the handler of OnInstallToProgramFiles), web project files, connection string, IIS application, event log sources, Windows services and the list of instances.
     /// </summary>
     public class InstallationManager
     {
@@ -223,7 +229,7 @@ namespace Installer
 
             if (Profile.SetupInfo.InstallOnlyProgramFiles || (worker?.CancellationPending == true))
             {
-                return Finish(status);
+                return Finish(status, worker);
             }
 
             string webProjectPath = Profile.IISInfo.WebProjectDirectory;
@@ -254,7 +260,7 @@ namespace Installer
             Progress?.SetProgress(70);
             if (worker?.CancellationPending == true)
             {
-                return Finish(status);
+                return Finish(status, worker);
             }
 
             string webConfigPath = Profile.SetupInfo.TargetWebConfigPath;
@@ -272,6 +278,14 @@ namespace Installer
                     status = ErrorStatus.Error;
                 }
 
+                config.SaveConfig(webConfigPath);
+            }
+
+            // A new instance gets an application GUID of its own, which the names of its services hold
+            if (!Profile.SetupInfo.ModifyInstallation && File.Exists(webConfigPath))
+            {
+                var config = new WebConfigManager(webConfigPath);
+                config.SetSettingsValue("CMSApplicationGuid", Guid.NewGuid().ToString());
                 config.SaveConfig(webConfigPath);
             }
 
@@ -304,6 +318,12 @@ namespace Installer
                 }
             }
 
+            // Windows services
+            if (Profile.SetupInfo.IncludeWinServices && !InstallWinServices(webProjectPath))
+            {
+                status = ErrorStatus.Error;
+            }
+
             if (!Profile.SetupInfo.ModifyInstallation)
             {
                 RegisterInstance(webProjectPath, url);
@@ -311,7 +331,47 @@ namespace Installer
 
             Progress?.SetProgress(100);
 
-            return Finish(status);
+            return Finish(status, worker);
+        }
+
+
+        /// <summary>
+        /// Installs the Windows services of the web project's services definition that are not installed yet.
+        /// </summary>
+        /// <returns>False if it failed</returns>
+        private bool InstallWinServices(string webProjectPath)
+        {
+            MessageLog.LogEvent(ResHelper.GetString("installer.installingwinservices"), EventTypeEnum.ActionStart);
+            try
+            {
+                RefreshSystemContext(webProjectPath);
+                foreach (WinServiceItem item in WinServiceHelper.ServicesDefinition.Where(item => ServiceManager.GetService(item.GetServiceName()) == null))
+                {
+                    ServiceManager.InstallOrUninstall(item.AssemblyName, true);
+                }
+
+                return true;
+            }
+            catch (Exception ex)
+            {
+                MessageLog.LogError(ResHelper.GetString("installer.failedinstallservices"), ex);
+                return false;
+            }
+        }
+
+
+        /// <summary>
+        /// Clears cached settings, system data and service definitions first, so later reads use
+        /// the configuration under path instead of an earlier folder's.
+        /// </summary>
+        private static void RefreshSystemContext(string path)
+        {
+            SettingsHelper.AppSettings.Clear();
+            SystemHelper.Clear();
+            WinServiceHelper.ClearServicesDefinition();
+
+            SystemContext.UseWebApplicationConfiguration = true;
+            SystemContext.WebApplicationPhysicalPath = path;
         }
 
 
@@ -397,7 +457,10 @@ namespace Installer
                         status = ErrorStatus.Error;
                     }
 
-                    RemoveFromList(mRemover.RemovedProjects);
+                    if (mRemover.RemovedProjects.Count > 0)
+                    {
+                        RemoveFromList(mRemover.RemovedProjects);
+                    }
                 }
 
                 mRemover = null;
@@ -417,6 +480,12 @@ namespace Installer
                     MessageLog.LogEvent(ResHelper.GetString("uninstall.failed"), EventTypeEnum.Error);
                     status = ErrorStatus.CriticalError;
                 }
+            }
+
+            if (worker?.CancellationPending == true)
+            {
+                MessageLog.LogEvent(ResHelper.GetString("uninstall.cancelled"), EventTypeEnum.Warning);
+                return status;
             }
 
             MessageLog.LogEvent(ResHelper.GetString((status == ErrorStatus.Success) ? "uninstall.completed" : "uninstall.doneminorerrors"), EventTypeEnum.Success);
@@ -443,8 +512,14 @@ namespace Installer
         }
 
 
-        private ErrorStatus Finish(ErrorStatus status)
+        private ErrorStatus Finish(ErrorStatus status, BackgroundWorker worker)
         {
+            if (worker?.CancellationPending == true)
+            {
+                MessageLog.LogEvent(ResHelper.GetString("installer.cancelled"), EventTypeEnum.Warning);
+                return status;
+            }
+
             string message = ResHelper.GetString((status == ErrorStatus.Success) ? "installer.donesuccessfully" : "installer.doneminorerrors");
             MessageLog.LogEvent(message, EventTypeEnum.Success);
             Profile.SendNotificationEmails(true, message);

@@ -1,9 +1,3 @@
-using CMS.Base;
-using CMS.Helpers;
-using CMS.WinServiceEngine;
-
-using SystemHelper = CMS.Helpers.SystemHelper;
-
 using InstallationHelper;
 
 using Installer;
@@ -31,21 +25,6 @@ namespace WPFInstaller
             : base()
         {
             ParentViewModel = parentViewModel;
-        }
-
-
-        /// <summary>
-        /// Clears cached settings, system data and service definitions first, so later reads use
-        /// the configuration under path instead of an earlier folder's.
-        /// </summary>
-        protected void RefreshSystemContext(string path)
-        {
-            SettingsHelper.AppSettings.Clear();
-            SystemHelper.Clear();
-            WinServiceHelper.ClearServicesDefinition();
-
-            SystemContext.UseWebApplicationConfiguration = true;
-            SystemContext.WebApplicationPhysicalPath = path;
         }
     }
 }

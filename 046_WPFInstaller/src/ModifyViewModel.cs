@@ -1,4 +1,3 @@
-using System.IO;
 using System.Windows.Input;
 
 using InstallationHelper;
@@ -91,7 +90,7 @@ namespace WPFInstaller
                 if (CanExecute(parameter))
                 {
                     var viewModel = ((InstallerWindowViewModel)parameter).StepModify;
-                    viewModel.Profile.IISInfo.TargetInstallationDirectory = Path.GetDirectoryName(viewModel.SelectedInstance.Path);
+                    viewModel.Profile.IISInfo.TargetInstallationDirectory = new WebProjectInfo(viewModel.SelectedInstance.Path).SolutionPath;
                     viewModel.Profile.SetupInfo.ModifyInstallation = true;
                     base.Execute(parameter);
                 }

@@ -1,4 +1,7 @@
+using System.Linq;
 using System.Windows.Controls;
+
+using InstallationHelper;
 
 namespace WPFInstaller
 {
@@ -18,5 +21,14 @@ namespace WPFInstaller
         }
 
         #endregion
+
+
+        /// <summary>
+        /// Hands the instances chosen in the list to the view model.
+        /// </summary>
+        private void Instances_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            ((UninstallViewModel)DataContext).SelectedInstances = ((ListBox)sender).SelectedItems.Cast<WebProjectItem>().ToList();
+        }
     }
 }

@@ -22,6 +22,12 @@ namespace WPFInstaller
 
 
         /// <summary>
+        /// Instances chosen in the list to remove.
+        /// </summary>
+        public List<WebProjectItem> SelectedInstances { get; set; } = new List<WebProjectItem>();
+
+
+        /// <summary>
         /// Progress and log of the removal; its cancel button asks the window to cancel.
         /// </summary>
         public ProgressLogViewerViewModel ProgressLogViewer => mProgressLogViewer ?? (mProgressLogViewer = new ProgressLogViewerViewModel(this, ParentViewModel as ITaskbarProgressState)
@@ -73,17 +79,17 @@ namespace WPFInstaller
 
 
         /// <summary>
-        /// Removes each listed instance whole (files, IIS application and pool, record) when UninstallInstances is set,
+        /// Removes each chosen instance whole (files, IIS application and pool, record) when UninstallInstances is set,
         /// and the program files when UninstallProgramFiles is set; the progress viewer reports the end.
         /// </summary>
         private class UninstallCommand : BaseCommand<UninstallViewModel>
         {
             /// <summary>
-            /// Enabled until the removal has started.
+            /// Enabled until the removal has started, when instances are chosen or the program files are to be removed.
             /// </summary>
             public override bool CanExecute(object parameter)
             {
-                return (parameter is UninstallViewModel viewModel) && !viewModel.UninstallStarted;
+                return (parameter is UninstallViewModel viewModel) && !viewModel.UninstallStarted && ((viewModel.UninstallInstances && (viewModel.SelectedInstances.Count > 0)) || viewModel.UninstallProgramFiles);
             }
 
 
@@ -91,7 +97,7 @@ namespace WPFInstaller
             {
                 if (parameter is UninstallViewModel viewModel)
                 {
-                    var instances = viewModel.UninstallInstances ? viewModel.InstanceSelector.Instances : new List<WebProjectItem>();
+                    var instances = viewModel.UninstallInstances ? viewModel.SelectedInstances : new List<WebProjectItem>();
                     foreach (var instance in instances)
                     {
                         instance.RemoveInfo.RemoveFiles = instance.RemoveInfo.RemoveAppPool = instance.RemoveInfo.RemoveRecord = true;

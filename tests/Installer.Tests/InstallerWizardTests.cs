@@ -19,8 +19,8 @@ namespace Installer.Tests
 {
     /// <summary>
     /// The wizard of the installer window, driven through the commands its step views bind (WPF itself can't run here):
-    /// Welcome, licence, Home, custom installation and its run, then Home and the modification of the new instance, then Home and
-    /// its uninstallation; each time with the profile the bootstrapper makes.
+    /// Welcome, licence, Home, custom installation and its run, then Home and the modification of the new instance with its
+    /// services, then Home and its uninstallation beside another instance; each time with the profile the bootstrapper makes.
     /// </summary>
     [TestFixture]
     public class InstallerWizardTests
@@ -137,12 +137,17 @@ namespace Installer.Tests
             Assert.That(window.StepInstallation.ShowAdminURL, Is.False, "The site runs after a modification.");
             Assert.That(File.ReadAllText(TestMachine.IISConfig).Split(new[] { "physicalPath=\"" + webProject + "\"" }, System.StringSplitOptions.None), Has.Length.EqualTo(2));
             Assert.That(new WebProjectList(listPath).Items.Count(i => i.Path == webProject), Is.EqualTo(1));
+            Assert.That(File.Exists(Path.Combine(TestMachine.ServicesDir, ServicesHelper.LoadCMSServices(webProject)["Scheduler.exe"])), Is.True, "The scheduler's service was not installed.");
 
-            // The installer started again: from Home to the uninstallation of the new instance
+            // Another instance, and the installer started again: from Home to the uninstallation of the new instance alone
+            string kept = Path.Combine(TestMachine.Root, "sites", "Kept", "CMS");
+            TestMachine.RunBootStrapper("-s", TestMachine.WriteProfile("kept", "<Setup ProgramFilesPath=\"" + TestMachine.ProgramFiles + "\" RegisterToIIS=\"true\" />"
+                + "<IIS Website=\"Default Web Site\" TargetFolder=\"" + Path.GetDirectoryName(kept) + "\" />"));
             window = OpenHome(new InstallationProfile(new InstallationPathProvider()));
             Press(window.StepHome.Uninstall, window);
             Assert.That(window.CurrentStep, Is.EqualTo(StepEnum.Uninstall));
-            Assert.That(window.StepUninstall.InstanceSelector.Instances.Select(i => i.Path), Does.Contain(webProject));
+            Assert.That(window.StepUninstall.Uninstall.CanExecute(window.StepUninstall), Is.False, "Uninstall with nothing chosen.");
+            window.StepUninstall.SelectedInstances = window.StepUninstall.InstanceSelector.Instances.Where(i => i.Path == webProject).ToList();
 
             WaitForEnd(window.StepUninstall.ProgressLogViewer, window.StepUninstall.Uninstall, window.StepUninstall);
 
@@ -150,6 +155,8 @@ namespace Installer.Tests
             Assert.That(Directory.Exists(webProject), Is.False);
             Assert.That(File.ReadAllText(TestMachine.IISConfig), Does.Not.Contain(webProject));
             Assert.That(new WebProjectList(listPath).Items.Any(i => i.Path == webProject), Is.False);
+            Assert.That(new WebProjectList(listPath).Items.Any(i => i.Path == kept) && Directory.Exists(kept), Is.True, "The other instance was removed.");
+            Assert.That(File.ReadAllText(TestMachine.IISConfig), Does.Contain(kept));
             Assert.That(window.CanClose, Is.True);
 
             // The cancel button of the removal's progress asks the window to cancel

@@ -41,6 +41,8 @@ namespace Installer.Tests
             Assert.That(instance.Path, Is.EqualTo(webProject));
             Assert.That(instance.URL, Is.EqualTo("http://localhost/Site1"));
             Assert.That(instance.Version.MainVersion, Is.EqualTo("12.0"));
+            Assert.That(output, Does.Not.Contain("Installing services."));
+            Assert.That(File.Exists(Path.Combine(TestMachine.ServicesDir, ServicesHelper.LoadCMSServices(webProject)["Scheduler.exe"])), Is.False);
 
             // The uninstallation of the instance, as the wizard's uninstall step starts it
             instance.RemoveInfo.RemoveFiles = instance.RemoveInfo.RemoveAppPool = instance.RemoveInfo.RemoveRecord = true;
@@ -56,6 +58,20 @@ namespace Installer.Tests
             Assert.That(Directory.Exists(webProject), Is.False);
             Assert.That(File.ReadAllText(TestMachine.IISConfig), Does.Not.Contain("/Site1"));
             Assert.That(new WebProjectList(listPath).Items.Any(i => i.Name == "Site1"), Is.False);
+        }
+
+
+        [Test]
+        public void SilentInstallWithWinServices_InstallsTheServicesOfTheInstanceUnderItsApplicationGuid()
+        {
+            string output = TestMachine.RunBootStrapper("-s", TestMachine.WriteProfile("services", SiteProfile("Services").Replace("RegisterToIIS=\"true\"", "RegisterToIIS=\"true\" IncludeWinServices=\"true\"")));
+
+            string webProject = Path.Combine(TestMachine.Root, "sites", "Services", "CMS");
+            string service = ServicesHelper.LoadCMSServices(webProject)["Scheduler.exe"];
+            Assert.That(output, Does.Contain("Installing services."));
+            Assert.That(Environment.ExitCode, Is.EqualTo(0), output);
+            Assert.That(service, Does.Not.EndWith(Guid.Empty.ToString("N")));
+            Assert.That(File.ReadAllText(Path.Combine(TestMachine.ServicesDir, service)), Does.Contain("BINPATH=" + Path.Combine(webProject, "bin", "Scheduler.exe")));
         }
 
 

@@ -11,9 +11,9 @@ using WPFInstaller;
 namespace Installer.Tests
 {
     /// <summary>
-    /// A machine for the installer under Mono: a temporary folder with the program files (a web project), the IIS stand-in's
-    /// configuration with a default web site, IIS marked as installed in Mono's registry, and the WPF stand-in loaded the
-    /// way examples/BurnHost loads it.
+    /// A machine for the installer under Mono: a temporary folder with the program files (a web project that defines a
+    /// service), the IIS stand-in's configuration with a default web site, IIS marked as installed in Mono's registry, the
+    /// service control stand-in on the PATH, and the WPF stand-in loaded the way examples/BurnHost loads it.
     /// </summary>
     [SetUpFixture]
     public class TestMachine
@@ -24,6 +24,8 @@ namespace Installer.Tests
 
         public static string IISConfig => Path.Combine(Root, "iis", "applicationHost.config");
 
+        public static string ServicesDir => Path.Combine(Root, "services");
+
 
         [OneTimeSetUp]
         public void CreateMachine()
@@ -32,6 +34,9 @@ namespace Installer.Tests
             Environment.SetEnvironmentVariable("MONO_IOMAP", "all");
             Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(Root, "registry"));
             Environment.SetEnvironmentVariable("IIS_CONFIG_DIR", Path.Combine(Root, "iis"));
+            Environment.SetEnvironmentVariable("SC_STATE_DIR", ServicesDir);
+            string stubs = Path.GetFullPath(Path.Combine(TestContext.CurrentContext.TestDirectory, "..", "..", "..", "..", "..", "stubs", "ServiceControl"));
+            Environment.SetEnvironmentVariable("PATH", stubs + Path.PathSeparator + Environment.GetEnvironmentVariable("PATH"));
             AppDomain.CurrentDomain.AssemblyResolve += (sender, args) =>
             {
                 string path = Path.Combine(Path.GetDirectoryName(typeof(TestMachine).Assembly.Location), "PresentationFramework.dll");
@@ -52,6 +57,9 @@ namespace Installer.Tests
             Directory.CreateDirectory(Path.Combine(ProgramFiles, "CMS"));
             File.WriteAllText(Path.Combine(ProgramFiles, "CMS", "web.config"), "<configuration><appSettings><add key=\"CMSApplicationName\" value=\"Site1\" /></appSettings><connectionStrings /></configuration>");
             File.WriteAllText(Path.Combine(ProgramFiles, "CMS", "Default.aspx"), "<%@ Page Language=\"C#\" %>");
+            Directory.CreateDirectory(Path.Combine(ProgramFiles, "CMS", "App_Data", "CMSModules", "WinServices"));
+            File.WriteAllText(Path.Combine(ProgramFiles, "CMS", "App_Data", "CMSModules", "WinServices", "services.xml"),
+                "<Services><Service><assemblyname>Scheduler.exe</assemblyname><name>Scheduler{0}</name></Service></Services>");
             Directory.CreateDirectory(Path.Combine(Root, "iis"));
             Directory.CreateDirectory(Path.Combine(Root, "wwwroot"));
             File.WriteAllText(IISConfig, "<configuration><system.applicationHost><applicationPools><add name=\"DefaultAppPool\" /></applicationPools><sites>"

@@ -561,7 +561,7 @@ namespace Installer.Resources {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to &apos;&apos;{0}&apos; Event log was registered..
+        ///   Looks up a localized string similar to Event log was registered..
         /// </summary>
         internal static string installer_eventlogregistered {
             get {
@@ -570,7 +570,7 @@ namespace Installer.Resources {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to &apos;{0}&apos; Event log was unregistered..
+        ///   Looks up a localized string similar to Event log was unregistered..
         /// </summary>
         internal static string installer_eventlogunregistered {
             get {
@@ -1164,7 +1164,7 @@ namespace Installer.Resources {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Selected installation directory target &apos;{0}&apos; does not exist..
+        ///   Looks up a localized string similar to Selected installation directory target does not exist..
         /// </summary>
         internal static string main_targetinstallationdirectorynotfound {
             get {
@@ -1353,7 +1353,7 @@ namespace Installer.Resources {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Failed to remove application pool &apos;{0}&apos;..
+        ///   Looks up a localized string similar to Failed to remove application pool..
         /// </summary>
         internal static string uninstall_failedtoremoveapppool {
             get {
@@ -1380,7 +1380,7 @@ namespace Installer.Resources {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Due to an error during stopping of process &apos;{0}&apos;, administrator rights might be required..
+        ///   Looks up a localized string similar to Due to an error during stopping of the application pool, administrator rights might be required..
         /// </summary>
         internal static string uninstall_failedtostopapppool {
             get {
