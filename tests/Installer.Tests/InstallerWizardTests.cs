@@ -137,7 +137,8 @@ namespace Installer.Tests
             Assert.That(window.StepInstallation.ShowAdminURL, Is.False, "The site runs after a modification.");
             Assert.That(File.ReadAllText(TestMachine.IISConfig).Split(new[] { "physicalPath=\"" + webProject + "\"" }, System.StringSplitOptions.None), Has.Length.EqualTo(2));
             Assert.That(new WebProjectList(listPath).Items.Count(i => i.Path == webProject), Is.EqualTo(1));
-            Assert.That(File.Exists(Path.Combine(TestMachine.ServicesDir, ServicesHelper.LoadCMSServices(webProject)["Scheduler.exe"])), Is.True, "The scheduler's service was not installed.");
+            string service = Path.Combine(TestMachine.ServicesDir, ServicesHelper.LoadCMSServices(webProject)["Scheduler.exe"]);
+            Assert.That(File.Exists(service), Is.True, "The scheduler's service was not installed.");
 
             // Another instance, and the installer started again: from Home to the uninstallation of the new instance alone
             string kept = Path.Combine(TestMachine.Root, "sites", "Kept", "CMS");
@@ -152,7 +153,7 @@ namespace Installer.Tests
             WaitForEnd(window.StepUninstall.ProgressLogViewer, window.StepUninstall.Uninstall, window.StepUninstall);
 
             Assert.That(window.StepUninstall.Uninstall.CanExecute(window.StepUninstall), Is.False, "Uninstall again while it runs.");
-            Assert.That(Directory.Exists(webProject), Is.False);
+            Assert.That(Directory.Exists(webProject) || File.Exists(service), Is.False);
             Assert.That(File.ReadAllText(TestMachine.IISConfig), Does.Not.Contain(webProject));
             Assert.That(new WebProjectList(listPath).Items.Any(i => i.Path == webProject), Is.False);
             Assert.That(new WebProjectList(listPath).Items.Any(i => i.Path == kept) && Directory.Exists(kept), Is.True, "The other instance was removed.");
