@@ -44,8 +44,6 @@ namespace CMS.Modules017to035.Tests
 
         private static CurrentDeviceInfo Detect(string userAgent)
         {
-            AppDomain.CurrentDomain.SetData(".appPath", TestContext.CurrentContext.TestDirectory);
-            AppDomain.CurrentDomain.SetData(".appVPath", "/");
             HttpContext.Current = new HttpContext(new BrowserRequest(userAgent));
             try
             {

@@ -20,8 +20,10 @@ namespace CMS.Modules017to035.Tests
             ConnectionHelper.ConnectionString = Environment.GetEnvironmentVariable("CMS_MODULES017TO035_TEST_CONNECTION_STRING") ?? "Host=127.0.0.1;Port=5432;Database=cms_modules017to035_tests;Username=cms;Password=cms";
             ConnectionHelper.ExecuteNonQuery(File.ReadAllText(Path.Combine(TestContext.CurrentContext.TestDirectory, "CMS.sql")), null);
 
-            // The application runs as a web site, so the requests of the tests are its current requests
+            // The application runs as a web site rooted in the test directory, so the requests of the tests are its current requests
             SystemContext.IsWebSite = true;
+            AppDomain.CurrentDomain.SetData(".appPath", TestContext.CurrentContext.TestDirectory);
+            AppDomain.CurrentDomain.SetData(".appVPath", "/");
 
             // Loading the assemblies of the parts first lets the application see their registrations
             typeof(FileResourceEditor).Assembly.GetTypes();
