@@ -345,7 +345,7 @@ namespace Installer
             try
             {
                 RefreshSystemContext(webProjectPath);
-                foreach (WinServiceItem item in WinServiceHelper.ServicesDefinition.Where(item => ServiceManager.GetService(item.GetServiceName()) == null))
+                foreach (WinServiceItem item in WinServiceHelper.ServicesDefinition.Where(service => ServiceManager.GetService(service.GetServiceName()) == null))
                 {
                     ServiceManager.InstallOrUninstall(item.AssemblyName, true);
                 }
