@@ -401,6 +401,10 @@ namespace CMS.Protection
             }
 
             Load();
+            if (!AllowCheck)
+            {
+                return true;
+            }
 
             var valid = true;
 
@@ -588,6 +592,10 @@ namespace CMS.Protection
             }
 
             Load();
+            if (!AllowCheck)
+            {
+                return true;
+            }
 
             var valid = true;
 
