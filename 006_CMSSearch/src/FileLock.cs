@@ -54,7 +54,7 @@ namespace CMS.Search
                 // Create folder, when does not exist
                 Directory.CreateDirectory(directoryPath);
                 // Create lock file itself
-                using (FileStream stream = File.Create(fullPath))
+                using (FileStream stream = FileStream.New(fullPath, FileMode.CreateNew, FileAccess.Write))
                 {
                     stream.Close();
                 }
