@@ -153,7 +153,7 @@ namespace InstallationHelper
             // IIS 7.0
             if (IsIIS7)
             {
-                ServerManager serverManager = new ServerManager();
+                using (ServerManager serverManager = new ServerManager())
                 foreach (Site site in serverManager.Sites)
                 {
                     DataRow nRow = sitesTable.NewRow();
@@ -304,7 +304,7 @@ namespace InstallationHelper
             {
                 if (IsIIS7)
                 {
-                    ServerManager srv = new ServerManager();
+                    using (ServerManager srv = new ServerManager())
                     // Returns the expanded physical path of the first site that has an application
                     // with a virtual directory; on a default install this is usually the Default
                     // Web Site root.
@@ -331,7 +331,7 @@ namespace InstallationHelper
                 {                    
                     string IISpath = GetIISPath("localhost");
 
-                    DirectoryEntry IISRoot = GetIISRoot(IISpath);
+                    using (DirectoryEntry IISRoot = GetIISRoot(IISpath))
 
                     if (IISRoot != null)
                     {
@@ -339,11 +339,12 @@ namespace InstallationHelper
                         {
                             // Only the first IIsWebServer child is used; its name is the numeric
                             // site id, which Convert.ToInt32 checks.
+                            using (site)
                             if (site.SchemaClassName == "IIsWebServer")
                             {
                                 int siteID = Convert.ToInt32(site.Name);
 
-                                DirectoryEntry debDir = new DirectoryEntry(IISpath + "/" + siteID + "/Root");
+                                using (DirectoryEntry debDir = new DirectoryEntry(IISpath + "/" + siteID + "/Root"))
                                 return debDir.Properties["Path"].Value.ToString();
                             }
                         }
@@ -403,9 +404,6 @@ namespace InstallationHelper
 
                 childEntry.Properties["AppFriendlyName"][0] = virtdirName;
                 childEntry.CommitChanges();
-            }
-            catch
-            {
             }
             finally
             {
@@ -487,7 +485,7 @@ namespace InstallationHelper
         {
             try
             {
-                DirectoryEntry entry = new DirectoryEntry(IISpath + "/Root/" + virtName);
+                using (DirectoryEntry entry = new DirectoryEntry(IISpath + "/Root/" + virtName))
                 // Binding to an entry that does not exist throws and is treated as false, so
                 // existence is decided by whether the bind succeeds.
                 return entry.Name == virtName;
@@ -550,17 +548,19 @@ namespace InstallationHelper
                 return false;
             }
 
-            ServerManager serverManager = new ServerManager();
-            Site site = serverManager.Sites[siteName];
-            if (site != null)
+            using (ServerManager serverManager = new ServerManager())
             {
-                foreach (Microsoft.Web.Administration.Application app in site.Applications)
+                Site site = serverManager.Sites[siteName];
+                if (site != null)
                 {
-                    // Application paths are compared case-insensitively with a leading slash, for
-                    // example dirName "cms" matches "/CMS".
-                    if (string.Compare(app.Path, "/" + dirName, true) == 0)
+                    foreach (Microsoft.Web.Administration.Application app in site.Applications)
                     {
-                        return true;
+                        // Application paths are compared case-insensitively with a leading slash, for
+                        // example dirName "cms" matches "/CMS".
+                        if (string.Compare(app.Path, "/" + dirName, true) == 0)
+                        {
+                            return true;
+                        }
                     }
                 }
             }
@@ -614,23 +614,25 @@ namespace InstallationHelper
             }
 
             // Create the site
-            ServerManager serviceManager = new ServerManager();
-            // A null site is not checked, so an unknown siteName fails on Applications.Add.
-            Site site = serviceManager.Sites[siteName];
-
-            // Normalises the name to exactly one leading slash, for example "cms" and "/cms" both
-            // become "/cms".
-            virtdirName = "/" + virtdirName.TrimStart('/');
-
-            Microsoft.Web.Administration.Application app = site.Applications.Add(virtdirName, diskPath);
-
-            // Without a new pool, the application keeps the site's default pool.
-            if (createAppPool)
+            using (ServerManager serviceManager = new ServerManager())
             {
-                app.ApplicationPoolName = appPoolName;
-            }
+                // A null site is not checked, so an unknown siteName fails on Applications.Add.
+                Site site = serviceManager.Sites[siteName];
 
-            serviceManager.CommitChanges();
+                // Normalises the name to exactly one leading slash, for example "cms" and "/cms" both
+                // become "/cms".
+                virtdirName = "/" + virtdirName.TrimStart('/');
+
+                Microsoft.Web.Administration.Application app = site.Applications.Add(virtdirName, diskPath);
+
+                // Without a new pool, the application keeps the site's default pool.
+                if (createAppPool)
+                {
+                    app.ApplicationPoolName = appPoolName;
+                }
+
+                serviceManager.CommitChanges();
+            }
         }
 
 
@@ -951,7 +953,7 @@ namespace InstallationHelper
             List<Version> versions = new List<Version>();
 
             // Open the registry key
-            RegistryKey installedVersions = Registry.LocalMachine.OpenSubKey("SOFTWARE\\Microsoft\\NET Framework Setup\\NDP");
+            using (RegistryKey installedVersions = Registry.LocalMachine.OpenSubKey("SOFTWARE\\Microsoft\\NET Framework Setup\\NDP"))
             
             // Get version from .net installation
             if (installedVersions != null)
@@ -962,11 +964,16 @@ namespace InstallationHelper
 
                 foreach (string subVersionName in versionNames)
                 {
-                    GetDotNetVersion(installedVersions.OpenSubKey(subVersionName), subVersionName, versions);
                     // Throws a NullReferenceException if the subkey cannot be opened, because
                     // OpenSubKey returns null there.
-                    GetDotNetVersion(installedVersions.OpenSubKey(subVersionName).OpenSubKey("Client"), subVersionName, versions);
-                    GetDotNetVersion(installedVersions.OpenSubKey(subVersionName).OpenSubKey("Full"), subVersionName, versions);
+                    using (RegistryKey subVersionKey = installedVersions.OpenSubKey(subVersionName))
+                    using (RegistryKey clientKey = subVersionKey.OpenSubKey("Client"))
+                    using (RegistryKey fullKey = subVersionKey.OpenSubKey("Full"))
+                    {
+                        GetDotNetVersion(subVersionKey, subVersionName, versions);
+                        GetDotNetVersion(clientKey, subVersionName, versions);
+                        GetDotNetVersion(fullKey, subVersionName, versions);
+                    }
                 }
             }
 
