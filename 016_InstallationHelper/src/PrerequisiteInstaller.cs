@@ -427,6 +427,7 @@ namespace InstallationHelper
                 catch (Exception ex)
                 {
                     OnInstallationFailure?.Invoke(ex);
+                    return;
                 }
             }
 
@@ -582,13 +583,13 @@ namespace InstallationHelper
         private void Worker_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
             manualResetEvent.Set();
-            if (e.Error == null)
+            if (e.Error == null && !e.Cancelled && !cancellationPending)
             {
                 OnInstallationSuccess?.Invoke();
             }
             else
             {
-                OnInstallationFailure?.Invoke(e.Error);
+                OnInstallationFailure?.Invoke(e.Error ?? new OperationCanceledException());
             }
         }
 
