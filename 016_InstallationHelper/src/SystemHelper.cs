@@ -77,6 +77,11 @@ namespace InstallationHelper
             catch
             {
             }
+            finally
+            {
+                fileExtensionKey?.Close();
+                applicationKey?.Close();
+            }
             return null;
         }
 
@@ -89,8 +94,8 @@ namespace InstallationHelper
         {
             try
             {
-                // Trim removes leading backslashes too, so a UNC path loses its "\\" prefix.
-                string webConfigPath = webAppPath.Trim('\\') + "\\web.config";
+                // Only trailing backslashes are removed, so a UNC path keeps its "\\" prefix.
+                string webConfigPath = webAppPath.TrimEnd('\\') + "\\web.config";
                 if (System.IO.File.Exists(webConfigPath))
                 {
                     WebConfigManager manager = new WebConfigManager();
