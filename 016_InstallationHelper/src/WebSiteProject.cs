@@ -159,6 +159,7 @@ namespace InstallationHelper
             }
 
             ArrayList projectDeps = projectDependencies.GetValue(solutionProject, null) as ArrayList;
+            Dependencies = new List<string>();
             if (projectDeps != null)
             {
                 Dependencies = projectDeps.Cast<object>().Select(Convert.ToString).ToList();
