@@ -45,17 +45,14 @@ namespace CMS.SocialMedia
         /// </summary>
         private static PlusService PlusService
         {
-            // Created once per application domain and shared by every request. The assignment also
-            // stores the authenticator in oauthAuthenticator, which Authorize uses on the return
-            // leg.
+            // Created on each access with the current site's settings. The assignment also
+            // stores the authenticator in oauthAuthenticator.
             get
             {
-                if (plusService == null)
-                {
-                    plusService = new PlusService(oauthAuthenticator = CreateAuthenticator());
-                }
+                PlusService service = new PlusService(oauthAuthenticator = CreateAuthenticator());
+                plusService = service;
 
-                return plusService;
+                return service;
             }
         }
 
@@ -71,9 +68,8 @@ namespace CMS.SocialMedia
                 // static field is set.
                 if (HttpContext.Current != null)
                 {
-                    // The static field takes precedence over the session copy. A state kept there
-                    // is seen by every later request until it is cleared.
-                    return mAuthState ?? SessionHelper.GetValue("AUTH_STATE") as IAuthorizationState;
+                    // Only the session copy is read, so each visitor sees their own state.
+                    return SessionHelper.GetValue("AUTH_STATE") as IAuthorizationState;
                 }
 
                 return null;
@@ -105,10 +101,10 @@ namespace CMS.SocialMedia
                     // Refreshing - not necessary
                     if (HttpContext.Current.Request["code"] != null)
                     {
-                        // This is the return leg from Google. It relies on the authenticator
-                        // stored by an earlier call or by the PlusService getter; its callback
-                        // GetAuthorizationForTokens supplies the state.
-                        oauthAuthenticator.LoadAccessToken();
+                        // This is the return leg from Google. An authenticator is built from the
+                        // given credentials; its callback GetAuthorizationForTokens supplies the state.
+                        WebServerClient tokenClient = new WebServerClient(GoogleAuthenticationServer.Description) { ClientIdentifier = clientID, ClientSecret = clientSecret };
+                        new OAuth2Authenticator<WebServerClient>(tokenClient, GetAuthorizationForTokens) { NoCaching = true }.LoadAccessToken();
                     }
                     else
                     {
@@ -311,7 +307,7 @@ namespace CMS.SocialMedia
             // Exchanges the refresh token for a fresh access token.
             client.RefreshToken(state);
 
-            // Cached only in the static field, not the session, so all requests share it.
+            // Stored only in the static field, which AuthState does not read.
             mAuthState = state;
             return mAuthState;
         }
