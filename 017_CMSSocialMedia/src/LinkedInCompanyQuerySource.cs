@@ -75,10 +75,15 @@ namespace CMS.SocialMedia
             if (where != null)
             {
                 // The search text is taken from between the first and last '%'. For example,
-                // "CompanyName LIKE N'%acme%'" gives "acme". The condition must contain at least
-                // two '%' signs, or Substring throws.
+                // "CompanyName LIKE N'%acme%'" gives "acme". A condition with fewer than
+                // two '%' signs returns no rows.
                 int start = where.IndexOfCSafe("%");
                 int end = where.LastIndexOfCSafe("%");
+
+                if (end <= start)
+                {
+                    return ds;
+                }
 
                 string filter = where.Substring(start + 1, end - start - 1);
 
