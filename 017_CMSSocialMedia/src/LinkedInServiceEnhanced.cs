@@ -57,7 +57,7 @@ namespace CMS.SocialMedia
                 // Creating a request for getting companies
                 StringBuilder urlStringBuilder = new StringBuilder();
                 urlStringBuilder.Append("http://api.linkedin.com/v1/company-search:(companies:(id,name,website-url))?keywords=");
-                urlStringBuilder.Append(searchString);
+                urlStringBuilder.Append(Uri.EscapeDataString(searchString ?? string.Empty));
                 urlStringBuilder.Append("&count=");
                 urlStringBuilder.Append(maxCount - i);
                 urlStringBuilder.Append("&start=");
@@ -128,7 +128,7 @@ namespace CMS.SocialMedia
             catch (WebException ex)
             {
                 // in the event this is a real WebException rethrow it
-                if (ex.Status == WebExceptionStatus.ConnectFailure || ex.Status == WebExceptionStatus.NameResolutionFailure || ex.Status == WebExceptionStatus.SendFailure || ex.Status == WebExceptionStatus.Timeout)
+                if (ex.Status == WebExceptionStatus.ConnectFailure || ex.Status == WebExceptionStatus.NameResolutionFailure || ex.Status == WebExceptionStatus.SendFailure || ex.Status == WebExceptionStatus.Timeout || ex.Response == null)
                     throw;
                 // otherwise retrieve the response from the exception
                 rs = (HttpWebResponse)ex.Response;
