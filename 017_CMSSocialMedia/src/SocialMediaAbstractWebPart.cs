@@ -64,6 +64,12 @@ namespace CMS.SocialMedia
         #region "Private methods"
 
         /// <summary>
+        /// Indicates that processing was stopped by the cookie check rather than earlier in the lifecycle.
+        /// </summary>
+        private bool mCookieLawStopped;
+
+
+        /// <summary>
         /// Ensures Cookie Law compatibility.
         /// </summary>
         private void EnsureCookieLaw()
@@ -73,12 +79,19 @@ namespace CMS.SocialMedia
             if (CookieHelper.CurrentCookieLevel < SocialMediaHelper.SocialMediaCookieLevel)
             {
                 HideContent = true;
+                mCookieLawStopped |= !StopProcessing;
                 StopProcessing = true;
+                return;
+            }
+
+            if (StopProcessing && !mCookieLawStopped)
+            {
                 return;
             }
 
             HideContent = false;
             StopProcessing = false;
+            mCookieLawStopped = false;
             SetupControl();
         }
 
@@ -90,6 +103,7 @@ namespace CMS.SocialMedia
         /// <param name="message">Error message resource key.</param>
         protected void ShowError(Label label, string message)
         {
+            HideContent = true;
             // Errors show only in editing modes. On the live site and in preview, the label is
             // left as it is.
             if (!ViewMode.IsLiveSite() && !ViewMode.IsPreview())
