@@ -96,9 +96,8 @@ namespace CMS.AspNetCore.Platform
                     return null;
                 }
 
-                // The header must hold an absolute URI; a relative or malformed value makes the
-                // Uri constructor throw.
-                return new System.Uri(referrer);
+                // The header must hold an absolute URI; a relative or malformed value yields null.
+                return System.Uri.TryCreate(referrer.ToString(), System.UriKind.Absolute, out var referrerUri) ? referrerUri : null;
             }
         }
 
