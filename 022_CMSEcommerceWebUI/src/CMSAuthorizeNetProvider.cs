@@ -99,7 +99,7 @@ namespace CMS.Ecommerce.Web.UI
                                     // Fields come back separated by the same character sent as
                                     // x_delim_char, so the two must stay in sync.
                                     string[] responseString = Encoding.ASCII.GetString(responseArray).Split(DELIMITATIVE_CHAR.ToCharArray());
-                                    if (responseString.Length > 0)
+                                    if (responseString.Length > 6)
                                     {
                                         ProcessPaymentGatewayDecodedResponse(responseString);
                                     }
