@@ -180,9 +180,16 @@ namespace CMS.Ecommerce.Web.UI
             validationData.Add("cmd", "_notify-validate");
 
             var req = new WebClient();
-            req.Headers.Add("Content-Type", "application/x-www-form-urlencoded");
-            var responseArray = req.UploadValues(GetPaymentGatewayUrl(), "POST", validationData);
-            req.Dispose();
+            byte[] responseArray;
+            try
+            {
+                req.Headers.Add("Content-Type", "application/x-www-form-urlencoded");
+                responseArray = req.UploadValues(GetPaymentGatewayUrl(), "POST", validationData);
+            }
+            finally
+            {
+                req.Dispose();
+            }
 
             return Encoding.ASCII.GetString(responseArray);
         }
