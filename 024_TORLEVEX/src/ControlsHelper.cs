@@ -137,8 +137,9 @@ namespace TORLEVEX
                         case GRID_COLUMN_STATUS:
                             if (systemService != null)
                             {
-                                rowValues[i++] = GetServiceStatus(systemService.Status);
+                                rowValues[i] = GetServiceStatus(systemService.Status);
                             }
+                            i++;
                             break;
                     }
                 }
