@@ -174,7 +174,7 @@ namespace EVVETIA
             this.pnlFilter.Name = "pnlFilter";
             this.pnlFilter.Size = new Size(718, 28);
             this.pnlFilter.TabIndex = 3;
-            this.pnlFilter.BackgroundImageLayoutChanged += new EventHandler(this.pnlFilter_BackgroundImageLayoutChanged);
+            this.BackgroundImageLayoutChanged += new EventHandler(this.pnlFilter_BackgroundImageLayoutChanged);
             // 
             // txtFilter
             // 
