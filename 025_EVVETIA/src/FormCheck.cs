@@ -156,8 +156,17 @@ namespace EVVETIA
                 try
                 {
                     var client = new UpgradeService.CMSUpgradeServiceSoapClient();
-                    var infos = client.GeHotfixAdditionalInfo(item.DocumentID);
-                    item.Description = infos.Description;
+                    try
+                    {
+                        var infos = client.GeHotfixAdditionalInfo(item.DocumentID);
+                        item.Description = infos.Description;
+                        client.Close();
+                    }
+                    catch
+                    {
+                        client.Abort();
+                        throw;
+                    }
                 }
                 catch (Exception ex)
                 {
@@ -249,8 +258,17 @@ namespace EVVETIA
                 try
                 {
                     var client = new UpgradeService.CMSUpgradeServiceSoapClient();
-                    var infos = client.GeUpgradeDescription(item.DocumentID);
-                    item.Description = infos.Description;
+                    try
+                    {
+                        var infos = client.GeUpgradeDescription(item.DocumentID);
+                        item.Description = infos.Description;
+                        client.Close();
+                    }
+                    catch
+                    {
+                        client.Abort();
+                        throw;
+                    }
                 }
                 catch
                 {
@@ -591,13 +609,15 @@ namespace EVVETIA
                 if (ThreadDownload.ErrorOccurred) // exceptions occurred
                 {
                     // dialog with error message for the user
-                    FormDownloadFailed frmFail = new FormDownloadFailed(ThreadDownload.DownloadLog.ToString(), ForApply);
-                    frmFail.ShowDialog();
-                    if (!frmFail.ContinueResult)
+                    using (FormDownloadFailed frmFail = new FormDownloadFailed(ThreadDownload.DownloadLog.ToString(), ForApply))
                     {
-                        // no, dont apply
-                        HFTree.RefreshSelectedNode(false);
-                        return;
+                        frmFail.ShowDialog();
+                        if (!frmFail.ContinueResult)
+                        {
+                            // no, dont apply
+                            HFTree.RefreshSelectedNode(false);
+                            return;
+                        }
                     }
                 }
 
@@ -843,15 +863,17 @@ namespace EVVETIA
                                 try
                                 {
                                     // Execute the exe setup for selected path and url
-                                    var proc = new Process();
-                                    var args = "";
-                                    if (FormMode != FormCheckModeEnum.UpdateFiles)
+                                    using (var proc = new Process())
                                     {
-                                        args = QuoteArgument(projItem.Path) + " " + QuoteArgument("-urlpath" + projItem.URL);
-                                    }
+                                        var args = "";
+                                        if (FormMode != FormCheckModeEnum.UpdateFiles)
+                                        {
+                                            args = QuoteArgument(projItem.Path) + " " + QuoteArgument("-urlpath" + projItem.URL);
+                                        }
 
-                                    RunProcess(proc, exePath, args);
-                                    WaitForProcess(proc);
+                                        RunProcess(proc, exePath, args);
+                                        WaitForProcess(proc);
+                                    }
                                     EnableAllControls(false);
                                 }
                                 catch (Exception ex)
@@ -974,6 +996,8 @@ namespace EVVETIA
                     // Stop button was clicked
                     if (ApplyProcessStopped)
                     {
+                        proc.Kill();
+                        proc.WaitForExit();
                         break;
                     }
                 }
@@ -997,13 +1021,15 @@ namespace EVVETIA
         {
             try
             {
-                var proc = new Process();
+                using (var proc = new Process())
+                {
+                    Log.LogEvent("FORMCHECK.Extract:Extracting '" + extractFrom + "' to '" + extractTo + "'.", WinAppFoundation.EventTypeEnum.Error);
 
-                Log.LogEvent("FORMCHECK.Extract:Extracting '" + extractFrom + "' to '" + extractTo + "'.", WinAppFoundation.EventTypeEnum.Error);
-
-                RunProcess(proc, extractFrom, " /verysilent /DIR=\"" + extractTo + "\"");
-                Log.LogEvent("FORMCHECK.Extract:Waiting for process to end.", WinAppFoundation.EventTypeEnum.Error);
-                WaitForProcess(proc);
+                    RunProcess(proc, extractFrom, " /verysilent /DIR=\"" + extractTo + "\"");
+                    Log.LogEvent("FORMCHECK.Extract:Waiting for process to end.", WinAppFoundation.EventTypeEnum.Error);
+                    WaitForProcess(proc);
+                }
+                EnableAllControls(false);
 
                 Log.LogEvent("FORMCHECK.Extract:Finished.", WinAppFoundation.EventTypeEnum.Error);
                 DialogResult = DialogResult.OK;
