@@ -62,7 +62,10 @@ namespace EVVETIA
                     try
                     {
                         // May throw exception when called on other than own process
-                        entry.FileName = proc.MainModule.FileName.ToLowerInvariant();
+                        using (var module = proc.MainModule)
+                        {
+                            entry.FileName = module.FileName.ToLowerInvariant();
+                        }
                     }
                     catch
                     {
@@ -86,6 +89,7 @@ namespace EVVETIA
                             result.Add(entry);
                         }
                     }
+                    proc.Dispose();
                 }
             }
 
@@ -102,8 +106,8 @@ namespace EVVETIA
             Dictionary<string, string> result = null;
             if (!string.IsNullOrEmpty(webFolder))
             {
-                webFolder = GetPathToRoot(webFolder);
                 var configPath = GetPathToWebConfig(webFolder);
+                webFolder = GetPathToRoot(webFolder);
 
                 // Get application GUID from configuration file
                 var appGuid = GetApplicationGUID(configPath);
