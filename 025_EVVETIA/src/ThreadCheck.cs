@@ -23,6 +23,8 @@ namespace EVVETIA
         /// </summary>
         public static int Running = 0;
 
+        private static readonly object RunLock = new object();
+
 
         /// <summary>
         /// Max number of items in the project list, for which the hotfix is to be downloaded
@@ -63,17 +65,10 @@ namespace EVVETIA
         private void Run()
         {
             Log.LogEvent("THREADCheck:Entering Run() method", EventTypeEnum.Automation);
-            if ((ProjList != null) && (GUIDs != null) && (GUIDs.Count > 0) && (Running <= 0))
+            if ((ProjList != null) && (GUIDs != null) && (GUIDs.Count > 0) && TryStartRun())
             {
                 try
                 {
-                    // Safe guard against a thread not finishing
-                    if (Running < 0)
-                    {
-                        Running = 0;
-                    }
-                    Running++;
-
                     MaxItems = GUIDs.Count;
                     // Reset the amount of processed items
                     ProcessedItems = 0;
@@ -124,9 +119,30 @@ namespace EVVETIA
                 }
                 finally
                 {
-                    Running--;
+                    lock (RunLock)
+                    {
+                        Running--;
+                    }
                     Log.LogEvent("THREADCheck:Leaving Run() method", EventTypeEnum.Automation);
                 }
+            }
+        }
+
+        private static bool TryStartRun()
+        {
+            lock (RunLock)
+            {
+                if (Running > 0)
+                {
+                    return false;
+                }
+                // Safe guard against a thread not finishing
+                if (Running < 0)
+                {
+                    Running = 0;
+                }
+                Running++;
+                return true;
             }
         }
     }
