@@ -1,4 +1,5 @@
 using System;
+using System.Threading;
 using System.Threading.Tasks;
 
 using WinAppFoundation;
@@ -79,13 +80,13 @@ namespace EVVETIA
         private void Run()
         {
             Log.LogEvent("THREADCheckNew:Entering Run() method", EventTypeEnum.AdvancedInformation);
-            if (RunningThreads > 0)
-            {
-                return;
-            }
             if (RunningThreads < 0)
             {
                 RunningThreads = 0;
+            }
+            if (Interlocked.CompareExchange(ref RunningThreads, 1, 0) != 0)
+            {
+                return;
             }
 
             // RESET
@@ -96,13 +97,13 @@ namespace EVVETIA
 
             try
             {
-                RunningThreads++;
+                UpgradeService.CMSUpgradeServiceSoapClient ws = null;
 
                 try
                 {
                     Log.LogEvent("THREADCheckNew:Creating web service client", EventTypeEnum.AdvancedInformation);
                     // Get hotfixes and upgrades list
-                    var ws = new UpgradeService.CMSUpgradeServiceSoapClient();
+                    ws = new UpgradeService.CMSUpgradeServiceSoapClient();
 
                     Log.LogEvent(String.Format("THREADCheckNew:Loading hotfixes list (FromDate={0})", this.FromDate.ToString("yyyy-MM-dd HH:mm:ss")), EventTypeEnum.AdvancedInformation);
                     UpgradeService.HotfixListItem[] hotItems = ws.GetHotfixListFrom(this.FromDate);
@@ -130,16 +131,21 @@ namespace EVVETIA
                     }
 
                     Log.LogEvent(String.Format("THREADCheckNew:HotfixVersion={0}; UpgradeVersion={1}", HotfixVersion ?? "(null)", UpgradeVersion ?? "(null)"), EventTypeEnum.AdvancedInformation);
+                    ws.Close();
                 }
                 catch (Exception ex)
                 {
+                    if (ws != null)
+                    {
+                        ws.Abort();
+                    }
                     ErrMessage = ex.Message;
                     Log.LogError("THREADCheckNew:Failed to check new hotfixes/upgrades", ex, EventTypeEnum.AdvancedInformation);
                 }
             }
             finally
             {
-                RunningThreads--;
+                Interlocked.Decrement(ref RunningThreads);
                 Log.LogEvent("THREADCheckNew:Leaving Run() method", EventTypeEnum.AdvancedInformation);
             }
         }
