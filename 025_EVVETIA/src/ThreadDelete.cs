@@ -43,6 +43,7 @@ namespace EVVETIA
                 return;
             }
             ProjectsToRemove = projsToRemove;
+            StopFlag = false;
             ThreadLog.Length = 0;
             ThreadLogError.Length = 0;
             ProcessedItems = 0;
