@@ -16,6 +16,10 @@ namespace EVVETIA
         public override void RunAsync(List<ProjectToRemoveItem> projsToRemove, bool removeAppPool, bool removeDB, bool removeFiles, bool removeItem)
         {
             base.RunAsync(projsToRemove, removeAppPool, removeDB, removeFiles, removeItem);
+            if ((projsToRemove == null) || (projsToRemove.Count == 0))
+            {
+                return;
+            }
 
             // Spawn new thread
             ThreadStart threadStart = new ThreadStart(Run);
