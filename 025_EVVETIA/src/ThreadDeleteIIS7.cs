@@ -27,6 +27,10 @@ namespace EVVETIA
         public override void RunAsync(List<ProjectToRemoveItem> projsToRemove, bool removeAppPool, bool removeDB, bool removeFiles, bool removeItem)
         {
             base.RunAsync(projsToRemove, removeAppPool, removeDB, removeFiles, removeItem);
+            if ((projsToRemove == null) || (projsToRemove.Count == 0))
+            {
+                return;
+            }
             this.SerMan = new ServerManager();
 
             // Spawn new thread
@@ -264,7 +268,7 @@ namespace EVVETIA
                         }
                     }
 
-                    if (StopFlag)
+                    if (StopFlag && !appFound)
                     {
                         return;
                     }
@@ -286,7 +290,7 @@ namespace EVVETIA
                         }
                     }
 
-                    if (StopFlag)
+                    if (StopFlag && !appFound)
                     {
                         return;
                     }
@@ -306,12 +310,13 @@ namespace EVVETIA
             catch (Exception ex)
             {
                 // Handle 'global' exceptions
-                LogErrorMsg("unabletocommitchanges", ex);
+                LogErrorMsg(GetString("unabletocommitchanges"), ex);
                 Log.LogError("THREADDeleteIIS7:Unhandled exception occurred.", ex);
             }
             finally
             {
                 RunningThreads -= 1;
+                SerMan.Dispose();
                 Log.LogInfo("THREADDeleteIIS7:Leaving Run() method (StopFlag=" + StopFlag + ")");
             }
         }
