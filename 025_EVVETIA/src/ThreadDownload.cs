@@ -98,6 +98,11 @@ namespace EVVETIA
         /// </summary>
         private static bool DownloadingCompleted = false;
 
+        /// <summary>
+        /// Error reported by the last completed download.
+        /// </summary>
+        private static Exception DownloadError = null;
+
 
         /// <summary>
         /// Constructor.
@@ -113,12 +118,13 @@ namespace EVVETIA
         /// <param name="toDownload">List of pairs From-To loaded from hotfix/upgrade file</param>
         public void RunAsync(List<FromToPair> toDownload)
         {
-            if (RunningThreads > 0)
+            if (Interlocked.CompareExchange(ref RunningThreads, 1, 0) != 0)
             {
                 return;
             }
             if ((toDownload == null) || (toDownload.Count <= 0))
             {
+                Interlocked.Exchange(ref RunningThreads, 0);
                 return;
             }
             ToDownload = toDownload;
@@ -154,11 +160,11 @@ namespace EVVETIA
             String downloadingInfo=null;
             try
             {
-                RunningThreads++;
 
                 // For each file load item and save it to local storage
                 for (int i = 0; i < ToDownload.Count; i++)
                 {
+                    WebClient client = null;
                     try
                     {
                         ProcessedItems++;
@@ -180,13 +186,14 @@ namespace EVVETIA
                         DownloadLog.AppendLine(downloadingInfo);
                         Log.LogEvent(downloadingInfo, EventTypeEnum.AdvancedInformation);
 
-                        WebClient client = new WebClient();
+                        client = new WebClient();
 
                         // Hook on Events
                         client.DownloadFileCompleted += new AsyncCompletedEventHandler(webClient_DownloadFileCompleted);
                         client.DownloadProgressChanged += new DownloadProgressChangedEventHandler(webClient_DownloadProgressChanged);
 
                         // Download from uri
+                        DownloadError = null;
                         DownloadingCompleted = false;
                         client.DownloadFileAsync(new Uri(ToDownload[i].From), to);
                         while (!DownloadingCompleted)
@@ -202,6 +209,11 @@ namespace EVVETIA
                             }
 
                             Thread.Sleep(250);
+                        }
+
+                        if (DownloadError != null)
+                        {
+                            throw new Exception(DownloadError.Message, DownloadError);
                         }
 
                         if (System.IO.File.Exists(ToDownload[i].To))
@@ -231,9 +243,9 @@ namespace EVVETIA
                         // Remove file if exists
                         try
                         {
-                            if (System.IO.File.Exists(ToDownload[i].To))
+                            if (System.IO.File.Exists(ToDownload[i].To + ".tmp"))
                             {
-                                System.IO.File.Delete(ToDownload[i].To);
+                                System.IO.File.Delete(ToDownload[i].To + ".tmp");
                             }
                         }
                         catch { }
@@ -242,6 +254,10 @@ namespace EVVETIA
                     {
                         // Indicate that file is not being downloaded
                         ToDownload[i].Downloading = false;
+                        if (client != null)
+                        {
+                            client.Dispose();
+                        }
                     }
                 }
             }
@@ -271,6 +287,7 @@ namespace EVVETIA
         /// </summary>
         private void webClient_DownloadFileCompleted(object sender, AsyncCompletedEventArgs e)
         {
+            DownloadError = e.Error;
             DownloadingCompleted = true;
         }
 
