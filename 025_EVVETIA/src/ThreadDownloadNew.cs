@@ -47,13 +47,14 @@ namespace EVVETIA
         /// <param name="toDownload">Items to download.</param>
         public void RunAsync(List<FromToPair> toDownload)
         {
-            if (RunningThreads > 0)
+            if (Interlocked.CompareExchange(ref RunningThreads, 1, 0) != 0)
             {
                 return;
             }
 
             if (toDownload == null || toDownload.Count <= 0)
             {
+                Interlocked.Decrement(ref RunningThreads);
                 return;
             }
 
@@ -81,7 +82,7 @@ namespace EVVETIA
         {
             try
             {
-                RunningThreads++;
+                // The running thread counter is incremented in RunAsync
 
                 foreach (FromToPair ftPair in this.mToDownload)
                 {
@@ -98,16 +99,18 @@ namespace EVVETIA
                         }
                         TempStorage.CreateTargetPath(ftPair.To);
 
-                        WebClient client = new WebClient();
+                        string message;
+                        using (WebClient client = new WebClient())
+                        {
+                            // Mark that this item is being downloaded now
+                            ftPair.Downloading = true;
 
-                        // Mark that this item is being downloaded now
-                        ftPair.Downloading = true;
+                            message = String.Format(ResHelper.GetString("threaddownload.downloadingfile"), ftPair.From);
+                            DownloadLog.AppendLine(message);
+                            Log.LogEvent(message, EventTypeEnum.Automation);
 
-                        string message = String.Format(ResHelper.GetString("threaddownload.downloadingfile"), ftPair.From);
-                        DownloadLog.AppendLine(message);
-                        Log.LogEvent(message, EventTypeEnum.Automation);
-
-                        client.DownloadFile(ftPair.From, itemDownloadTarget);
+                            client.DownloadFile(ftPair.From, itemDownloadTarget);
+                        }
 
                         if (File.Exists(ftPair.To))
                         {
@@ -137,9 +140,9 @@ namespace EVVETIA
                         // Try to delete the dwonloaded file, if any problem occured
                         try
                         {
-                            if (File.Exists(ftPair.To))
+                            if (File.Exists(ftPair.To + ".tmp"))
                             {
-                                File.Delete(ftPair.To);
+                                File.Delete(ftPair.To + ".tmp");
                             }
                         }
                         catch
@@ -155,7 +158,7 @@ namespace EVVETIA
             }
             finally
             {
-                RunningThreads--;
+                Interlocked.Decrement(ref RunningThreads);
             }
         }
     }
