@@ -179,10 +179,12 @@ namespace EVVETIA
             {
                 try
                 {
-                    CMSUpgradeServiceSoapClient webService = new CMSUpgradeServiceSoapClient();
-                    HotfixListItemAdditionalInfo additionalInfo = webService.GeHotfixAdditionalInfo(hotfixItem.DocumentID);
+                    using (CMSUpgradeServiceSoapClient webService = new CMSUpgradeServiceSoapClient())
+                    {
+                        HotfixListItemAdditionalInfo additionalInfo = webService.GeHotfixAdditionalInfo(hotfixItem.DocumentID);
 
-                    hotfixItem.Description = additionalInfo.Description;
+                        hotfixItem.Description = additionalInfo.Description;
+                    }
                 }
                 catch (Exception ex)
                 {
@@ -531,12 +533,14 @@ namespace EVVETIA
 
                 if (ThreadDownload.ErrorOccurred)
                 {
-                    frmDownloadFailed frmDownload = new frmDownloadFailed(ThreadDownload.DownloadLog.ToString(), apply);
-                    frmDownload.ShowDialog();
-                    if (!frmDownload.ContinueResult)
+                    using (frmDownloadFailed frmDownload = new frmDownloadFailed(ThreadDownload.DownloadLog.ToString(), apply))
                     {
-                        HFTree.RefreshSelectedNode(false);
-                        return;
+                        frmDownload.ShowDialog();
+                        if (!frmDownload.ContinueResult)
+                        {
+                            HFTree.RefreshSelectedNode(false);
+                            return;
+                        }
                     }
                 }
 
@@ -739,18 +743,20 @@ namespace EVVETIA
 
                                 try
                                 {
-                                    Process process = new Process();
-                                    if (FormMode == FormCheckModeEnum.UpdateFiles)
+                                    using (Process process = new Process())
                                     {
-                                        RunProcess(process, runFile, "\"-basepath" + basePath + "\"");
+                                        if (FormMode == FormCheckModeEnum.UpdateFiles)
+                                        {
+                                            RunProcess(process, runFile, "\"-basepath" + basePath + "\"");
+                                        }
+                                        else
+                                        {
+                                            RunProcess(process, runFile, "\"" + proj.Path + "\" \"-basepath" + basePath + "\" \"-urlpath" + proj.URL +
+                                                         "\"");
+                                        }
+                                        WaitForProcess(process);
+                                        EnableAllControls(false);
                                     }
-                                    else
-                                    {
-                                        RunProcess(process, runFile, "\"" + proj.Path + "\" \"-basepath" + basePath + "\" \"-urlpath" + proj.URL +
-                                                     "\"");
-                                    }
-                                    WaitForProcess(process);
-                                    EnableAllControls(false);
                                 }
                                 catch (Exception ex)
                                 {
@@ -827,6 +833,8 @@ namespace EVVETIA
 
                     if (ApplyProcessStopped)
                     {
+                        proc.Kill();
+                        proc.WaitForExit();
                         break;
                     }
                 }
@@ -852,6 +860,7 @@ namespace EVVETIA
             RunProcess(proc, extractFrom, " /verysilent /DIR=\"" + extractTo + "\"");
 
             WaitForProcess(proc);
+            EnableAllControls(false);
 
             DialogResult = DialogResult.OK;
         }
