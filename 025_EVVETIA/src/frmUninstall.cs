@@ -145,7 +145,7 @@ namespace EVVETIA
             {
                 this.grpAction.Visible = false;
             }
-            if (this.txtLog.Text.Length != ThreadDelete.ThreadLog.Length)
+            if (this.txtLog.Text.Length != (this.chkShowErrors.Checked ? ThreadDelete.ThreadLogError.Length : ThreadDelete.ThreadLog.Length))
             {
                 this.SetLogToTextBox();
             }
