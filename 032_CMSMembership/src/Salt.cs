@@ -33,8 +33,10 @@ namespace CMS.Membership
 
         private byte[] PrepareSalt()
         {
-            var hmac = new HMACSHA512(byteTokenId);
-            return hmac.ComputeHash(byteIteration);
+            using (var hmac = new HMACSHA512(byteTokenId))
+            {
+                return hmac.ComputeHash(byteIteration);
+            }
         }
 
         /// <summary>
