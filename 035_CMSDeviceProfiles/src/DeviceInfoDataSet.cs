@@ -84,7 +84,7 @@ namespace CMS.DeviceProfiles
 
             // Apply where condition and copy filtered rows to the new dataset
             var rows = Data.Tables[0].Select(where, orderBy);
-            foreach (var row in rows)
+            foreach (var row in (topN > 0) ? rows.Take(topN) : rows)
             {
                 resultDataSet.Tables[0].ImportRow(row);
             }
