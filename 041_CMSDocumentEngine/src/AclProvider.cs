@@ -404,8 +404,11 @@ namespace CMS.DocumentEngine
 							do
 							{
 								// Up to UI layer to resolve permission priority over roles
-								allowed |= (int)dt.Rows[i]["Allowed"];
-								denied |= (int)dt.Rows[i]["Denied"];
+								if (copyParentPermissions || (ValidationHelper.GetInteger(dt.Rows[i]["ACLOwnerNodeID"], 0) == sourceNodeID))
+								{
+									allowed |= (int)dt.Rows[i]["Allowed"];
+									denied |= (int)dt.Rows[i]["Denied"];
+								}
 								i++;
 							} while ((i < dt.Rows.Count) && (dt.Rows[i]["Operator"].ToString() == op1));
 
@@ -981,7 +984,7 @@ namespace CMS.DocumentEngine
                 {
                     // Skip explicit ACLs which are not inherited and inherited ACLs which already possess own ACL
                     string itemPath = aliasPath;
-                    while ((i < ds.Tables[0].Rows.Count) && (ds.Tables[0].Rows[i]["NodeAliasPath"].ToString().StartsWithCSafe(itemPath)))
+                    while ((i + 1 < ds.Tables[0].Rows.Count) && (ds.Tables[0].Rows[i + 1]["NodeAliasPath"].ToString().StartsWithCSafe(itemPath.TrimEnd('/') + "/")))
                     {
                         i++;
                     }
