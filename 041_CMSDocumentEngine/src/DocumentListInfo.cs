@@ -52,7 +52,7 @@ namespace CMS.DocumentEngine
                     // Combines the listed names with the columns of the workflow step, culture,
                     // document, SKU and tree classes, to describe what the advanced document
                     // listing returns.
-                    CombineColumnNames(documentColumn, wsi.ColumnNames, ci.ColumnNames, documentbase.ColumnNames, documentSku.ColumnNames, documentdataCLass.ColumnNames);
+                    mColumnNames = CombineColumnNames(documentColumn, wsi.ColumnNames, ci.ColumnNames, documentbase.ColumnNames, documentSku.ColumnNames, documentdataCLass.ColumnNames);
                 }
 
                 return mColumnNames;
