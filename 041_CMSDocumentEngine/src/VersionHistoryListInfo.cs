@@ -30,7 +30,7 @@ namespace CMS.DocumentEngine
                     VersionHistoryInfo hist = new VersionHistoryInfo();
                     var user = DataClassFactory.NewDataClass("cms.user");
 
-                    CombineColumnNames(user.ColumnNames, hist.ColumnNames);
+                    mColumnNames = CombineColumnNames(user.ColumnNames, hist.ColumnNames);
 
                     mColumnNames.Remove("UserPassword");
                 }
