@@ -382,13 +382,12 @@ namespace Installer
                         }
 
 
-                        // The pool counts as shared only when the site has more applications on it
-                        // than were matched for this project; then it is neither stopped nor
-                        // deleted. If no application was matched, the pool name is null and the
-                        // count is taken for a null name.
-                        appPoolShared = (site?.Applications.Count(a => String.Equals(a.ApplicationPoolName, appPoolName, StringComparison.InvariantCultureIgnoreCase))).GetValueOrDefault(0) > applications.Count;
+                        // The pool counts as shared only when IIS has more applications on it, in
+                        // any site, than were matched for this project; then it is neither stopped
+                        // nor deleted. If no application was matched, no pool is stopped.
+                        appPoolShared = (appPoolName != null) && IISManager.Sites.Cast<WebSite>().Sum(s => s.Applications.Count(a => String.Equals(a.ApplicationPoolName, appPoolName, StringComparison.InvariantCultureIgnoreCase))) > applications.Count;
 
-                        if (!appPoolShared)
+                        if (!appPoolShared && (appPoolName != null))
                         {
                             uninstallError |= !StopPool(appPoolName);
                         }
@@ -620,13 +619,15 @@ namespace Installer
 
                                     // Log the failed removal
                                     LogError(ResHelper.GetString("database.failedtoremovedb", dbName), ex);
+                                    res = false;
                                 }
                             }
                             catch (Exception ex)
                             {
-                                // Errors after the connection is open are only logged, so res
-                                // stays true and this instance is not reported as failed.
+                                // Errors after the connection is open are logged and this
+                                // instance is reported as failed.
                                 LogError(ResHelper.GetString("database.faileduseraccess", dbName), ex);
+                                res = false;
                             }
                         }
                         catch (Exception ex)
@@ -806,7 +807,7 @@ namespace Installer
                             // the instance path. The parent check catches a project whose web
                             // folder was already removed.
                             if (String.Equals(virdir.PhysicalPath.TrimEnd('\\'), projectPath.TrimEnd('\\'), StringComparison.InvariantCultureIgnoreCase)
-                                || String.Equals(dir.Parent.FullName, instancePath, StringComparison.InvariantCultureIgnoreCase))
+                                || String.Equals(dir.Parent?.FullName, instancePath, StringComparison.InvariantCultureIgnoreCase))
                             {
                                 LogEvent(string.Format("WebProjectRemover.SearchApplication:Application found for '{0}'", virdir.PhysicalPath), EventTypeEnum.Details);
 
