@@ -33,7 +33,8 @@ namespace WinAppFoundation
             LogEvent(ResHelper.GetString("iisexpress.deploy", PhysicalWebPath));
 
             StringBuilder arguments = new StringBuilder();
-            arguments.Append(" /path:" + PhysicalWebPath);
+            string quotedPath = PhysicalWebPath.EndsWith("\\") ? PhysicalWebPath + "\\" : PhysicalWebPath;
+            arguments.Append(" /path:\"" + quotedPath + "\"");
             arguments.Append(" /port:" + PreferredPort.ToString());
             arguments.Append(" /clr:" + IISHelper.GetCLRVersionString(CLRVersion));
 
