@@ -221,9 +221,9 @@ namespace WPFInstaller
                     ShutdownApplication(true);
                 }
             }
-            else if (Command.Display == Display.None)
+            else
             {
-                // Display levels not matched above leave Run without shutting down.
+                // Any display level not matched above shuts down without showing the UI.
                 ShutdownApplication(false);
             }
         }
@@ -283,8 +283,10 @@ namespace WPFInstaller
                         EventLog.CreateEventSource(EVENT_LOG_SOURCE, EVENT_LOG_NAME);
                     }
 
-                    var eventLog = new EventLog(EVENT_LOG_NAME, ".", EVENT_LOG_SOURCE);
-                    eventLog.WriteEntry(ex.ToString(), EventLogEntryType.Error);
+                    using (var eventLog = new EventLog(EVENT_LOG_NAME, ".", EVENT_LOG_SOURCE))
+                    {
+                        eventLog.WriteEntry(ex.ToString(), EventLogEntryType.Error);
+                    }
                 }
             }
 
@@ -432,7 +434,7 @@ namespace WPFInstaller
                 tmpDirInfo.Delete(true);
             }
 
-            ShutdownApplication(false);
+            ShutdownApplication(errorOccured);
         }
 
 
