@@ -389,31 +389,33 @@ namespace WPFInstaller
         /// </summary>
         private void GetPath()
         {
-            FolderBrowserDialog dialog = new FolderBrowserDialog();
-            string selectedPath = Value;
-            // FolderBrowserDialog can only preselect a folder that exists, so a path that isn't
-            // created yet falls back to its parent.
-            if (!System.IO.Directory.Exists(selectedPath))
+            using (FolderBrowserDialog dialog = new FolderBrowserDialog())
             {
-                try
+                string selectedPath = Value;
+                // FolderBrowserDialog can only preselect a folder that exists, so a path that isn't
+                // created yet falls back to its parent.
+                if (!System.IO.Directory.Exists(selectedPath))
                 {
-                    // In case the selected path doesn't exist yet, use the parent directory selected by default
-                    selectedPath = System.IO.Directory.GetParent(selectedPath)?.FullName;
+                    try
+                    {
+                        // In case the selected path doesn't exist yet, use the parent directory selected by default
+                        selectedPath = System.IO.Directory.GetParent(selectedPath)?.FullName;
+                    }
+                    catch { }
                 }
-                catch { }
-            }
 
-            // When GetParent returns null, as for a root path, the dialog falls back to the raw
-            // value.
-            dialog.SelectedPath = selectedPath ?? Value;
-            dialog.ShowNewFolderButton = ShowNewFolderButton;
-            dialog.Description = AbstractWPFResHelper.GetString("pathsel.description", null);
+                // When GetParent returns null, as for a root path, the dialog falls back to the raw
+                // value.
+                dialog.SelectedPath = selectedPath ?? Value;
+                dialog.ShowNewFolderButton = ShowNewFolderButton;
+                dialog.Description = AbstractWPFResHelper.GetString("pathsel.description", null);
 
-            if (dialog.ShowDialog() == DialogResult.OK)
-            {
-                // Assigning Value runs validation and notifies listeners. A cancelled dialog
-                // leaves the value unchanged.
-                Value = dialog.SelectedPath;
+                if (dialog.ShowDialog() == DialogResult.OK)
+                {
+                    // Assigning Value runs validation and notifies listeners. A cancelled dialog
+                    // leaves the value unchanged.
+                    Value = dialog.SelectedPath;
+                }
             }
         }
 
