@@ -357,7 +357,7 @@ namespace WPFInstaller
                                 // Paths under the install folder are shown relative to it, with
                                 // one heading line emitted before the first of each consecutive
                                 // group.
-                                if (dir.StartsWith(InstallDirectory, StringComparison.OrdinalIgnoreCase))
+                                if ((InstallDirectory != null) && dir.StartsWith(InstallDirectory, StringComparison.OrdinalIgnoreCase))
                                 {
                                     dir = dir.Substring(InstallDirectory.Length);
 
