@@ -47,6 +47,7 @@ namespace WPFInstaller
 			Loaded += (sender, args) =>
 			{
                 browser = new WebBrowserOverlay(BrowserLocation);
+                browser.DataContext = VideoUrl;
 			};
 		}
 
