@@ -258,11 +258,13 @@ namespace CMS.Core
                     if (current.ChildDecorator == null)
                     {
                         // Reading ImmediateBase may create the base object and link a new child.
-                        // Even so, the loop breaks here after this single check.
+                        // If a child was linked, the walk continues into it.
                         result = current.ImmediateBase as TargetInterfaceType;
                         if (result != null)
                             return result;
-                        break;
+                        if (current.ChildDecorator == null)
+                            break;
+                        current = current.ChildDecorator;
                     }
                     else
                         current = current.ChildDecorator;
