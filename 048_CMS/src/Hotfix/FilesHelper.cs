@@ -1003,7 +1003,7 @@ namespace Hotfix
                         }
 
                         // Delete old directory with source
-                        Directory.Delete(pathFrom, true);
+                        Directory.Delete(pathFrom, false);
                     }
                     else
                     {
@@ -1039,7 +1039,7 @@ namespace Hotfix
                         {
                             Directory.CreateDirectory(dir);
                         }
-                        File.Copy(file, newFile);
+                        File.Copy(file, newFile, true);
                     }
                 }
             }
