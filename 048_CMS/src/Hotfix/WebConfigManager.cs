@@ -222,7 +222,7 @@ namespace Hotfix
         /// <param name="validate">Validate validate handler</param>
         public void AddHttpHandler(string verb, string path, string type, bool validate)
         {
-            var section = (HttpHandlersSection)this.configuration.GetSection("system.web/httphandlers");
+            var section = (HttpHandlersSection)this.configuration.GetSection("system.web/httpHandlers");
 
             // Handlers are keyed by verb and path, so any handler for the same pair is replaced.
             // Type and validate come only from the arguments.
@@ -238,7 +238,7 @@ namespace Hotfix
         /// <param name="path">Http handler path</param>
         public void RemoveHttpHandler(string verb, string path)
         {
-            var section = (HttpHandlersSection)this.configuration.GetSection("system.web/httphandlers");
+            var section = (HttpHandlersSection)this.configuration.GetSection("system.web/httpHandlers");
 
             section.Handlers.Remove(verb, path);
         }
