@@ -30,9 +30,11 @@ namespace InstallationHelper
                     if (zipEntry.IsFile)
                     {
                         String entryFileName = zipEntry.Name;
-                        Stream zipStream = zf.GetInputStream(zipEntry);
+                        String fullZipToPath = Path.GetFullPath(Path.Combine(outputFolder, entryFileName));
+                        string outputRoot = Path.GetFullPath(Path.Combine(outputFolder, ".")).TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar) + Path.DirectorySeparatorChar;
+                        if (!fullZipToPath.StartsWith(outputRoot, StringComparison.Ordinal)) continue;
 
-                        String fullZipToPath = Path.Combine(outputFolder, entryFileName);
+                        Stream zipStream = zf.GetInputStream(zipEntry);
                         string directoryName = Path.GetDirectoryName(fullZipToPath);
                         if (directoryName.Length > 0) Directory.CreateDirectory(directoryName);
 
