@@ -45,11 +45,14 @@ namespace WebInstaller
                     DLLs dlls = (DLLs)serializerFrom.Deserialize(fs);
 
                     Versions.Add(key, dlls);
-                    fs.Close();
                 }
                 catch (Exception ex)
                 {
                     return ex.Message;
+                }
+                finally
+                {
+                    fs.Close();
                 }
             }
             catch (Exception ex)
