@@ -579,7 +579,7 @@ namespace WebInstaller
                         }
                     }
 
-                    SetComponents("mod_community", commModules, checkCommModules, "", null, ref commNode, ref onlineNode);
+                    SetComponents(";mod_community;", commModules, checkCommModules, "", null, ref commNode, ref onlineNode);
 
                     for (int i = 0; i < commModules.Nodes.Count; i++)
                     {
@@ -606,7 +606,7 @@ namespace WebInstaller
                         }
                     }
 
-                    SetComponents("mod_reporting;mod_newsletters", commModules, checkOnlineModules, "", null, ref commNode, ref onlineNode);
+                    SetComponents(";mod_onlinemarketing;", onlineModules, checkOnlineModules, "", null, ref commNode, ref onlineNode);
 
                     for (int i = 0; i < onlineModules.Nodes.Count; i++)
                     {
