@@ -25,14 +25,14 @@ namespace WebInstaller
                 foreach (string line in list)
                 {
                     // Each entry becomes one line, in list order.
-                    txtChanges.Text += line + "\n";
+                    txtChanges.Text += line + "\r\n";
                 }
             }
             else
             {
-                // A null or empty list requests Close at once; the resource strings below are
-                // still applied.
-                this.Close();
+                // A null or empty list closes the dialog as soon as it loads; the resource strings
+                // below are still applied.
+                this.Load += delegate { this.Close(); };
             }
 
             InitResStrings();
