@@ -83,6 +83,11 @@ namespace WinInstallerHelper
             }
             catch
             {
+                emailMessage.Dispose();
+                if (fileAttachmentstream != null)
+                {
+                    fileAttachmentstream.Close();
+                }
                 // The zip is deleted only when sending throws; after a successful send it stays
                 // beside the log.
                 if (File.Exists(zipFilename))
@@ -175,7 +180,14 @@ namespace WinInstallerHelper
                         smtpClient.UseDefaultCredentials = false;
                     }
 
-                    smtpClient.Send(message);
+                    try
+                    {
+                        smtpClient.Send(message);
+                    }
+                    finally
+                    {
+                        smtpClient.Dispose();
+                    }
                 }
 
                 message.Dispose();
