@@ -134,7 +134,7 @@ namespace WinInstallerHelper
         /// <returns>Installer file name or null</returns>
         public static string GetInstaller(string path)
         {
-            // Returns the first KenticoCMS_*.exe whose path does not contain "docum", or null if
+            // Returns the first KenticoCMS_*.exe whose file name does not contain "docum", or null if
             // path is null, missing or has no such file.
             if (path != null)
             {
@@ -147,7 +147,7 @@ namespace WinInstallerHelper
                         foreach (string file in Files)
                         {
                             /* Exclude documentation installer */
-                            if (file.IndexOf("docum", StringComparison.InvariantCultureIgnoreCase) == -1)
+                            if (Path.GetFileName(file).IndexOf("docum", StringComparison.InvariantCultureIgnoreCase) == -1)
                             {
                                 return file;
                             }
