@@ -444,9 +444,9 @@ namespace WPFFramework
 		/// </summary>
 		private void InitializeSelection()
 		{
-			// Only a selected index above zero re-runs the layout; 0 and -1 leave the positions as
+			// Only a selected index of zero or above re-runs the layout; -1 leaves the positions as
 			// they are.
-			if (this.SelectedIndex > 0)
+			if (this.SelectedIndex >= 0)
 			{
 				this.SelectItem(this.SelectedIndex);
 			}
@@ -517,9 +517,9 @@ namespace WPFFramework
 		/// <param name="item">associated item</param>
 		private void PrepareModel(FrameworkElement elt, object item)
 		{
-			// The model is inserted at the item's position so ModelContainer stays in step with
-			// Items. A duplicate item resolves to its first position.
-			int index = this.Items.IndexOf(item);
+			// The model is inserted at the container's position so ModelContainer stays in step
+			// with Items, even when the same value appears more than once.
+			int index = this.ItemContainerGenerator.IndexFromContainer(elt);
 
 			ModelUIElement3D model = this.CreateMeshModel(elt);
 			this.ModelContainer.Children.Insert(index, model);
