@@ -72,7 +72,11 @@ namespace WPFFramework
 
 								// AppendData has the same value as CreateDirectories, the right
 								// needed to create the missing folder under this ancestor.
-								if (!CheckPermissions(ancestor, FileSystemRights.AppendData))
+								if (string.IsNullOrEmpty(ancestor))
+								{
+									message = AbstractWPFResHelper.GetString("pathsel.pathdoesnotexist");
+								}
+								else if (!CheckPermissions(ancestor, FileSystemRights.AppendData))
 								{
 									message = AbstractWPFResHelper.GetString("pathsel.deniedaccess");
 								}
@@ -205,6 +209,13 @@ namespace WPFFramework
 			{
 				// A directory whose ACL cannot be read counts as not granted.
 				result = false;
+			}
+			finally
+			{
+				if (identity != null)
+				{
+					identity.Dispose();
+				}
 			}
 
 			return result;
