@@ -103,12 +103,13 @@ namespace EVVETIA
                 ServiceFailed = false;
                 LoadedFromFile = false;
                 ErrMessage = null;
+                UpgradeService.CMSUpgradeServiceSoapClient ws = null;
 
                 try
                 {
                     Log.LogEvent("THREADHUList:Creating web service client", EventTypeEnum.AdvancedInformation);
                     // Get hotfixes and upgrades list
-                    var ws = new UpgradeService.CMSUpgradeServiceSoapClient();
+                    ws = new UpgradeService.CMSUpgradeServiceSoapClient();
                     Log.LogEvent("THREADHUList:Loading hotfixes list", EventTypeEnum.AdvancedInformation);
                     UpgradeService.HotfixListItem[] hotItems = ws.GetHotfixes(lowestSupportedVersion, highestSupportedVersion);
                     Log.LogEvent("THREADHUList:Hotfixes list has been loaded", EventTypeEnum.AdvancedInformation);
@@ -119,9 +120,14 @@ namespace EVVETIA
 
                     // Initialize main list
                     this.InitHUList(hotItems, upgItems);
+                    ws.Close();
                 }
                 catch (Exception ex)
                 {
+                    if (ws != null)
+                    {
+                        ws.Abort();
+                    }
                     ErrMessage = ex.Message;
                     Log.LogError("THREADHUList:Failed to load hotfix/upgrade list or connect to webservice.", ex, EventTypeEnum.AdvancedInformation);
                 }
