@@ -124,8 +124,10 @@ namespace CMS.Membership
 
         private byte[] GetHashCodes(byte[] key, byte[] message)
         {
-            var hmacSha512= new HMACSHA512(key);
-            return hmacSha512.ComputeHash(message);
+            using (var hmacSha512= new HMACSHA512(key))
+            {
+                return hmacSha512.ComputeHash(message);
+            }
         }
 
         private string PasscodeToStringArray(byte[] serverSidePasscode)
