@@ -139,6 +139,11 @@ namespace EVVETIA.Tests
                     WaitForJob(() => ThreadDownload.Running);
                     Assert.That(ThreadDownload.ErrorOccurred, Is.False);
 
+                    // A failed download onto a setup already stored keeps the stored one
+                    new ThreadDownload().RunAsync(new List<FromToPair> { new FromToPair(TempStorage.PathToExeToWeb(missing), TempStorage.PathToExeSetup(hotfix)) });
+                    WaitForJob(() => ThreadDownload.Running);
+                    Assert.That(ThreadDownload.ErrorOccurred, Is.True);
+
                     new ThreadDownloadNew().RunAsync(new List<FromToPair> { new FromToPair(TempStorage.PathToExeToWeb(missing), TempStorage.PathToExeSetup(missing)) });
                     WaitForJob(() => ThreadDownloadNew.RunningThreads > 0);
                 }
