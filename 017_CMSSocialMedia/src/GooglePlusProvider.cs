@@ -49,10 +49,7 @@ namespace CMS.SocialMedia
             // stores the authenticator in oauthAuthenticator.
             get
             {
-                PlusService service = new PlusService(oauthAuthenticator = CreateAuthenticator());
-                plusService = service;
-
-                return service;
+                return plusService = new PlusService(oauthAuthenticator = CreateAuthenticator());
             }
         }
 
