@@ -23,6 +23,10 @@ namespace EVVETIA
         /// </summary>
         public static int Running = 0;
 
+
+        /// <summary>
+        /// Guards the check and the change of Running.
+        /// </summary>
         private static readonly object RunLock = new object();
 
 
@@ -128,6 +132,10 @@ namespace EVVETIA
             }
         }
 
+
+        /// <summary>
+        /// Counts a new run in, unless another one is running.
+        /// </summary>
         private static bool TryStartRun()
         {
             lock (RunLock)
