@@ -90,6 +90,10 @@ namespace CMS.Modules017to035.Tests
                 Assert.AreEqual(3, companies.Rows.Count);
                 Assert.AreEqual("http://acme.example", companies.Rows[0]["CompanyUrl"]);
                 Assert.AreEqual("general.select Acme Tools", companies.Rows[1]["SelectTooltip"]);
+
+                // A condition without a search text, as when a chosen company is loaded by its ID, gives no rows
+                parameters.Settings.WhereCondition = "CompanyID = 5";
+                Assert.AreEqual(0, new LinkedInCompanyQuerySource().GetData(parameters).Tables[0].Rows.Count);
             }
         }
 
