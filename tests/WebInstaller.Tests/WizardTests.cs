@@ -117,6 +117,28 @@ namespace WebInstaller.Tests
 
 
         [Test]
+        public void SelectingComponentsChecksTheOnlineMarketingGroupOnlyWithAllItsModules()
+        {
+            using (MainForm form = new MainForm())
+            {
+                form.Show();
+                Find<RadioButton>(form.CurrentStep, "radCustomInstallation").Checked = true;
+                Next(form);
+                ComponentsTree tree = Find<ComponentsTree>(form.CurrentStep, "elemTree");
+
+                tree.DeselectComponents(tree.GetAllComponents(), "", null);
+                tree.SelectComponents("mod_newsletters;mod_reporting", "", null);
+                string[] selected = tree.GetSelectedComponents().Split(';');
+                CollectionAssert.IsSubsetOf(new[] { "mod_newsletters", "mod_reporting" }, selected);
+                CollectionAssert.DoesNotContain(selected, "mod_onlinemarketing");
+
+                tree.SelectComponents("mod_community;mod_forums;mod_medialibrary;mod_messageboards;mod_polls;mod_messaging;mod_pm", "", null);
+                CollectionAssert.Contains(tree.GetSelectedComponents().Split(';'), "mod_onlinemarketing");
+            }
+        }
+
+
+        [Test]
         public void ModifyingGoesThroughTheFolderAndTheComponentsOfTheInstallation()
         {
             string target = Path.Combine(TempDir, "Site1");
