@@ -160,7 +160,6 @@ namespace EVVETIA
             String downloadingInfo=null;
             try
             {
-
                 // For each file load item and save it to local storage
                 for (int i = 0; i < ToDownload.Count; i++)
                 {
