@@ -221,9 +221,10 @@ namespace WPFInstaller
                     ShutdownApplication(true);
                 }
             }
-            else
+            else if ((Command.Display != Display.Embedded) || (Command.Action != LaunchAction.Uninstall))
             {
-                // Any display level not matched above shuts down without showing the UI.
+                // Any other display level shuts down without showing the UI. An embedded
+                // uninstall is planned after detection and quits when applied (see WiXInstaller).
                 ShutdownApplication(false);
             }
         }
