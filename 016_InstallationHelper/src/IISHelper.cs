@@ -332,7 +332,6 @@ namespace InstallationHelper
                     string IISpath = GetIISPath("localhost");
 
                     using (DirectoryEntry IISRoot = GetIISRoot(IISpath))
-
                     if (IISRoot != null)
                     {
                         foreach (DirectoryEntry site in IISRoot.Children)
@@ -954,7 +953,6 @@ namespace InstallationHelper
 
             // Open the registry key
             using (RegistryKey installedVersions = Registry.LocalMachine.OpenSubKey("SOFTWARE\\Microsoft\\NET Framework Setup\\NDP"))
-            
             // Get version from .net installation
             if (installedVersions != null)
             {
