@@ -24,6 +24,7 @@ namespace InstallationHelper
             {
                 FileStream fs = File.OpenRead(archiveFileName);
                 zf = new ZipFile(fs);
+                String outputRoot = Path.GetFullPath(Path.Combine(outputFolder, ".")).TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar) + Path.DirectorySeparatorChar;
 
                 foreach (ZipEntry zipEntry in zf)
                 {
@@ -31,7 +32,6 @@ namespace InstallationHelper
                     {
                         String entryFileName = zipEntry.Name;
                         String fullZipToPath = Path.GetFullPath(Path.Combine(outputFolder, entryFileName));
-                        string outputRoot = Path.GetFullPath(Path.Combine(outputFolder, ".")).TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar) + Path.DirectorySeparatorChar;
                         if (!fullZipToPath.StartsWith(outputRoot, StringComparison.Ordinal)) continue;
 
                         Stream zipStream = zf.GetInputStream(zipEntry);
