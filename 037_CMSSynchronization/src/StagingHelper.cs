@@ -536,6 +536,12 @@ namespace CMS.Synchronization
                             LogSynchronizationError(ti.TaskID, serverId, result);
                             break;
                         }
+
+                        // The ignored failure of an older delete task does not stop the current task
+                        if (runOlderTask)
+                        {
+                            result = null;
+                        }
                     }
                 }
             }

@@ -3,6 +3,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 
+using CMS.Base;
 using CMS.Core;
 using CMS.DataEngine;
 using CMS.Synchronization;
@@ -111,6 +112,43 @@ namespace CMS.Modules.Tests
 
             StagingHelper.RunSynchronization(new ISynchronizationTask[] { older }, mServer.ServerID, true, 0, message => true);
             Assert.AreEqual(1, mTarget.ReceivedTasks.Count);
+        }
+
+
+        /// <summary>
+        /// Client of a target that refuses the delete tasks.
+        /// </summary>
+        public class DeleteRefusingSyncClient : ISyncClient
+        {
+            public ServerInfo Server { get; set; }
+
+
+            public string RunTask(StagingTaskInfo task)
+            {
+                return (task.TaskType == TaskTypeEnum.DeleteObject) ? "Refused." : new SyncClient { Server = Server }.RunTask(task);
+            }
+        }
+
+
+        [Test]
+        public void UpdateTask_RunsAfterTheIgnoredFailureOfAnOlderDeleteTask()
+        {
+            var deleted = LogTask("user-1");
+            deleted.TaskType = TaskTypeEnum.DeleteObject;
+            StagingTaskInfoProvider.SetTaskInfo(deleted);
+            var updated = LogTask("user-2");
+            AbstractObjectGenerator.AllowChangeAfterUsed = true;
+            ObjectFactory<ISyncClient>.ChangeCreatedTypeTo(typeof(DeleteRefusingSyncClient));
+            try
+            {
+                Assert.That(StagingHelper.RunSynchronization(updated.TaskID, mServer.ServerID, true), Is.Null.Or.Empty);
+            }
+            finally
+            {
+                ObjectFactory<ISyncClient>.ChangeCreatedTypeTo(typeof(SyncClient));
+            }
+
+            CollectionAssert.AreEqual(new[] { updated.TaskTitle }, mTarget.ReceivedTasks.Select(task => task["TaskTitle"]));
         }
 
 
