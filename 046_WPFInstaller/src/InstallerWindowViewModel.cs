@@ -671,7 +671,7 @@ namespace WPFInstaller
                 e.Cancel = true;
             }
 
-            // If a dialog is already open, nothing else happens here. Otherwise, while the
+            // If a dialog is already open, no other one opens. Otherwise, while the
             // installer is busy the cancel prompt is used. When it is idle and unfinished, a
             // confirmation is shown and the window closes only through RaiseRequestClose if the
             // user agrees.
@@ -693,10 +693,11 @@ namespace WPFInstaller
                         Dialog = null;
                     };
                 }
-                // The close is always held back until the installer has finished. Closing for any
-                // other reason goes through RequestClose.
-                e.Cancel = !IsFinished;
             }
+
+            // The close is always held back until the installer has finished. Closing for any
+            // other reason goes through RequestClose.
+            e.Cancel = !IsFinished;
         }
 
         #endregion

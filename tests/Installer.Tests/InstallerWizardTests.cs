@@ -1,3 +1,4 @@
+using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -79,6 +80,20 @@ namespace Installer.Tests
             Assert.That(window.CurrentStep, Is.EqualTo(StepEnum.Home));
 
             return window;
+        }
+
+
+        [Test]
+        public void ClosingTheWindowAgainWhileItsDialogAsks_IsHeldBack()
+        {
+            var window = OpenHome(new InstallationProfile(new InstallationPathProvider()));
+            var closing = new CancelEventArgs();
+            window.OnClosing(window, closing);
+            Assert.That(closing.Cancel && (window.Dialog != null), Is.True, "No confirmation was asked.");
+
+            closing = new CancelEventArgs();
+            window.OnClosing(window, closing);
+            Assert.That(closing.Cancel, Is.True, "The window closed while its dialog asks.");
         }
 
 
