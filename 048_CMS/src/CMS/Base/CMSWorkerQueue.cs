@@ -283,22 +283,32 @@ namespace CMS.Base
         /// <param name="waitForNext">Wait for next thread</param>
         protected void RunWorkers(bool waitForNext)
         {
-            // Count and Peek are read without a lock, so workers added during the loop are picked
-            // up as well.
+            // Workers added during the loop are picked up as well. Peek and Dequeue take the lock
+            // that AddWorker takes, as the loop may run on its own thread.
             while (Count > 0)
             {
-                AbstractWorker worker = Peek();
+                AbstractWorker worker;
+                lock (this)
+                {
+                    worker = Peek();
+                }
                 if (worker == null)
                 {
                     // Ignore null values
-                    Dequeue();
+                    lock (this)
+                    {
+                        Dequeue();
+                    }
                     continue;
                 }
 
                 // If worker is canceled do not run and do not proceed with waiting
                 if (worker.Cancel)
                 {
-                    Dequeue();
+                    lock (this)
+                    {
+                        Dequeue();
+                    }
                     continue;
                 }
 
@@ -329,7 +339,10 @@ namespace CMS.Base
                 }
 
                 // Run worker
-                Dequeue();
+                lock (this)
+                {
+                    Dequeue();
+                }
                 RunWorker(worker);
             }
 
