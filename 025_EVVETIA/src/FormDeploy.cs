@@ -296,6 +296,8 @@ namespace EVVETIA
         {
             // Set on every open, so browsing always starts from the current process directory.
             fdRDCertificate.InitialDirectory = Environment.CurrentDirectory;
+            // The profiles file is found through the current directory, which the dialog must not change
+            fdRDCertificate.RestoreDirectory = true;
             DialogResult result = fdRDCertificate.ShowDialog();
             if (result == DialogResult.OK)
             {
@@ -453,7 +455,7 @@ namespace EVVETIA
             byte[] unencryptedBytes = Encoding.Unicode.GetBytes(password);
             
             // CurrentUser scope: only the same Windows account can decrypt the blob. For any other
-            // account Unprotect throws, and DisplayProfileValues lets that exception escape.
+            // account Decrypt gives an empty password.
             byte[] encryptedBytes = ProtectedData.Protect(unencryptedBytes, null, DataProtectionScope.CurrentUser);
             
             // Base64 keeps the binary blob valid as XML element text.
@@ -467,18 +469,29 @@ namespace EVVETIA
         /// <returns>Decrypted password.</returns>
         private string Decrypt(string password)
         {
-            // Must mirror Encrypt: Base64, then DPAPI with CurrentUser, then UTF-16. Invalid
-            // Base64 throws FormatException here.
+            // Must mirror Encrypt: Base64, then DPAPI with CurrentUser, then UTF-16. A damaged
+            // entry, or one saved under another account, gives an empty password.
             string encryptedString = password;
 
-            //Convert the text to an array of bytes:
-            byte[] encryptedBytes = Convert.FromBase64String(encryptedString);
-            
-            //Decrypt the array of bytes using Windows' DPAPI:
-            byte[] unencryptedBytes = ProtectedData.Unprotect(encryptedBytes, null, 
-                                                              DataProtectionScope.CurrentUser);
-            //Convert the array of bytes back to the text:
-            return Encoding.Unicode.GetString(unencryptedBytes);
+            try
+            {
+                //Convert the text to an array of bytes:
+                byte[] encryptedBytes = Convert.FromBase64String(encryptedString);
+
+                //Decrypt the array of bytes using Windows' DPAPI:
+                byte[] unencryptedBytes = ProtectedData.Unprotect(encryptedBytes, null, 
+                                                                  DataProtectionScope.CurrentUser);
+                //Convert the array of bytes back to the text:
+                return Encoding.Unicode.GetString(unencryptedBytes);
+            }
+            catch (FormatException)
+            {
+                return String.Empty;
+            }
+            catch (CryptographicException)
+            {
+                return String.Empty;
+            }
         }
 
         /// <summary>
