@@ -100,11 +100,12 @@ namespace InstallationHelper
             try
             {
                 // Fill would open the connection itself, but opening first leaves it open after a
-                // successful fill.
+                // successful fill, so it is closed here.
                 conn.Open();
 
                 data = new DataSet();
                 adapter.Fill(data);
+                conn.Close();
             }
             catch
             {
