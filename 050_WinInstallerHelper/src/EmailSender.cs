@@ -94,6 +94,7 @@ namespace WinInstallerHelper
                 {
                     try { File.Delete(zipFilename); } catch { }
                 }
+                throw;
             }
         }
 

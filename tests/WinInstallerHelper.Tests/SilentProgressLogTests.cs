@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Net;
+using System.Net.Mail;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
@@ -57,6 +58,19 @@ namespace WinInstallerHelper.Tests
                 StringAssert.Contains("Subject: Setup finished", mails[0]);
                 StringAssert.Contains("name=setup.zip", mails[0].Replace("\"", ""));
             }
+        }
+
+
+        [Test]
+        public void Send_ReportsAMessageThatCouldNotBeSent()
+        {
+            var closed = new TcpListener(IPAddress.Loopback, 0);
+            closed.Start();
+            int port = ((IPEndPoint)closed.LocalEndpoint).Port;
+            closed.Stop();
+
+            Assert.Catch<SmtpException>(() => EmailSender.Send("setup@localhost", "a@localhost", "Setup finished", Path.Combine(mFolder, "setup.log"),
+                "127.0.0.1:" + port, null, null, null, false, "Done", false, true));
         }
 
 
