@@ -1055,13 +1055,13 @@ namespace EVVETIA
             {
                 Log.LogEvent("FORMCHECK.ValidateSignedSetup:Validating " + "'" + setupPath + "'", WinAppFoundation.EventTypeEnum.Error);
 
-                // Without being exception is now valid certificate. Dont care whether it is valid or not. It is enough if we know, that the binary was published by us.
+                // The file must be signed, and the signing certificate must chain to a trusted root.
                 var cert = System.Security.Cryptography.X509Certificates.X509Certificate.CreateFromSignedFile(setupPath);
                 Log.LogEvent("FORMCHECK.ValidateSignedSetup:Certificate loaded", WinAppFoundation.EventTypeEnum.Error);
 
                 if (cert != null)
                 {
-                    result = true;
+                    result = new System.Security.Cryptography.X509Certificates.X509Certificate2(cert).Verify();
                 }
             }
             catch (Exception ex)
