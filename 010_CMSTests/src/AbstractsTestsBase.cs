@@ -91,9 +91,12 @@ namespace CMS.Tests
         }
 
 
-        private static void ResetHandlers()
+        private void ResetHandlers()
         {
-            AbstractHandler.ClearAllHandlers();
+            if (ResetEventHandlers)
+            {
+                AbstractHandler.ClearAllHandlers();
+            }
         }
 
 

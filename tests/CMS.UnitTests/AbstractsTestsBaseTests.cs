@@ -41,4 +41,59 @@ namespace CMS.UnitTests
             Assert.AreEqual(0, runs);
         }
     }
+
+
+    /// <summary>
+    /// A test base without isolation keeps the handlers of its fixture.
+    /// </summary>
+    [TestFixture]
+    public class SharedAbstractsTestsBaseTests : Tests.AbstractsTestsBase
+    {
+        private int runs;
+
+
+        public SharedAbstractsTestsBaseTests()
+            : base(false)
+        {
+        }
+
+
+        protected override void InitDatabase()
+        {
+        }
+
+
+        protected override void CleanUpDatabase()
+        {
+        }
+
+
+        private void CountRun(object sender, CMSEventArgs e)
+        {
+            runs++;
+        }
+
+
+        [OneTimeSetUp]
+        public void HookFinalize()
+        {
+            RequestEvents.Finalize.Execute += CountRun;
+        }
+
+
+        [OneTimeTearDown]
+        public void UnhookFinalize()
+        {
+            RequestEvents.Finalize.Execute -= CountRun;
+        }
+
+
+        [Test]
+        public void Handlers_AreKept()
+        {
+            RequestEvents.Finalize.StartEvent(new CMSEventArgs());
+
+            Assert.AreEqual(1, runs);
+        }
+    }
 }
