@@ -54,6 +54,7 @@ namespace CMS.UnitTests
             Assert.IsInstanceOf<LoudGreeter>(greeter);
             Assert.AreEqual("HELLO ANN, PLEASE", greeter.Greet("Ann"));
             Assert.IsNotNull(((LoudGreeter)greeter).As<Greeter>());
+            Assert.IsTrue(((LoudGreeter)greeter).Outermost);
         }
 
 

@@ -69,6 +69,8 @@ namespace CMS.UnitTests
     public class LoudGreeter : AbstractDecorator<IGreeter>, IGreeter
     {
         public string Greet(string name) => ImmediateBase.Greet(name).ToUpperInvariant();
+
+        public bool Outermost => IsTopMost;
     }
 
 

@@ -70,9 +70,7 @@ namespace CMS.Core
         {
             get
             {
-                // This returns true when this instance is not the topmost one, the reverse of what
-                // the name suggests; callers must keep that in mind.
-                return TopMost != this;
+                return TopMost == this;
             }
         }
 
