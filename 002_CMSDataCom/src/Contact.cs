@@ -57,7 +57,7 @@ namespace CMS.DataCom
             }
         }
 
-        [DataMember(Name = "graveyardStatus")]
+        [DataMember(Name = "graveyarded")]
         [Display("{$datacom.contact.graveyarded$}")]
         public bool? Graveyarded { get; set; }
 

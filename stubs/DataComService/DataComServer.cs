@@ -65,7 +65,7 @@ namespace DataComService
 
             if (resource == "searchContact.json")
             {
-                var contacts = Search(mContacts, query, query["includeGraveyard"] == "true" ? null : "graveyardStatus");
+                var contacts = Search(mContacts, query, query["includeGraveyard"] == "true" ? null : "graveyarded");
                 WriteJson(context.Response, new Dictionary<string, object> { { "totalHits", contacts.Count }, { "contacts", Page(contacts, query) } });
             }
             else if (resource == "searchCompany.json")

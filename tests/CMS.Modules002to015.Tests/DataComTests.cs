@@ -67,6 +67,7 @@ namespace CMS.Modules002to015.Tests
         public void ContactOfTheService_IsFoundOnlyAsASingleMatch()
         {
             Assert.AreEqual(21, Find(new ContactIdentity { FirstName = "Bob", LastName = "Stone" }).ContactId);
+            Assert.AreEqual(false, Find(new ContactIdentity { FirstName = "Bob", LastName = "Stone" }).Graveyarded);
             Assert.AreEqual(11, Find(new ContactIdentity { FirstName = "Ann", LastName = "Lee", Email = "ann@acme.test" }).ContactId);
             Assert.IsNull(Find(new ContactIdentity { FirstName = "Ann", LastName = "Lee" }), "several found");
             Assert.IsNull(Find(new ContactIdentity { FirstName = "Nobody", LastName = "Here" }), "none found");
