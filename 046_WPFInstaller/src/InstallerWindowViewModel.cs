@@ -693,11 +693,15 @@ namespace WPFInstaller
                         Dialog = null;
                     };
                 }
+                // The close is always held back until the installer has finished. Closing for any
+                // other reason goes through RequestClose.
+                e.Cancel = !IsFinished;
             }
-
-            // The close is always held back until the installer has finished. Closing for any
-            // other reason goes through RequestClose.
-            e.Cancel = !IsFinished;
+            else
+            {
+                // A close asked again while a dialog is shown is held back as well
+                e.Cancel |= !IsFinished;
+            }
         }
 
         #endregion
