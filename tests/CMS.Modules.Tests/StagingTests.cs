@@ -137,6 +137,7 @@ namespace CMS.Modules.Tests
             deleted.TaskType = TaskTypeEnum.DeleteObject;
             StagingTaskInfoProvider.SetTaskInfo(deleted);
             var updated = LogTask("user-2");
+            bool allowChange = AbstractObjectGenerator.AllowChangeAfterUsed;
             AbstractObjectGenerator.AllowChangeAfterUsed = true;
             ObjectFactory<ISyncClient>.ChangeCreatedTypeTo(typeof(DeleteRefusingSyncClient));
             try
@@ -146,6 +147,7 @@ namespace CMS.Modules.Tests
             finally
             {
                 ObjectFactory<ISyncClient>.ChangeCreatedTypeTo(typeof(SyncClient));
+                AbstractObjectGenerator.AllowChangeAfterUsed = allowChange;
             }
 
             CollectionAssert.AreEqual(new[] { updated.TaskTitle }, mTarget.ReceivedTasks.Select(task => task["TaskTitle"]));
